@@ -1,0 +1,69 @@
+namespace EvmeVan.Communication {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal Resources() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("EvmeVan.Communication.Resources", typeof(Resources).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string ConnectionState {
+            get {
+                return ResourceManager.GetString("ConnectionState", resourceCulture);
+            }
+        }
+        
+        
+        internal static string TaskManagerFiredEvent {
+            get {
+                return ResourceManager.GetString("TaskManagerFiredEvent", resourceCulture);
+            }
+        }
+        
+        
+        internal static string TransitionToConnected {
+            get {
+                return ResourceManager.GetString("TransitionToConnected", resourceCulture);
+            }
+        }
+        
+        
+        internal static string TransitionToDisconnected {
+            get {
+                return ResourceManager.GetString("TransitionToDisconnected", resourceCulture);
+            }
+        }
+        
+        
+        internal static string TransitionToDisturbed {
+            get {
+                return ResourceManager.GetString("TransitionToDisturbed", resourceCulture);
+            }
+        }
+    }
+}

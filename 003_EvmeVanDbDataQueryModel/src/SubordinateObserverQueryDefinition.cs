@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace EvmeVan.Db.DataQueryModel
+{
+    [DataContract]
+    public class SubordinateObserverQueryDefinition : SubordinateQueryDefinition
+    {
+        public SubordinateObserverQueryDefinition()
+        { }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
+
+namespace EvmeVan.Db.DataQueryModel.SystemEvents
+{
+	[DataContract]
+	[SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1202:ElementsMustBeOrderedByAccess")]
+	[SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1201:ElementsMustAppearInTheCorrectOrder")]
+	public class ConnectionDisturbed : StateChangedEvent
+	{
+		#region Public Properties
+
+		public override string Description
+		{
+			get { return Resources.ConnectionDisturbedEventDescription; }
+		}
+
+		#endregion Public Properties
+	}
+}

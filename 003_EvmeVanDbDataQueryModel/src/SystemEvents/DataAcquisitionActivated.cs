@@ -1,0 +1,20 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.Serialization;
+
+namespace EvmeVan.Db.DataQueryModel.SystemEvents
+{
+	[DataContract]
+	[SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1202:ElementsMustBeOrderedByAccess")]
+	[SuppressMessage("StyleCop.CSharp.OrderingRules", "SA1201:ElementsMustAppearInTheCorrectOrder")]
+	public class DataAcquisitionActivated : ConfigurationChangedEvent
+	{
+		#region Public Properties
+
+		public override string Description
+		{
+			get { return Resources.DataAcquisitionActivatedEventDescription; }
+		}
+
+		#endregion Public Properties
+	}
+}

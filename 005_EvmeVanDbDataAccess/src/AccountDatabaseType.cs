@@ -1,0 +1,11 @@
+namespace EvmeVan.Db.DataAccess
+{
+    internal enum AccountDatabaseType
+    {
+        Unknown,
+        Productive,
+        ProductiveTemplate,
+        Archive,
+        System
+    }
+}

@@ -1,0 +1,4 @@
+namespace EvmeVan.Db.DataAccess
+{
+    public delegate void ArchivingFinished(DataAccessException dataAccessException);
+}

@@ -1,0 +1,8 @@
+namespace EvmeVan.Db.DataAccess
+{
+    public interface IDatabaseInstallation
+    {
+        void ClearDatabase();
+        void InstallProductiveDatabase();
+    }
+}

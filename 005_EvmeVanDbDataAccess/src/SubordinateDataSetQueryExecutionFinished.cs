@@ -1,0 +1,7 @@
+using EvmeVan.Db.DataQueryModel;
+
+namespace EvmeVan.Db.DataAccess
+{
+    public delegate void SubordinateDataSetQueryExecutionFinished(
+        SubordinateDataSetQueryResult subordinateDataSetQueryResult, DataAccessException dataAccessException);
+}

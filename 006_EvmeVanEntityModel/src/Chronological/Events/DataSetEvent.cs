@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace EvmeVan.EntityModel.Chronological.Events
+{
+    [DataContract]
+    public class DataSetEvent : EventBase
+    {
+        [DataMember]
+        public string DataSetName { get; set; }
+    }
+}

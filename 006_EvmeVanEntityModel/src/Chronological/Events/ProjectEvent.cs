@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace EvmeVan.EntityModel.Chronological.Events
+{
+    [DataContract]
+    public class ProjectEvent : EventBase
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace EvmeVan.EntityModel.Chronological.Events
+{
+    [DataContract]
+    public class ToleranceAdded : ToleranceEvent
+    {
+        public ToleranceAdded(string eventReason, Timestamp timestamp, bool active, double top, double bottom, double left, double right, string description, string logic, string relevance)
+            : base(eventReason, timestamp, active, top, bottom, left, right, description, logic, relevance)
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace EvmeVan.EntityModel.ProcessResult {
+    /// <summary>
+    /// Quality of a process result.
+    /// </summary>
+    public enum ProcessResultQuality {
+        IsOk,
+
+
+        IsNotOk,
+
+
+        IsNotAvailable
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvmeVan.Db.Frontend.UI.Controls
+{
+    enum SearchCriteriaTextSearch
+    {
+        All,
+        Any
+    }
+}

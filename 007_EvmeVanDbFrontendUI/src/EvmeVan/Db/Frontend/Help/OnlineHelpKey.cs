@@ -1,0 +1,39 @@
+namespace EvmeVan.Db.Frontend.Help
+{
+    public enum OnlineHelpKey
+    {
+        Introduction,
+        Overview,
+        ProcessResult,
+        ProcessResultQueryDefinition,
+        TabPageProcessResultQueryDefinitionControllerTimeQuality,
+        TabPageProcessResultQueryDefinitionPreset,
+        TabPageProcessResultQueryDefinitionPieceId,
+        TabPageProcessResultQueryDefinitionFurtherSearchCriteria,
+        TabPageProcessResultQueryDefinitionPresetProject,
+        TabPageProcessResultQueryDefinitionPresetDataSet,
+        TabPageProcessResultQueryDefinitionPresetParameter,
+        TabPageProcessResultQueryDefinitionPieceIdIdent,
+        TabPageProcessResultQueryDefinitionFurtherSearchCriteriaAxis,
+        TabPageProcessResultQueryDefinitionFurtherSearchCriteriaIdPressCurve,
+        TabPageProcessResultQueryDefinitionFurtherSearchCriteriaPressCurveCharacteristics,
+        TabPageProcessResultQueryDefinitionFurtherSearchCriteriaObserver,
+        ProcessResultQueryResult,
+        ProcessResultQueryResultDetails,
+        SystemEvent,
+        SystemEventDefinition,
+        SystemEventResult,
+        ResultExport,
+        Dialogs,
+        DialogsDatabaseSetting,
+        DialogsDatabaseArchive,
+        DialogsControllerManage,
+        DialogsControllerConnectionStatus,
+        DialogsLanguage,
+        DialogsGridConfigurationProcResults,
+        DialogsGridConfigurationSysEvents,
+        DialogsExportSettings,
+        DialogsProcessPresetUpload,
+        DialogsImportSettings
+    }
+}

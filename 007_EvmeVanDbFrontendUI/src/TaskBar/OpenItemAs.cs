@@ -1,0 +1,13 @@
+using System;
+
+namespace EvmeVan.Db.Frontend.UI.TaskBar
+{
+    public enum OpenItemAs
+    {
+        Form,
+        Dialog,
+        Action
+    }
+
+    public delegate void DoTaskBarAction ();
+}

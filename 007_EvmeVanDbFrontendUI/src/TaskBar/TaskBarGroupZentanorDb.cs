@@ -1,0 +1,9 @@
+namespace EvmeVan.Db.Frontend.UI.TaskBar
+{
+    public enum TaskBarGroupZentanorDb
+    {
+        ProcessResult,
+        ProcessPreset,
+        SystemEvent
+    }
+}

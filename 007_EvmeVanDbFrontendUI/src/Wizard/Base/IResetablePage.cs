@@ -1,0 +1,7 @@
+namespace EvmeVan.Db.Frontend.UI.Wizard.Base
+{
+    public interface IResetablePage
+    {
+        void ResetToStandard ();
+    }
+}

@@ -1,0 +1,8 @@
+namespace EvmeVan.Db.Frontend.UI.Wizard.Base
+{
+    public enum WizardDirection
+    {
+        Forward,
+        Backward
+    }
+}
