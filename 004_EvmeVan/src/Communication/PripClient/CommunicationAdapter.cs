@@ -7,6 +7,7 @@ namespace EvmeVan.Communication.PripClient
 {
     public enum ClientCategory
     {
+        eAny = 0,
         ZentanorStudio = 1,
         ZentanorProject = 2,
         Hmi = 4,
@@ -133,6 +134,10 @@ namespace EvmeVan.Communication.PripClient
         
         int Sys_GetDataCollectionDisableMask(PrmtCallCtx ctx, int axisNumber, EvmeVan.EntityModel.Nci.SPSData plcData);
         
+        int Sys_GetFxDataCollectionDisableMask(PrmtCallCtx ctx);
+
+        int Sys_GetFxDataCollectionDisableMask(PrmtCallCtx ctx, int axisNumber);
+
         int Sys_GetFxDataCollectionDisableMask(PrmtCallCtx ctx, EvmeVan.EntityModel.Nci.SPSData plcData);
         
         int Sys_GetFxDataCollectionDisableMask(PrmtCallCtx ctx, int axisNumber, EvmeVan.EntityModel.Nci.SPSData plcData);

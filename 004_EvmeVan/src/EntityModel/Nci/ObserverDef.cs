@@ -7,15 +7,15 @@ namespace EvmeVan.EntityModel.Nci
 {
     public class ObserverDef : IDisposable
     {
-        private unsafe global::ObserverDef* _pNativeType;    // Observer properties definition
+        private unsafe PripNative.ObserverDef* _pNativeType;    // Observer properties definition
 
 
         /// <summary> Constructor. </summary>
         /// <remarks> Original declaration was <code>ObserverDef(ObserverDef*)</code>. </remarks> 
-        public unsafe ObserverDef(global::ObserverDef* pNativeType)
+        public unsafe ObserverDef(PripNative.ObserverDef* pNativeType)
         {
             void* dest = (void*)Module1.@new(616u);
-            _pNativeType = (global::ObserverDef*)dest;
+            _pNativeType = (PripNative.ObserverDef*)dest;
             Module1.memcpy_s(dest, 616u, (void*)pNativeType, 616u);
         }
 
@@ -28,7 +28,7 @@ namespace EvmeVan.EntityModel.Nci
 
         private unsafe void DestroyNativeType()
         {
-            global::ObserverDef* pNative = _pNativeType;
+            PripNative.ObserverDef* pNative = _pNativeType;
             if (pNative != null)
             {
                 _pNativeType = null;
@@ -38,7 +38,7 @@ namespace EvmeVan.EntityModel.Nci
 
         private unsafe void FinalizeNativeType()
         {
-            global::ObserverDef* pNative = _pNativeType;
+            PripNative.ObserverDef* pNative = _pNativeType;
             if (pNative != null)
             {
                 _pNativeType = null;
@@ -159,9 +159,9 @@ namespace EvmeVan.EntityModel.Nci
 
         /// <summary> Returns the value of native type pointer.</summary>
         /// <remarks>Original Declaration was <code>ObserverDef* NativeTypePtr()</code>.</remarks> 
-        public unsafe global::ObserverDef* NativeTypePtr()
+        public unsafe PripNative.ObserverDef* NativeTypePtr()
         {
-            return (global::ObserverDef*)_pNativeType;
+            return (PripNative.ObserverDef*)_pNativeType;
         }
 
     
@@ -170,7 +170,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             if (disposing)
             {
-                global::ObserverDef* pNative = _pNativeType;
+                PripNative.ObserverDef* pNative = _pNativeType;
                 if (pNative != null)
                 {
                     _pNativeType = null;

@@ -9,16 +9,16 @@ namespace EvmeVan.EntityModel.Nci
 {
     public class ObserverValueEx : IDisposable
     {
-        private unsafe global::ObserverValueEx* _pNativeType;
+        private unsafe PripNative.ObserverValueEx* _pNativeType;
     
         
 
         /// <summary> Constructor. </summary>
         /// <remarks> Original declaration was <code>ObserverValueEx(ObserverValueEx*)</code>. </remarks> 
-        public unsafe ObserverValueEx(global::ObserverValueEx* pNativeType)
+        public unsafe ObserverValueEx(PripNative.ObserverValueEx* pNativeType)
         {
             void* dest = (void*)Module1.@new(104u); // heap alloc
-            _pNativeType = (global::ObserverValueEx*)dest;
+            _pNativeType = (PripNative.ObserverValueEx*)dest;
             Module1.memcpy_s(dest, 104u, (void*)pNativeType, 104u);
         }
 
@@ -31,7 +31,7 @@ namespace EvmeVan.EntityModel.Nci
 
         private unsafe void DestroyNativeType()
         {
-            global::ObserverValueEx* pNative = _pNativeType;
+            PripNative.ObserverValueEx* pNative = _pNativeType;
             if (pNative != null)
             {
                 _pNativeType = null;
@@ -41,7 +41,7 @@ namespace EvmeVan.EntityModel.Nci
 
         private unsafe void FinalizeNativeType()
         {
-            global::ObserverValueEx* pNative = _pNativeType;
+            PripNative.ObserverValueEx* pNative = _pNativeType;
             if (pNative != null)
             {
                 _pNativeType = null;
@@ -100,9 +100,9 @@ namespace EvmeVan.EntityModel.Nci
 
         /// <summary> Returns the the value of native type pointer.</summary>
         /// <remarks>Original declaration was <code>ObserverValueEx* NativeTypePtr()</code>.</remarks> 
-        public unsafe global::ObserverValueEx* NativeTypePtr()
+        public unsafe PripNative.ObserverValueEx* NativeTypePtr()
         {
-            return (global::ObserverValueEx*)_pNativeType;
+            return (PripNative.ObserverValueEx*)_pNativeType;
         }
 
 
@@ -111,7 +111,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             if (disposing)
             {
-                global::ObserverValueEx* pNative = _pNativeType;
+                PripNative.ObserverValueEx* pNative = _pNativeType;
                 if (pNative != null)
                 {
                     _pNativeType = null;

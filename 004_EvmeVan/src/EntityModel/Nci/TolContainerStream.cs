@@ -80,6 +80,38 @@ namespace EvmeVan.EntityModel.Nci
             TolResolutionInfo tolResolutionInfo = new TolResolutionInfo(pResolution);
             resolutionInfos[0] = tolResolutionInfo;
         }
+        // Fills the resolution info and the 12 tolerance rects of one axis (zero-based): the container holds
+        // 6 resolution infos of 112 bytes from +400 and 6 x 12 tolerance rects of 86 bytes from +1072.
+        public unsafe void FillTolContainerStream_A1(int axisId, ToleranceRect[] tolRectList, TolResolutionInfo[] tolResolutionInfoList)
+        {
+            int index = 0;
+            int offset = 0;
+            do
+            {
+                TTolRect* pRect = (TTolRect*)((byte*)this._pNativeBuffer + 1072 + axisId * 1032 + offset);
+                *(int*)pRect = tolRectList[index].Left;
+                *(int*)((byte*)pRect + 4) = tolRectList[index].Right;
+                *(int*)((byte*)pRect + 8) = tolRectList[index].Top;
+                *(int*)((byte*)pRect + 12) = tolRectList[index].Bottom;
+                *(short*)((byte*)pRect + 16) = tolRectList[index].Type;
+                *(short*)((byte*)pRect + 18) = tolRectList[index].Attr;
+                *(short*)((byte*)pRect + 20) = (short)index;
+                short padIndex = 0;
+                do
+                {
+                    *((sbyte*)pRect + padIndex + 22) = 0;
+                    padIndex += 1;
+                }
+                while (padIndex < 60);
+                *(int*)((byte*)pRect + 82) = tolRectList[index].FlagsExt_for_HMI;
+                index++;
+                offset += 86;
+            }
+            while (offset < 1032);
+            TTolResolutionInfo* pResolution = (TTolResolutionInfo*)((byte*)this._pNativeBuffer + 400 + axisId * 112);
+            *(double*)pResolution = tolResolutionInfoList[0].ResolutionStroke;
+            *(double*)((byte*)pResolution + 8) = tolResolutionInfoList[0].ResolutionForce;
+        }
         public unsafe void FillTolContainerStream_Params(InputPar[] inputParamList, int nParamsCount)
         {
             int index = 0;

@@ -134,6 +134,28 @@ namespace EvmeVan.EntityModel.Nci
         }
 
 
+        /// <summary> Returns the tolerance rects of the file.</summary>
+        /// <remarks> The file holds an 8-byte header, the resolution info (112 bytes: stroke at +8, force at +16)
+        /// and then up to 12 tolerance rects of 86 bytes each, as in the tolerance container.</remarks>
+        public unsafe ToleranceRect[] ExtractTolerances()
+        {
+            int count = Math.Max(0, Math.Min(12, (_nNativeBufferSizeInBytes - 120) / 86));
+            ToleranceRect[] result = new ToleranceRect[count];
+            int index = 0;
+
+            if (0 < count)
+            {
+                do
+                {
+                    result[index] = new ToleranceRect((TTolRect*)((byte*)_pNativeBuffer + 120 + index * 86));
+                    index++;
+                } while (index < count);
+            }
+
+            return result;
+        }
+
+
         public unsafe NativeToleranceStream* NativeBufferPtr()
         {
             return (NativeToleranceStream*)_pNativeBuffer;

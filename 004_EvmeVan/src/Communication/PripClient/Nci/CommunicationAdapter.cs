@@ -1,4 +1,5 @@
 using EvmeVan.Utilities.Nci;
+using PripNative;
 
 namespace EvmeVan.Communication.PripClient.Nci
 {

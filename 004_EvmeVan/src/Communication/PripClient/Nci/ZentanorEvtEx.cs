@@ -11,7 +11,18 @@ namespace EvmeVan.Communication.PripClient.Nci
         private unsafe PRCEVT_EX* _pNativeType;
         private System.ValueType _timestamp;
 
+        internal const int NativeSize = 12;
 
+
+
+        /// <summary> Constructor: copies the native event and stamps it with the time it is read.</summary>
+        public unsafe ZentanorEvtEx(PRCEVT_EX* pNativeType)
+        {
+            void* dest = (void*)Module1.@new((uint)NativeSize);
+            _pNativeType = (PRCEVT_EX*)dest;
+            Module1.memcpy_s(dest, (uint)NativeSize, (void*)pNativeType, (uint)NativeSize);
+            _timestamp = System.DateTime.Now;
+        }
 
         ~ZentanorEvtEx()
         {
