@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using EvmeVan.Db.Common;
 using EvmeVan.EntityModel;
 using EvmeVan.Utilities;
+using ProcessResult = EvmeVan.EntityModel.ProcessResult;
 
 namespace EvmeVan.Db.DataQueryModel
 {
@@ -59,11 +60,11 @@ namespace EvmeVan.Db.DataQueryModel
         [DataMember(Name = "SearchCriteriaStrokeMaxForce", Order = 38)]
         private readonly SearchCriteriaValueRange _searchCriteriaStrokeMaxForce = new SearchCriteriaValueRange { Use = false, SearchItemValueRange = new SearchItemValueRange { MinValue = 0.0, MaxValue = 0.0, Set = true, Visible = true } };
         [DataMember(Name = "SearchCriteriaTotalQualityNotAvailable", Order = 5)]
-        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityNotAvailable = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.Unknown };
+        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityNotAvailable = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.IsNotAvailable };
         [DataMember(Name = "SearchCriteriaTotalQualityNotOk", Order = 4)]
-        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityNotOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.NotOk };
+        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityNotOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.IsNotOk };
         [DataMember(Name = "SearchCriteriaTotalQualityOk", Order = 3)]
-        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.Ok };
+        private SearchCriteriaValue<ProcessResult.ProcessResultQuality> _searchCriteriaTotalQualityOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = false, SearchValue = ProcessResult.ProcessResultQuality.IsOk };
         [DataMember(Name = "SearchCriteriaWorkIntegral", Order = 39)]
         private readonly SearchCriteriaValueRange _searchCriteriaWorkIntegral = new SearchCriteriaValueRange { Use = false, SearchItemValueRange = new SearchItemValueRange { MinValue = 0.0, MaxValue = 0.0, Set = true, Visible = true } };
 
@@ -325,11 +326,11 @@ namespace EvmeVan.Db.DataQueryModel
         {
             if (String.IsNullOrEmpty(_version))
             {
-                _searchCriteriaTotalQualityOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaQualityOk.Use, SearchValue = ProcessResult.ProcessResultQuality.Ok };
+                _searchCriteriaTotalQualityOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaQualityOk.Use, SearchValue = ProcessResult.ProcessResultQuality.IsOk };
                 _searchCriteriaQualityOk = null;
-                _searchCriteriaTotalQualityNotOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaQualityNotOk.Use, SearchValue = ProcessResult.ProcessResultQuality.NotOk };
+                _searchCriteriaTotalQualityNotOk = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaQualityNotOk.Use, SearchValue = ProcessResult.ProcessResultQuality.IsNotOk };
                 _searchCriteriaQualityNotOk = null;
-                _searchCriteriaTotalQualityNotAvailable = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaAxisIndependent.Use, SearchValue = ProcessResult.ProcessResultQuality.Unknown };
+                _searchCriteriaTotalQualityNotAvailable = new SearchCriteriaValue<ProcessResult.ProcessResultQuality> { Use = this._searchCriteriaAxisIndependent.Use, SearchValue = ProcessResult.ProcessResultQuality.IsNotAvailable };
                 _searchCriteriaAxisIndependent = null;
                 _version = Version;
 

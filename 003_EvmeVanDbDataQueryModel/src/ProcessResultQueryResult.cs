@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using EvmeVan.Db.Common;
 using EvmeVan.EntityModel.Chronological;
-using EvmeVan.EntityModel.Chronological.MetaInformation;
 using EvmeVan.EntityModel.Chronological.Grouping;
 
 namespace EvmeVan.Db.DataQueryModel

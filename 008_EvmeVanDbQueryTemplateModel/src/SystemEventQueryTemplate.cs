@@ -10,7 +10,7 @@ namespace EvmeVan.Db.QueryTemplateModel
         /// </summary>
         /// <value>The system event query definition.</value>
         [DataMember]
-        public Zentanor.Db.DataQueryModel.SystemEventQueryDefinition SystemEventQueryDefinition
+        public EvmeVan.Db.DataQueryModel.SystemEventQueryDefinition SystemEventQueryDefinition
         {
           get { return _systemEventQueryDefinition; }
             set { _systemEventQueryDefinition = value; }
@@ -27,8 +27,8 @@ namespace EvmeVan.Db.QueryTemplateModel
             set { _systemEventQueryResultConfiguration = value; }
         }
 
-      private Zentanor.Db.DataQueryModel.SystemEventQueryDefinition _systemEventQueryDefinition
-        = new Zentanor.Db.DataQueryModel.SystemEventQueryDefinition();
+      private EvmeVan.Db.DataQueryModel.SystemEventQueryDefinition _systemEventQueryDefinition
+        = new EvmeVan.Db.DataQueryModel.SystemEventQueryDefinition();
       private SystemEventQueryResultConfiguration _systemEventQueryResultConfiguration 
         = new SystemEventQueryResultConfiguration();
     }

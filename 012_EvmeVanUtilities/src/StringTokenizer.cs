@@ -4,7 +4,7 @@ namespace EvmeVan.Utilities
 {
     public class StringTokenizer
     {
-        public static string[] TokenizeString(string value, char[] delimiter)
+        public static string[] TokenizeString(string value, params char[] delimiter)
         {
             var tokenizedStrings = new List<string>();
             if (!string.IsNullOrEmpty(value))

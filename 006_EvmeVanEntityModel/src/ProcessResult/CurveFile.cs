@@ -24,7 +24,7 @@ namespace EvmeVan.EntityModel.ProcessResult
                 throw new ArgumentNullException("curveStream");
             }
 
-            CreationTime = new Timestamp(curveStream.CreationTime);
+            CreationTime = new Timestamp((DateTime)curveStream.CreationTime);
             Id = curveStream.Id;
             FileName = curveStream.FileName;
             BinaryContent = curveStream.ExtractBinaryContent();
