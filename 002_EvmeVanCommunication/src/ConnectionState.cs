@@ -15,5 +15,9 @@ namespace EvmeVan.Communication {
         /// Disturbed
         /// </summary>
         Disturbed,
+        /// <summary>
+        /// Started: data acquisition has started and no connection is made yet
+        /// </summary>
+        Started,
     }
 }

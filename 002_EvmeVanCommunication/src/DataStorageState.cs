@@ -4,6 +4,10 @@ namespace EvmeVan.Communication {
     /// </summary>
     public enum DataStorageState {
         DataStorageDisconnected,
-        DataStorageConnected
+        DataStorageConnected,
+        /// <summary>
+        /// Not yet checked; the press control is told that the data storage is not in operation.
+        /// </summary>
+        NotInitialized
     }
 }

@@ -173,13 +173,13 @@ namespace EvmeVan.Communication.PripClient
                     var adapterConnectionState = this.Adapter.Sys_GetConnStatus(pripContext);
                     switch (adapterConnectionState)
                     {
-                        case ConnStat.eUnstableConnection: 
+                        case ConnStat.Fail: 
                             connectionState = ConnectionState.Disturbed;
                             break;
-                        case ConnStat.eNoConnection: 
+                        case ConnStat.Disconnected: 
                             connectionState = ConnectionState.Disconnected;
                             break;
-                        case ConnStat.eRealtimeConnection: 
+                        case ConnStat.Ok: 
                             connectionState = ConnectionState.Connected;
                             break;
                     }
@@ -288,6 +288,7 @@ namespace EvmeVan.Communication.PripClient
             switch (dataStorageState)
             {
                 case DataStorageState.DataStorageDisconnected:
+                case DataStorageState.NotInitialized:
                     dataStorageStateID = 0;
                     break;
                 case DataStorageState.DataStorageConnected:

@@ -911,10 +911,10 @@ namespace EvmeVan.Communication.PripClient
                 bool acquireObserver = false;
                 switch (observerValueAcquisitionSetting)
                 {
-                    case ObserverValueAcquisitionSetting.Enabled:
+                    case ObserverValueAcquisitionSetting.All:
                         acquireObserver = true;
                         break;
-                    case ObserverValueAcquisitionSetting.Disabled:
+                    case ObserverValueAcquisitionSetting.None:
                         acquireObserver = false;
                         break;
                 }
@@ -933,7 +933,7 @@ namespace EvmeVan.Communication.PripClient
                         {
                             obsdefs.Add(obsdef.Source);
 
-                            if (obsdef.Type == EvmeVan.EntityModel.ProcessPreset.ObserverType.ProductValue)
+                            if (obsdef.Type == EvmeVan.EntityModel.ProcessPreset.ObserverType.WorkPieceRelated)
                             {
                                 fullProductIdentDefined = true;
                             }
@@ -1042,10 +1042,10 @@ namespace EvmeVan.Communication.PripClient
                 bool acquireObserver = false;
                 switch (observerValueAcquisitionSetting)
                 {
-                    case ObserverValueAcquisitionSetting.Enabled:
+                    case ObserverValueAcquisitionSetting.All:
                         acquireObserver = true;
                         break;
-                    case ObserverValueAcquisitionSetting.Disabled:
+                    case ObserverValueAcquisitionSetting.None:
                         acquireObserver = false;
                         break;
                 }
@@ -1092,22 +1092,22 @@ namespace EvmeVan.Communication.PripClient
                 bool acquireCurveFile = false;
                 switch (curveFileAcquisitionSetting)
                 {
-                    case CurveFileAcquisitionSetting.Force:
+                    case CurveFileAcquisitionSetting.All:
                         acquireCurveFile = true;
                         break;
-                    case CurveFileAcquisitionSetting.Ok:
-                        if (resultQuality == ProcessResultQuality.Ok)
+                    case CurveFileAcquisitionSetting.OnlyIfTotalQualityIsOk:
+                        if (resultQuality == ProcessResultQuality.IsOk)
                         {
                             acquireCurveFile = true;
                         }
                         break;
-                    case CurveFileAcquisitionSetting.NotOkOrWarning:
-                        if (resultQuality == ProcessResultQuality.NotOk)
+                    case CurveFileAcquisitionSetting.OnlyIfTotalQualityIsNotOk:
+                        if (resultQuality == ProcessResultQuality.IsNotOk)
                         {
                             acquireCurveFile = true;
                         }
                         break;
-                    case CurveFileAcquisitionSetting.Disabled:
+                    case CurveFileAcquisitionSetting.None:
                         break;
                 }
 
@@ -1235,22 +1235,22 @@ namespace EvmeVan.Communication.PripClient
                         case (ZentanorEvtCategory)FixKeyword.ZentanorSendProcessPresetData:
                             FireSendProcessPresetData(evt);
                             break;                    
-                        case ZentanorEvtCategory.AppDataChanged:
+                        case ZentanorEvtCategory.DataCollectDisableMaskChanged:
                             FireSettingsChanged(evt);
                             break;
                         case (ZentanorEvtCategory)FixKeyword.ZentanorAnyInputParChanged:
                             FireAnyParameterChanged(evt);
                             break;
-                        case ZentanorEvtCategory.InputParChanged:
+                        case ZentanorEvtCategory.ToleranceChangedByUser:
                             FireToleranceChanged(evt);
                             break;
-                        case ZentanorEvtCategory.ConfigurationChanged:
+                        case ZentanorEvtCategory.AccessLevelChanged:
                             FireUserChanged(evt);
                             break;
-                        case ZentanorEvtCategory.DataReplica:
+                        case ZentanorEvtCategory.DatasetChanged:
                             FireDataSetLoaded(evt);
                             break;
-                        case ZentanorEvtCategory.Configuration:
+                        case ZentanorEvtCategory.ProjectLoaded:
                             if (evt.WParam == 0)
                             {
                                 FireProjectLoaded(evt);
@@ -1343,7 +1343,7 @@ namespace EvmeVan.Communication.PripClient
             {
                 ObserverDefinition observerDefinition = new ObserverDefinition(rawObserver);
                 
-                if (rawObserver.Type == EvmeVan.EntityModel.Nci.ObserverType.AxisValue)
+                if (rawObserver.Type == EvmeVan.EntityModel.Nci.ObserverType.PressOperationRelated)
                 {
                     int axisNo = rawObserver.ZeroBasedAxisNumber;
                     Axis axis = new Axis(axisNo);
@@ -1433,19 +1433,19 @@ namespace EvmeVan.Communication.PripClient
             ObserverValueAcquisitionSetting ovai;
             if (Environment.Adapter.DataCollDisableMask_IsObserverDisabled(statusAxisIndependent))
             {
-                prsai = ProcessResultAcquisitionSetting.Disabled;
-                ovai = ObserverValueAcquisitionSetting.Disabled;
+                prsai = ProcessResultAcquisitionSetting.AcquisitionDisabled;
+                ovai = ObserverValueAcquisitionSetting.None;
             }
             else
             {
-                prsai = ProcessResultAcquisitionSetting.Enabled;
-                ovai = ObserverValueAcquisitionSetting.Enabled;
+                prsai = ProcessResultAcquisitionSetting.AcquisitionEnabled;
+                ovai = ObserverValueAcquisitionSetting.All;
             }
             settings.ApplyAxisIndependentResultSettings(prsai, ovai);
 
             foreach (Axis axis in axisConfiguration)
             {
-                var prsa = ProcessResultAcquisitionSetting.Enabled;
+                var prsa = ProcessResultAcquisitionSetting.AcquisitionEnabled;
 
                 int statusPressRelated = Environment.Adapter.Sys_GetFxDataCollectionDisableMask(ctx, axis.ZeroBasedNumber);
 
@@ -1453,35 +1453,35 @@ namespace EvmeVan.Communication.PripClient
                 if (Environment.Adapter.DataCollDisableMask_IsOKCurveDisabled(statusPressRelated)
                     && Environment.Adapter.DataCollDisableMask_IsNOKCurveDisabled(statusPressRelated))
                 {
-                    cfaSetting = CurveFileAcquisitionSetting.Disabled;
+                    cfaSetting = CurveFileAcquisitionSetting.None;
                 }
                 else if (Environment.Adapter.DataCollDisableMask_IsOKCurveDisabled(statusPressRelated))
                 {
-                    cfaSetting = CurveFileAcquisitionSetting.NotOkOrWarning;
+                    cfaSetting = CurveFileAcquisitionSetting.OnlyIfTotalQualityIsNotOk;
                 }
                 else if (Environment.Adapter.DataCollDisableMask_IsNOKCurveDisabled(statusPressRelated))
                 {
-                    cfaSetting = CurveFileAcquisitionSetting.Ok;
+                    cfaSetting = CurveFileAcquisitionSetting.OnlyIfTotalQualityIsOk;
                 }
                 else
                 {
-                    cfaSetting = CurveFileAcquisitionSetting.Force;
+                    cfaSetting = CurveFileAcquisitionSetting.All;
                 }
 
                 ObserverValueAcquisitionSetting ovaSetting;
                 if (Environment.Adapter.DataCollDisableMask_IsObserverDisabled(statusPressRelated))
                 {
-                    ovaSetting = ObserverValueAcquisitionSetting.Disabled;
+                    ovaSetting = ObserverValueAcquisitionSetting.None;
                 }
                 else
                 {
-                    ovaSetting = ObserverValueAcquisitionSetting.Enabled;
+                    ovaSetting = ObserverValueAcquisitionSetting.All;
                 }
 
-                if (cfaSetting == CurveFileAcquisitionSetting.Disabled
-                    && ovaSetting == ObserverValueAcquisitionSetting.Disabled)
+                if (cfaSetting == CurveFileAcquisitionSetting.None
+                    && ovaSetting == ObserverValueAcquisitionSetting.None)
                 {
-                    prsa = ProcessResultAcquisitionSetting.Disabled;
+                    prsa = ProcessResultAcquisitionSetting.AcquisitionDisabled;
                 }
                 
                 settings.ApplyPressResultSettings(prsa, ovaSetting, cfaSetting, axis);
@@ -1502,19 +1502,19 @@ namespace EvmeVan.Communication.PripClient
                 {
                     bool active = Environment.Adapter.TTolRectEx_IsActive(rawToleranceRect);
 
-                    var relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.WorkStrokeAndBackStroke;
+                    var relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.Always;
                     if (Environment.Adapter.TTolRectEx_IsValidOnWorkStroke(rawToleranceRect) == true
                         && Environment.Adapter.TTolRectEx_IsValidOnBackStroke(rawToleranceRect) == true)
                     {
-                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.WorkStrokeAndBackStroke;
+                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.Always;
                     }
                     else if (Environment.Adapter.TTolRectEx_IsValidOnWorkStroke(rawToleranceRect) == true)
                     {
-                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.WorkStrokeOnly;
+                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.ForwardStrokeOnly;
                     }
                     else if (Environment.Adapter.TTolRectEx_IsValidOnBackStroke(rawToleranceRect) == true)
                     {
-                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.BackStrokeOnly;
+                        relevance = EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.BackwardStrokeOnly;
                     }
 
                     var logic = EvmeVan.EntityModel.ProcessPreset.ToleranceLogic.Normal;
@@ -1605,7 +1605,7 @@ namespace EvmeVan.Communication.PripClient
                     toleranceType = 2;
 
                     // Weg-Toleranz, tendenziell schlechtes Schlagbild
-                    if (strokeTol.Relevance == EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.BackStrokeOnly)
+                    if (strokeTol.Relevance == EvmeVan.EntityModel.ProcessPreset.ToleranceRelevance.BackwardStrokeOnly)
                     {
                         toleranceType = 3;
                     }

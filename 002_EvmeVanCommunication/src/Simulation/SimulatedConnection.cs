@@ -161,6 +161,7 @@ namespace EvmeVan.Communication.Simulation {
         public void SendDataStorageState(DataStorageState dataStorageState) {
             switch (dataStorageState) {
                 case DataStorageState.DataStorageDisconnected:
+                case DataStorageState.NotInitialized:
                     this.SimulationEngine.SetInOperationFlag(false);
                     break;
                 case DataStorageState.DataStorageConnected:

@@ -13,6 +13,14 @@ namespace EvmeVan.Communication.Simulation
     using log4net;
     using log4net.Ext.EventID;
 
+    using AxisIndependentResultPackage = EvmeVan.EntityModel.ProcessResult.AxisIndependentResultPackage;
+    using CurveFile = EvmeVan.EntityModel.ProcessResult.CurveFile;
+    using CurveFileAcquisitionSetting = EvmeVan.EntityModel.ProcessPreset.CurveFileAcquisitionSetting;
+    using Event = EvmeVan.Communication.Simulation.Xsd.Event;
+    using ObserverValueAcquisitionSetting = EvmeVan.EntityModel.ProcessPreset.ObserverValueAcquisitionSetting;
+    using ObserverValueFile = EvmeVan.EntityModel.ProcessResult.ObserverValueFile;
+    using PressResultPackage = EvmeVan.EntityModel.ProcessResult.PressResultPackage;
+
     /// <summary>
     /// Implements the interface <see cref="IProcessPresetTransfer"/> for the simulation.
     /// </summary>
@@ -114,9 +122,9 @@ namespace EvmeVan.Communication.Simulation
 
             switch (observerValueAcquisitionSetting)
             {
-                case ObserverValueAcquisitionSetting.NeverReadObserverValueFile:
+                case ObserverValueAcquisitionSetting.None:
                     break;
-                case ObserverValueAcquisitionSetting.AlwaysReadObserverValueFile:
+                case ObserverValueAcquisitionSetting.All:
                     observerValueFile = sourcePackage.@ObserverValueFile;
                     break;
             }
@@ -160,33 +168,33 @@ namespace EvmeVan.Communication.Simulation
             CurveFile curveFile = null;
             switch (curveFileAcquisitionSetting)
             {
-                case CurveFileAcquisitionSetting.AlwaysReadCurveFile:
+                case CurveFileAcquisitionSetting.All:
                     curveFile = sourcePackage.@CurveFile;
                     break;
-                case CurveFileAcquisitionSetting.OnlyReadCurveFileOnGoodResult:
-                    if (sourcePackage.@TotalQuality == ProcessResultQuality.TheProcessResultHasBeenRated_Good)
+                case CurveFileAcquisitionSetting.OnlyIfTotalQualityIsOk:
+                    if (sourcePackage.@TotalQuality == ProcessResultQuality.IsOk)
                     {
                         curveFile = sourcePackage.@CurveFile;
                     }
 
                     break;
-                case CurveFileAcquisitionSetting.OnlyReadCurveFileOnBadResult:
-                    if (sourcePackage.@TotalQuality == ProcessResultQuality.TheProcessResultHasBeenRated_Bad)
+                case CurveFileAcquisitionSetting.OnlyIfTotalQualityIsNotOk:
+                    if (sourcePackage.@TotalQuality == ProcessResultQuality.IsNotOk)
                     {
                         curveFile = sourcePackage.@CurveFile;
                     }
 
                     break;
-                case CurveFileAcquisitionSetting.NeverReadCurveFile:
+                case CurveFileAcquisitionSetting.None:
                     break;                
             }
 
             ObserverValueFile observerValueFile = null;   
             switch (observerValueAcquisitionSetting)
             {
-                case ObserverValueAcquisitionSetting.NeverReadObserverValueFile:
+                case ObserverValueAcquisitionSetting.None:
                     break;
-                case ObserverValueAcquisitionSetting.AlwaysReadObserverValueFile:
+                case ObserverValueAcquisitionSetting.All:
                     observerValueFile = sourcePackage.@ObserverValueFile;
                     break;
             }

@@ -13,6 +13,24 @@ namespace EvmeVan.Communication.Simulation
     using log4net;
     using log4net.Ext.EventID;
 
+    using Axis = EvmeVan.EntityModel.Axis;
+    using AxisConfiguration = EvmeVan.EntityModel.ProcessPreset.AxisConfiguration;
+    using AxisIndependentResultPackage = EvmeVan.EntityModel.ProcessResult.AxisIndependentResultPackage;
+    using CurveFileAcquisitionSetting = EvmeVan.EntityModel.ProcessPreset.CurveFileAcquisitionSetting;
+    using Event = EvmeVan.Communication.Simulation.Xsd.Event;
+    using ObserverDefinitionFile = EvmeVan.EntityModel.ProcessPreset.ObserverDefinitionFile;
+    using ObserverValueAcquisitionSetting = EvmeVan.EntityModel.ProcessPreset.ObserverValueAcquisitionSetting;
+    using ParameterDefinitionFile = EvmeVan.EntityModel.ProcessPreset.ParameterDefinitionFile;
+    using ParameterDefinitionPackage = EvmeVan.EntityModel.ProcessPreset.ParameterDefinitionPackage;
+    using ParameterValueFile = EvmeVan.EntityModel.ProcessPreset.ParameterValueFile;
+    using ParameterValuePackage = EvmeVan.EntityModel.ProcessPreset.ParameterValuePackage;
+    using PressControlProperties = EvmeVan.EntityModel.PressControlProperties;
+    using PressResultPackage = EvmeVan.EntityModel.ProcessResult.PressResultPackage;
+    using Project = EvmeVan.EntityModel.ProcessPreset.Project;
+    using Settings = EvmeVan.EntityModel.ProcessPreset.Settings;
+    using SystemDataSet = EvmeVan.EntityModel.ProcessPreset.SystemDataSet;
+    using ToleranceFile = EvmeVan.EntityModel.ProcessPreset.ToleranceFile;
+
     /// <summary>
     /// Implements the interfaces <see cref="IProcessPresetTransfer"/>, <see cref="IProcessResultTransfer"/> 
     /// and <see cref="IPressControlPropertiesTransfer"/> for the simulation.
@@ -539,38 +557,70 @@ namespace EvmeVan.Communication.Simulation
 
         /// <summary>
         /// Writes the given parameter to the press control system.
-        /// The simulation ignores this request.
+        /// The simulation takes the values into its current data set.
         /// </summary>
         /// <param name="paraArray">The array of new parameter.</param>
         public void WriteParameters(Parameter[] paraArray)
         {
+            if (paraArray == null)
+            {
+                throw new ArgumentNullException("paraArray");
+            }
+
+            if (!this.Environment.IsConnected())
+            {
+                throw new NoConnectionException();
+            }
+
+            this.SimulationEngine.WriteParameters(paraArray);
         }
 
         /// <summary>
         /// Writes the given tolerances to the press control system.
-        /// The simulation ignores this request.
+        /// The simulation takes them into its current data set.
         /// </summary>
         /// <param name="toleranceFile">The new tolerances.</param>
         /// <param name="axisNr">The number of the axis.</param>      
         public void WriteTolerances(ToleranceFile toleranceFile, int axisNr)
         {
+            if (toleranceFile == null)
+            {
+                throw new ArgumentNullException("toleranceFile");
+            }
+
+            if (!this.Environment.IsConnected())
+            {
+                throw new NoConnectionException();
+            }
+
+            this.SimulationEngine.WriteToleranceFile(toleranceFile, axisNr);
         }
 
         /// <summary>
         /// Writes the given tolerances to the press control system.
-        /// The simulation ignores this request.
+        /// The simulation takes them into its current data set, one file per axis.
         /// </summary>
         /// <param name="toleranceFileArray">The array of <see cref="ToleranceFile"/>.</param>      
         /// <param name="paraArray">The array of <see cref="Parameter"/>.</param>      
         /// <returns>Return error code.</returns>
         public int WriteTolerances_NT(ToleranceFile[] toleranceFileArray, Parameter[] paraArray)
         {
+            if (toleranceFileArray == null)
+            {
+                throw new ArgumentNullException("toleranceFileArray");
+            }
+
+            for (int axisIndex = 0; axisIndex < toleranceFileArray.Length; axisIndex++)
+            {
+                this.WriteTolerances(toleranceFileArray[axisIndex], axisIndex);
+            }
+
             return 0;
         }
 
         /// <summary>
         /// Writes the given tolerances and parameters array to the press control system.
-        /// The simulation ignores this request.
+        /// The simulation takes them into its current data set.
         /// </summary>
         /// <param name="toleranceFileArray">The array of <see cref="ToleranceFile"/>.</param>
         /// <param name="paraArray">The array of <see cref="Parameter"/>.</param>      
@@ -578,6 +628,8 @@ namespace EvmeVan.Communication.Simulation
         public int WriteTolerancesAndParameters
             (ToleranceFile[] toleranceFileArray, Parameter[] paraArray)
         {
+            this.WriteTolerances_NT(toleranceFileArray, paraArray);
+            this.WriteParameters(paraArray);
             return 0;
         }
 

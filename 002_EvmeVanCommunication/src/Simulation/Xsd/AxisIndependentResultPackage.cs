@@ -13,8 +13,8 @@ namespace EvmeVan.Communication.Simulation.Xsd
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     public class AxisIndependentResultPackage : ProcessResultBase
     {
         internal EntityModel.ProcessResult.AxisIndependentResultPackage ToEntity(EntityModel.Chronological.Timestamp eventTimestamp)

@@ -10,9 +10,9 @@ namespace EvmeVan.Communication.Simulation.Xsd
     [Serializable]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DesignerCategory("code")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     public class CurveFile
     {
         private string fileNameField;
@@ -74,10 +74,10 @@ namespace EvmeVan.Communication.Simulation.Xsd
     }
 
     [Serializable]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     public class BinaryCurveFileRef : ExternalBinaryFileRef
     {

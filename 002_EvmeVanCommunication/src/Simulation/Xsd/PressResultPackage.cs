@@ -11,10 +11,10 @@ namespace EvmeVan.Communication.Simulation.Xsd
 {
     [Serializable]
     [GeneratedCode("xsd", "2.0.50727.3038")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     public class PressResultPackage : ProcessResultBase
     {
         private Axis axisField;

@@ -8,9 +8,9 @@ using EvmeVan.EntityModel.ProcessPreset;
 namespace EvmeVan.Communication.Simulation.Xsd
 {
     [Serializable]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     [DebuggerStepThrough]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DesignerCategory("code")]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     public class Settings

@@ -13,8 +13,8 @@ namespace EvmeVan.Communication.Simulation.Xsd
     [Serializable]
     [DebuggerStepThrough]
     [GeneratedCode("xsd", "2.0.50727.3038")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DesignerCategory("code")]
     public class FixedStartingPointInTime
     {
@@ -30,8 +30,8 @@ namespace EvmeVan.Communication.Simulation.Xsd
 
     [Serializable]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DebuggerStepThrough]
     public class StoryboardRef : ExternalXmlFileRef
@@ -40,8 +40,8 @@ namespace EvmeVan.Communication.Simulation.Xsd
 
     [Serializable]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DebuggerStepThrough]
     public class Delay
@@ -57,9 +57,9 @@ namespace EvmeVan.Communication.Simulation.Xsd
     }
 
     [Serializable]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DesignerCategory("code")]
     public class Storyboard
@@ -138,8 +138,8 @@ namespace EvmeVan.Communication.Simulation.Xsd
     }
 
     [Serializable]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
@@ -222,11 +222,11 @@ namespace EvmeVan.Communication.Simulation.Xsd
     }
 
     [Serializable]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DesignerCategory("code")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     public class Loop
     {
         private object[] itemsField;

@@ -10,11 +10,11 @@ using EvmeVan.EntityModel.ProcessResult;
 namespace EvmeVan.Communication.Simulation.Xsd
 {
     [Serializable]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     [GeneratedCode("xsd", "2.0.50727.3038")]
     [DebuggerStepThrough]
     [DesignerCategory("code")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     public class SupervisionResult
     {
         private double workIntegralField;

@@ -9,10 +9,10 @@ namespace EvmeVan.Communication.Simulation.Xsd
 {
     [Serializable]
     [DesignerCategory("code")]
-    [XmlRoot(Namespace = "ST/Zentanor/Communication/Simulation", IsNullable = false)]
+    [XmlRoot(Namespace = "MELRERO/Zentanor/Communication/Simulation", IsNullable = false)]
     [DebuggerStepThrough]
     [GeneratedCode("xsd", "2.0.50727.3038")]
-    [XmlType(AnonymousType = true, Namespace = "ST/Zentanor/Communication/Simulation")]
+    [XmlType(AnonymousType = true, Namespace = "MELRERO/Zentanor/Communication/Simulation")]
     public class SystemDataSet
     {
         private ParameterValuePackage parameterValuePackageField;

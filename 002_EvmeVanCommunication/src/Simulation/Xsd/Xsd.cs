@@ -16,8 +16,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ParameterDefinitionFile", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ParameterDefinitionFile", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ParameterDefinitionFile {
         
         private string fileNameField;
@@ -72,8 +72,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ParameterDefinition", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ParameterDefinition", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChoiceParameterDefinition))]
     public class ParameterDefinition {
         
@@ -167,8 +167,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ChoiceParameterDefinition", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ChoiceParameterDefinition", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ChoiceParameterDefinition : ParameterDefinition {
         
         private ChoiceEntry[] choiceEntryField;
@@ -205,8 +205,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ChoiceEntry {
         
         private int choiceIndexField;
@@ -262,8 +262,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ObserverDefinitionPackage", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ObserverDefinitionPackage", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ObserverDefinitionPackage {
         
         private ObserverDefinitionFile axisIndependentObserverDefinitionFileField;
@@ -338,8 +338,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ObserverDefinitionFile", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ObserverDefinitionFile", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ObserverDefinitionFile {
         
         private string fileNameField;
@@ -390,8 +390,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ObserverDefinition {
         
         private int idField;
@@ -528,8 +528,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ProjectArchiveFile {
         
         private string fileNameField;
@@ -581,8 +581,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class BinaryProjectArchiveFileRef : ExternalBinaryFileRef {
     }
     
@@ -591,8 +591,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ParameterValue", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ParameterValue", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(ChoiceParameterValue))]
     public class ParameterValue {
         
@@ -639,8 +639,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ChoiceParameterValue", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ChoiceParameterValue", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ChoiceParameterValue : ParameterValue {
         
         private int selectedChoiceEntryIndexField;
@@ -675,8 +675,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute("ParameterValueFile", Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute("ParameterValueFile", Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ParameterValueFile {
         
         private string fileNameField;
@@ -731,8 +731,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ParameterValuePackage {
         
         private ParameterValueFile axisIndependentParameterValueFileField;
@@ -805,8 +805,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class StrokeToleranceSupervisionResult : ToleranceSupervisionResult {
         
         private double intersectionValueField;
@@ -828,8 +828,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ForceToleranceSupervisionResult : ToleranceSupervisionResult {
         
         private double averageValueField;
@@ -851,8 +851,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ForceTolerance : Tolerance {
         /// <summary>
         /// Converts this object into an equivalent entity object.
@@ -885,8 +885,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class StrokeTolerance : Tolerance {
         /// <summary>
         /// Converts this object into an equivalent entity object.
@@ -920,8 +920,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class BinaryToleranceFileRef : ExternalBinaryFileRef {
     }
     
@@ -930,8 +930,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class ToleranceFile {
         
         private string fileNameField;
@@ -1006,8 +1006,8 @@ namespace EvmeVan.Communication.Simulation.Xsd {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="ST/Zentanor/Communication/Simulation")]
-    [System.Xml.Serialization.XmlRootAttribute(Namespace="ST/Zentanor/Communication/Simulation", IsNullable=false)]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="MELRERO/Zentanor/Communication/Simulation")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="MELRERO/Zentanor/Communication/Simulation", IsNullable=false)]
     public class TolerancePackage {
         
         private AxisConfiguration axisConfigurationField;
