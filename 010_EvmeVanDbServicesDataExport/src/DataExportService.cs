@@ -257,6 +257,7 @@ namespace EvmeVan.Db.Services.DataExport
             catch (DataExportException dataExportException)
             {
                 exportFinished(dataExportException);
+                return;
             }
 
             exportFinished(null);
@@ -335,7 +336,7 @@ namespace EvmeVan.Db.Services.DataExport
                       xsltFilename = "PRCDBTransformCSV_2_0_Point.xsl";
                  }
                  if (targetApplication == 1 || targetApplication == 4)
-                      { resultFilename = resultFilename + "\\" + resultnameQSS; }
+                      { resultFilename = Path.Combine(resultFilename, resultnameQSS); }
 
                 string path = Path.GetDirectoryName(resultFilename);
                 string filename = Path.GetFileName(resultFilename);
@@ -424,7 +425,7 @@ namespace EvmeVan.Db.Services.DataExport
                 string pathMasterDFDFile_1 = String.Empty;
                 string pathOutputDFDFile = String.Empty;
 
-                pathMasterDFDFile = pathBEx + "\\DFD_Vorlage_2_0.ini";
+                pathMasterDFDFile = Path.Combine(pathBEx, "DFD_Vorlage_2_0.ini");
                 pathMasterDFDFile_1 = pathBEx;
                 pathOutputDFDFile = dirName;
 
@@ -459,7 +460,7 @@ namespace EvmeVan.Db.Services.DataExport
                 string pathMasterDFDFile_1 = String.Empty;
                 string pathOutputDFDFile = String.Empty;
 
-                pathMasterDFDFile = pathBEx + "\\DFD_Vorlage.ini";
+                pathMasterDFDFile = Path.Combine(pathBEx, "DFD_Vorlage.ini");
                 pathMasterDFDFile_1 = pathBEx;
                 pathOutputDFDFile = dirName;
 
@@ -1001,7 +1002,7 @@ private void CheckAndReplaceSemicolons(ProcessResultBase processResult)
             Logger.Debug(String.Format(CultureInfo.InvariantCulture, "{0,7:F2} ms CheckAndReplaceSemicolon start", ((DateTime.Now.Ticks - T1.Ticks) / 10000.0)));
 
             var pressResultDataPackage = processResult as PressResultPackage;
-            if (pressResultDataPackage.CurveFile != null)
+            if (pressResultDataPackage != null && pressResultDataPackage.CurveFile != null)
             {
              string sCrvId = pressResultDataPackage.CurveFile.Id;
                        pressResultDataPackage.CurveFile.Id = ReplaceSemicolons(sCrvId, out cnt);
@@ -1045,7 +1046,7 @@ private void CheckAndReplaceSemicolons(ProcessResultBase processResult)
         {
             string sResult = sInput;
             cnt = 0;
-            if (sInput.Contains(@";")) { cnt = cnt + 1; sResult = sInput.Replace(@";", @"_"); }
+            if (sInput != null && sInput.Contains(@";")) { cnt = cnt + 1; sResult = sInput.Replace(@";", @"_"); }
             return sResult;
         }
 
@@ -1239,9 +1240,9 @@ private void CheckAndReplaceSemicolons(ProcessResultBase processResult)
         private void Export_CRV_TOL(ProcessResultBase processResult, String resultpath, int resultType, ExportConfiguration exportProperties)
         {
             var axisNr_NT_01 = String.Empty;
-            axisNr_NT_01 = processResult.AxisNr_NT.ZeroBasedNumber.ToString();
+            if (resultType == 0) { axisNr_NT_01 = processResult.AxisNr_NT.ZeroBasedNumber.ToString(); }
 
-            var path1 = Path.Combine(exportProperties.ResultPath, processResult.HostName_NT, cAxis + axisNr_NT_01);
+            var path1 = Path.Combine(exportProperties.ResultPath, processResult.HostName_NT, resultType == 0 ? cAxis + axisNr_NT_01 : cFurtherResults);
             if (!File.Exists(path1)) { Directory.CreateDirectory(path1); }
 
             PostProcess_CrvTol_NT(processResult, path1);
@@ -1371,7 +1372,7 @@ private void CheckAndReplaceSemicolons(ProcessResultBase processResult)
                 string pathOutputDFDFile = String.Empty;
 
                 // for Q-DAS V2.0 
-                 pathMasterDFDFile = pathBEx + "\\DFD_Vorlage_2_0.ini";
+                 pathMasterDFDFile = Path.Combine(pathBEx, "DFD_Vorlage_2_0.ini");
                  pathMasterDFDFile_1 = pathBEx;
                  pathOutputDFDFile = dirName;
                 

@@ -199,9 +199,9 @@ namespace EvmeVan.Utilities
 					string sAxis = iAxis.ToString();
 					// output path
 					if (iModeSubdir == 0)
-						sPathOutput = sPathOutputDFDFileBase + "\\" + TokenList[6] + "\\" + cAxis + sAxis + "\\" + TokenList[9];
+						sPathOutput = Path.Combine(sPathOutputDFDFileBase, TokenList[6], cAxis + sAxis, TokenList[9]);
 					else
-						sPathOutput = sPathOutputDFDFileBase + "\\" + TokenList[6] + "\\" + TokenList[cColDataset] + "\\" + cAxis + sAxis;
+						sPathOutput = Path.Combine(sPathOutputDFDFileBase, TokenList[6], TokenList[cColDataset], cAxis + sAxis);
 					// if no directory is there, create one
 					if (!(File.Exists(sPathOutput)))
 					{
@@ -214,7 +214,7 @@ namespace EvmeVan.Utilities
 						sDSName_Old = TokenList[cColAxisNr];
 
 
-					string sMasterDFD_file = sPathMasterDFDFile + "\\" + sNameMasterDFDFile;   // has constant filename. See Vs2008-Debug
+					string sMasterDFD_file = Path.Combine(sPathMasterDFDFile, sNameMasterDFDFile);   // has constant filename. See Vs2008-Debug
 
 					Generate_DFD_File(ref DFD_Line, sMasterDFD_file, "", TokenList);
 
@@ -266,11 +266,11 @@ namespace EvmeVan.Utilities
 
 					if (iNumberWorkpieceRelObs > 0)
 					{
-						sPathOutputObs = sPathOutputDFDFileBase + "\\Obs_WorkpieceRelated";
+						sPathOutputObs = Path.Combine(sPathOutputDFDFileBase, "Obs_WorkpieceRelated");
 					}		
 					if (iNumberTimeRelObs > 0)
 					{
-						sPathOutputObs = sPathOutputDFDFileBase + "\\Obs_TimeRelated";
+						sPathOutputObs = Path.Combine(sPathOutputDFDFileBase, "Obs_TimeRelated");
 					}
 					if(!(File.Exists(sPathOutputObs)))					
 					{
@@ -772,12 +772,12 @@ namespace EvmeVan.Utilities
 		{
 
 			int iWrite = 0;						//0=write  1=nowrite
-			if (File.Exists(sPathOutput + "\\CurrentValidDFD.DAT"))
+			if (File.Exists(Path.Combine(sPathOutput, "CurrentValidDFD.DAT")))
 			{
-				string sChecksum_old = GetChecksum(sPathOutput + "\\CurrentValidDFD.DAT");
-				FileToolkit.WriteTextFile(DFD_File.ToArray(), sPathOutput + "\\Dummy_DFD.DFD");
-				string sChecksum_new = GetChecksum(sPathOutput + "\\Dummy_DFD.DFD");
-				FileToolkit.DeleteFile(sPathOutput + "\\Dummy_DFD.DFD");
+				string sChecksum_old = GetChecksum(Path.Combine(sPathOutput, "CurrentValidDFD.DAT"));
+				FileToolkit.WriteTextFile(DFD_File.ToArray(), Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
+				string sChecksum_new = GetChecksum(Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
+				FileToolkit.DeleteFile(Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
 				if (sChecksum_old == sChecksum_new)
 				{
 					iWrite = 1;
@@ -1272,18 +1272,18 @@ namespace EvmeVan.Utilities
 		/// <param name="sPathOutput">The s path output.</param>
 		private static void Write_DFD_File(List<string> DFD_File, string sPathOutput)
 		{
-			int iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			int iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 			iCounterpath = iCounterpath + 1;
 			int iWrite = 0;						//0=write  1=nowrite
 			// check whether we make export of choice haeufigster wert = true or not
 			if (iIncMode == 1)
 			{
-				if (File.Exists(sPathOutput + "\\CurrentValidDFD.DAT"))
+				if (File.Exists(Path.Combine(sPathOutput, "CurrentValidDFD.DAT")))
 				{
-					string sChecksum_old = GetChecksum(sPathOutput + "\\CurrentValidDFD.DAT");
-					FileToolkit.WriteTextFile(DFD_File.ToArray(), sPathOutput + "\\Dummy_DFD.DFD");
-					string sChecksum_new = GetChecksum(sPathOutput + "\\Dummy_DFD.DFD");
-					FileToolkit.DeleteFile(sPathOutput + "\\Dummy_DFD.DFD");
+					string sChecksum_old = GetChecksum(Path.Combine(sPathOutput, "CurrentValidDFD.DAT"));
+					FileToolkit.WriteTextFile(DFD_File.ToArray(), Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
+					string sChecksum_new = GetChecksum(Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
+					FileToolkit.DeleteFile(Path.Combine(sPathOutput, "Dummy_DFD.DFD"));
 					if (sChecksum_old == sChecksum_new)
 					{
 						iWrite = 1;
@@ -1292,9 +1292,9 @@ namespace EvmeVan.Utilities
 			}
 			if (iWrite == 0)
 			{
-				FileToolkit.WriteTextFile(DFD_File.ToArray(), sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFD");
-				FileToolkit.WriteCountFile(iCounterpath.ToString(), sPathOutput + @"\CountDFD.DAT");
-				FileToolkit.WriteTextFile(DFD_File.ToArray(), sPathOutput + @"\CurrentValidDFD.DAT");
+				FileToolkit.WriteTextFile(DFD_File.ToArray(), Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFD"));
+				FileToolkit.WriteCountFile(iCounterpath.ToString(), Path.Combine(sPathOutput, "CountDFD.DAT"));
+				FileToolkit.WriteTextFile(DFD_File.ToArray(), Path.Combine(sPathOutput, "CurrentValidDFD.DAT"));
 			}
 
 		}
@@ -1306,12 +1306,12 @@ namespace EvmeVan.Utilities
 		/// <param name="sPathOutput">The s path output.</param>
 		private static void Save_DFX_File(string[] DFX_File, string sPathOutput)
 		{
-			int iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			int iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 			iCounterpath = iCounterpath + 1;
 
 
-			FileToolkit.WriteTextFile(DFX_File, sPathOutput +  @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
-			FileToolkit.WriteCountFile(iCounterpath.ToString(), sPathOutput + @"\CountDFX.DAT");
+			FileToolkit.WriteTextFile(DFX_File, Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
+			FileToolkit.WriteCountFile(iCounterpath.ToString(), Path.Combine(sPathOutput, "CountDFX.DAT"));
 		}
 
 		/// <summary>
@@ -1329,9 +1329,9 @@ namespace EvmeVan.Utilities
 			DFX_EmptyLine = new string[iMaxMeasurements];
 
 			// CountDFX read aus Ordner
-			iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 			// da wir ja nicht wissen wie viel Zeilen wir haben ...
-			DFX_File1 = FileToolkit.ReadTextFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			DFX_File1 = FileToolkit.ReadTextFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 			// Falls nicht schon rausgefiltert, von hier die Zeilenanzahl bekommen = #NewTokenList
 			foreach (var t in DFX_File1)
 			{
@@ -1352,10 +1352,10 @@ namespace EvmeVan.Utilities
 				else
 					i = iMaxMeasurements;
 			}
-			FileToolkit.DeleteFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			FileToolkit.DeleteFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 			DFX_File = DFX_EmptyLine.ToArray();
-			FileToolkit.WriteTextFile(DFX_File, sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
-			FileToolkit.WriteCountFile(iCounterpath.ToString(), sPathOutput + @"\CountDFX.DAT");
+			FileToolkit.WriteTextFile(DFX_File, Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
+			FileToolkit.WriteCountFile(iCounterpath.ToString(), Path.Combine(sPathOutput, "CountDFX.DAT"));
 		}
 
 		/// <summary>
@@ -1374,9 +1374,9 @@ namespace EvmeVan.Utilities
 
 
 			// Hier den Wert anpassen
-			iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 			
-			DFX_File1 = FileToolkit.ReadTextFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			DFX_File1 = FileToolkit.ReadTextFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 			// Falls nicht schon rausgefiltert, von hier die Zeilenanzahl bekommen
 			DFX_File2 = new string[DFX_File1.GetLength(0) + 1];
 
@@ -1390,8 +1390,8 @@ namespace EvmeVan.Utilities
 			}
 			DFX_File2[iNumberRows] = DFX_File[0];
 			DFX_File2.ToArray();
-			FileToolkit.WriteTextFile(DFX_File2, sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
-			FileToolkit.WriteCountFile(iCounterpath.ToString(), sPathOutput + @"\CountDFX.DAT");
+			FileToolkit.WriteTextFile(DFX_File2, Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
+			FileToolkit.WriteCountFile(iCounterpath.ToString(), Path.Combine(sPathOutput, "CountDFX.DAT"));
 		}
 
 		/// <summary>
@@ -1410,9 +1410,9 @@ namespace EvmeVan.Utilities
 
 
 			// Hier den Wert anpassen
-			iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 
-			DFX_File1 = FileToolkit.ReadTextFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			DFX_File1 = FileToolkit.ReadTextFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 			// Falls nicht schon rausgefiltert, von hier die Zeilenanzahl bekommen
 			DFX_File2 = new string[DFX_File1.GetLength(0) + 1];
 
@@ -1426,8 +1426,8 @@ namespace EvmeVan.Utilities
 			}
 			DFX_File2[iNumberRows] = DFX_File[0];
 			DFX_File2.ToArray();
-			FileToolkit.WriteTextFile(DFX_File2, sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
-			FileToolkit.WriteCountFile(iCounterpath.ToString(), sPathOutput + @"\CountDFX.DAT");
+			FileToolkit.WriteTextFile(DFX_File2, Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
+			FileToolkit.WriteCountFile(iCounterpath.ToString(), Path.Combine(sPathOutput, "CountDFX.DAT"));
 		}
 
 		/// <summary>
@@ -1441,9 +1441,9 @@ namespace EvmeVan.Utilities
 			int iNumberRows = 0;
 			string[] DFX_File1;
 
-			iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 
-			DFX_File1 = FileToolkit.ReadTextFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			DFX_File1 = FileToolkit.ReadTextFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 
 			foreach (var t in DFX_File1)
 			{
@@ -1467,9 +1467,9 @@ namespace EvmeVan.Utilities
 			int iLine = 0;
 			string[] DFX_File1;
 
-			iCounterpath = FileToolkit.ReadCountFile(sPathOutput + @"\CountDFX.DAT");
+			iCounterpath = FileToolkit.ReadCountFile(Path.Combine(sPathOutput, "CountDFX.DAT"));
 
-			DFX_File1 = FileToolkit.ReadTextFile(sPathOutput + @"\" + sPrefix + iCounterpath.ToString("D8") + ".DFX");
+			DFX_File1 = FileToolkit.ReadTextFile(Path.Combine(sPathOutput, sPrefix + iCounterpath.ToString("D8") + ".DFX"));
 
 			foreach (var t in DFX_File1)
 			{
