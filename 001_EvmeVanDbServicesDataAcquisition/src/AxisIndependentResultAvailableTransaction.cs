@@ -60,7 +60,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
             var observerValueAcquisitionSetting = result.Item2;
 
             // Call PC software hook for reading axis independent result, only if setting is enabled
-            if (_axisIndependentResultAcquisitionSetting == ProcessResultAcquisitionSetting.Enabled)
+            if (_axisIndependentResultAcquisitionSetting == ProcessResultAcquisitionSetting.AcquisitionEnabled)
             {
                 _axisIndependentResultPackage = TransactionContext.Connection.ProcessResultTransfer.
                     ReadAxisIndependentResultPackage(EventTimestamp, observerDefinitionFile, _groupId, observerValueAcquisitionSetting);
@@ -74,7 +74,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
 
                 var projectName = TransactionContext.CurrentProject.Name;
                 var index = projectName.IndexOf("/");
-                var subName = projectName.Substring(0, index);
+                var subName = index >= 0 ? projectName.Substring(0, index) : projectName;
 
                 // NOTE: We must be agreed about this composition!
                 _axisIndependentResultPackage.RelatedProjectVariantName = projectName;
@@ -96,7 +96,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
         {
             // Axis independent
 
-            if (_axisIndependentResultAcquisitionSetting == ProcessResultAcquisitionSetting.Enabled)
+            if (_axisIndependentResultAcquisitionSetting == ProcessResultAcquisitionSetting.AcquisitionEnabled)
             {
                 TransactionContext.DataStorageChannel.ProcessResultStorage.StoreAxisIndependentResultPackage(
                     _axisIndependentResultPackage);

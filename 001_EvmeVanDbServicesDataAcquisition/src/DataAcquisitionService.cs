@@ -10,7 +10,6 @@ using EvmeVan.Db.DataAccess;
 using EvmeVan.EntityModel;
 using EvmeVan.EntityModel.ProcessPreset;
 using EvmeVan.Db.QueryTemplateModel;
-using EvmeVan.Db.Services.Service;
 using EvmeVan.Utilities;
 using XmlToolkit = EvmeVan.Utilities.XmlToolkit;
 

@@ -40,7 +40,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
 
             if (databaseAccessResult.Succeeded)
             {
-                dataStorageState = DataStorageState.Running;
+                dataStorageState = DataStorageState.DataStorageConnected;
 
                 if (Logger.IsDebugEnabled)
                 {
@@ -53,7 +53,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
                 Thread.Sleep(5000);
                 // A repetive database access during failure case is reasonable. 
                 // Hence the waiting avoids a log file overload.
-                dataStorageState = DataStorageState.ErrorOrComputationNotPossible;
+                dataStorageState = DataStorageState.DataStorageDisconnected;
 
                 if (Logger.IsDebugEnabled)
                 {

@@ -357,7 +357,7 @@ Logger.Fatal(Mess);
 }
 catch (DataAccessException ex)
 {
-if (CurrentDataStorageState == DataStorageState.OK)
+if (CurrentDataStorageState == DataStorageState.DataStorageConnected)
 {
 SetDataStorageState(DataStorageState.NotInitialized);
 }

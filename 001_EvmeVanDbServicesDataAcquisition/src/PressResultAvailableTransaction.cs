@@ -107,7 +107,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
 
             // acquire press result package from press control
 
-            if (_pressResultAcquisitionSetting == ProcessResultAcquisitionSetting.Active)
+            if (_pressResultAcquisitionSetting == ProcessResultAcquisitionSetting.AcquisitionEnabled)
             {
                 _pressResultPackage = TransactionContext.Connection.ProcessResultTransfer.ReadPressResultPackage(
                     EventTimestamp,
@@ -150,7 +150,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
 
         protected override void PerformDataStorageToDatabase()
         {
-            if (_pressResultAcquisitionSetting == ProcessResultAcquisitionSetting.Active)
+            if (_pressResultAcquisitionSetting == ProcessResultAcquisitionSetting.AcquisitionEnabled)
             {
                 var databaseTransferChannel = TransactionContext.DataStorageChannel;
                 databaseTransferChannel.ProcessResultStorage.StorePressResultPackage(_pressResultPackage);

@@ -138,12 +138,12 @@ namespace EvmeVan.Db.Services.DataAcquisition
                 case DataAcquisitionTransactionState.SuccessfullyCompleted:
                     // Complete transaction was performed successfully at least one time: After deserialisation 
                     // it was identified as completed transaction, so it needs to be acknowledged to PC.
-                    var s = String.Format(CultureInfo.InvariantCulture, Resources.TransactionConfirmingAgain,
+                    var warning = String.Format(CultureInfo.InvariantCulture, Resources.TransactionConfirmingAgain,
                                           HostName, this);
                     // Since multiple writing may destroy the validity of the historic product data, we log a 
                     // warning message for post analysis. Hence the warning message may not occur during normal
                     // operation.
-                    Logger.Warn(s);
+                    Logger.Warn(warning);
                     DataAcquisitionConfirmation();
                     break;
                 default:

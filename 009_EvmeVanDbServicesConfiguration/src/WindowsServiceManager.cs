@@ -217,7 +217,16 @@ namespace EvmeVan.Db.Services.Configuration
         /// <param name="serviceName">The service name.</param>
         internal void Initialize(string serviceName)
         {
-            ServiceController[] ServiceControllers = ServiceController.GetServices();
+            ServiceController[] ServiceControllers;
+            try
+            {
+                ServiceControllers = ServiceController.GetServices();
+            }
+            catch (NotImplementedException)
+            {
+                // No service control manager (Mono): the same as "service not installed".
+                return;
+            }
             foreach (ServiceController SC in ServiceControllers)
             {
                 if (SC.ServiceName == serviceName)

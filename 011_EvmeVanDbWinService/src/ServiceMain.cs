@@ -23,6 +23,7 @@ using EvmeVan.Db.DataAccess;
 using EvmeVan.Db.Services.Configuration;
 using EvmeVan.Db.Common;
 using EvmeVan.Communication;
+using EvmeVan.Common;
 
 namespace EvmeVan.Db.WinService
 {
@@ -425,7 +426,7 @@ namespace EvmeVan.Db.WinService
 
             string notifyMessage = String.Format(CultureInfo.InvariantCulture, Resources.DatabaseNeedsArchivingWillStop, GlobalConfigurationService.GlobalConfiguration.ServiceStopText);
             IEventIDLog windowsEventLog = EventIDLogManager.GetLogger("WindowsEventLog");
-            windowsEventLog.Info((int)EventIDs.SourceZentanor, notifyMessage);
+            windowsEventLog.Info((int)Constants.WindowsEventLog.EventId.DatabaseExceedsSize, notifyMessage);
 
             StopDataAcquisition();
 
@@ -576,7 +577,7 @@ namespace EvmeVan.Db.WinService
 
         string notifyMessage = String.Format(CultureInfo.InvariantCulture, Resources.DatabaseNeedsArchivingWillNotStart, GlobalConfigurationService.GlobalConfiguration.ServiceStopText);
         IEventIDLog windowsEventLog = EventIDLogManager.GetLogger("WindowsEventLog");
-        windowsEventLog.Info((int)EventIDs.SourceZentanor, notifyMessage);
+        windowsEventLog.Info((int)Constants.WindowsEventLog.EventId.DatabaseExceedsSize, notifyMessage);
 
         // Disable data acquisition.
         IDatabaseAdministration databaseAdministration = DatabaseConfigurationService.RequestAdministrationAccessToDatabase();

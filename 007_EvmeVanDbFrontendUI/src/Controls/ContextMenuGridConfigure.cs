@@ -5,7 +5,6 @@ namespace EvmeVan.Db.Frontend.UI.Controls
     using System;
     using System.Windows.Forms;
 
-    using EvmeVan.Db.DataModel;
     using EvmeVan.Db.Frontend.UI.Dialog;
 
     internal class ContextMenuGridConfigure : ContextMenu

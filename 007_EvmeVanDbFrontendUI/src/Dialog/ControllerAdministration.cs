@@ -962,7 +962,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         {
             // Read-only mode opens a different help topic. Handled stops the request from being
             // passed on to a parent control.
-            OnlineHelp.OpenHelp(this, DisplayModeReadOnly ? OnlineHelpKey.ControllerAdministrationDisplay : OnlineHelpKey.ControllerAdministration);
+            OnlineHelp.OpenHelp(this, DisplayModeReadOnly ? OnlineHelpKey.DialogsControllerConnectionStatus : OnlineHelpKey.DialogsControllerManage);
             e.Handled = true;
         }
 

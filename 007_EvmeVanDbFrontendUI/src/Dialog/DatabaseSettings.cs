@@ -268,15 +268,15 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             // construction.
             switch (_frontendDatabaseMode)
             {
-                case FrontendDatabaseMode.ProductiveDatabaseOnly:
+                case FrontendDatabaseMode.FrontEndUsesProductiveDatabase:
                     _checkBoxUseProductiveDatabase.Checked = true;
                     _checkBoxUseArchives.Checked = false;
                     break;
-                case FrontendDatabaseMode.ArchivesOnly:
+                case FrontendDatabaseMode.FrontEndUsesArchives:
                     _checkBoxUseProductiveDatabase.Checked = false;
                     _checkBoxUseArchives.Checked = true;
                     break;
-                case FrontendDatabaseMode.DistributedMode:
+                case FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives:
                     _checkBoxUseProductiveDatabase.Checked = true;
                     _checkBoxUseArchives.Checked = true;
                     break;
@@ -493,8 +493,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         {
             var hasBeenChange = false;
             var globalConfiguration = _helper.GlobalConfiguration;
-            if (_frontendDatabaseMode == FrontendDatabaseMode.ArchivesOnly ||
-                _frontendDatabaseMode == FrontendDatabaseMode.DistributedMode)
+            if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives ||
+                _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
             {
                 // Archives only or distributed mode -- archive information needed
 
@@ -613,8 +613,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             // Something changed
             var globalConfiguration = _helper.GlobalConfiguration;
             var hasChanged = !_frontendDatabaseMode.Equals(globalConfiguration.FrontendDatabaseMode);
-            if ((_frontendDatabaseMode == FrontendDatabaseMode.ArchivesOnly ||
-                 _frontendDatabaseMode == FrontendDatabaseMode.DistributedMode) &&
+            if ((_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives ||
+                 _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives) &&
                  !_archiveInfo.Equals(globalConfiguration.ArchiveDatabaseInfo))
             {
                 hasChanged = true;
@@ -702,18 +702,18 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             {
                 if (_checkBoxUseArchives.Checked)
                 {
-                    _frontendDatabaseMode = FrontendDatabaseMode.DistributedMode;
+                    _frontendDatabaseMode = FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives;
                 }
                 else
                 {
-                    _frontendDatabaseMode = FrontendDatabaseMode.ProductiveDatabaseOnly;
+                    _frontendDatabaseMode = FrontendDatabaseMode.FrontEndUsesProductiveDatabase;
                 }
             }
             else
             {
                 if (_checkBoxUseArchives.Checked)
                 {
-                    _frontendDatabaseMode = FrontendDatabaseMode.ArchivesOnly;
+                    _frontendDatabaseMode = FrontendDatabaseMode.FrontEndUsesArchives;
                 }
                 else
                 {     
@@ -727,8 +727,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
 
             // The archive host, port, buttons and grid are usable only in ArchivesOnly and
             // DistributedMode.
-            var enable = (_frontendDatabaseMode == FrontendDatabaseMode.ArchivesOnly
-                || _frontendDatabaseMode == FrontendDatabaseMode.DistributedMode);
+            var enable = (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives
+                || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives);
             _labelFrontendHost.Enabled = enable;
             _labelFrontendPort.Enabled = enable;
             _editArchiveHost.Enabled = enable;

@@ -113,15 +113,15 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             // least once.
             switch(_frontendDatabaseMode)
             {
-                case FrontendDatabaseMode.Productive:
+                case FrontendDatabaseMode.FrontEndUsesProductiveDatabase:
                     _checkBoxUseProductiveDatabase.Checked = true;
                     _checkBoxUseArchives.Checked = false;
                     break;
-                case FrontendDatabaseMode.Archive:
+                case FrontendDatabaseMode.FrontEndUsesArchives:
                     _checkBoxUseProductiveDatabase.Checked = false;
                     _checkBoxUseArchives.Checked = true;
                     break;
-                case FrontendDatabaseMode.ProductiveAndArchive:
+                case FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives:
                     _checkBoxUseProductiveDatabase.Checked = true;
                     _checkBoxUseArchives.Checked = true;
                     break;
@@ -222,7 +222,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             var saveNeeded = false;
             var globalConfiguration = _helper.GlobalConfiguration;
 
-            if (_frontendDatabaseMode == FrontendDatabaseMode.Archive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive)
+            if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
             {
                 if (_archiveDatabaseServerNeedsCheck)
                 {
@@ -245,7 +245,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 }
             }
 
-            if (_frontendDatabaseMode == FrontendDatabaseMode.Productive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive)
+            if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabase || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
             {
                 if (_productiveDatabaseServerNeedsCheck)
                 {
@@ -304,7 +304,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
 
             var changesDetected = !_frontendDatabaseMode.Equals(globalConfiguration.FrontendDatabaseMode);
 
-            if (_frontendDatabaseMode == FrontendDatabaseMode.Archive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive)
+            if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
             {
                 if (!_archiveInfo.Equals(globalConfiguration.ArchiveDatabaseInfo))
                 {
@@ -312,7 +312,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 }
             }
 
-            if (_frontendDatabaseMode == FrontendDatabaseMode.Productive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive)
+            if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabase || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
             {
                 if (!_productiveInfo.Equals(globalConfiguration.ProductiveDatabaseInfo))
                 {
@@ -366,13 +366,13 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         {
             if (_checkBoxUseProductiveDatabase.Checked)
             {
-                _frontendDatabaseMode = _checkBoxUseArchives.Checked ? FrontendDatabaseMode.ProductiveAndArchive : FrontendDatabaseMode.Productive;
+                _frontendDatabaseMode = _checkBoxUseArchives.Checked ? FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives : FrontendDatabaseMode.FrontEndUsesProductiveDatabase;
             }
             else
             {
                 if (_checkBoxUseArchives.Checked)
                 {
-                    _frontendDatabaseMode = FrontendDatabaseMode.Archive;
+                    _frontendDatabaseMode = FrontendDatabaseMode.FrontEndUsesArchives;
                 }
                 else
                 {
@@ -390,14 +390,14 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
 
             // Controls of a section the mode does not use are disabled, including the archive grid
             // and the refresh button.
-            var enableProductiveControls = _frontendDatabaseMode == FrontendDatabaseMode.Productive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive;
+            var enableProductiveControls = _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabase || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives;
             _buttonProductionCheckDatabase.Enabled = enableProductiveControls;
             _labelProductionHost.Enabled = enableProductiveControls;
             _labelProductionPort.Enabled = enableProductiveControls;
             _editProductiveHost.Enabled = enableProductiveControls;
             _editProductivePort.Enabled = enableProductiveControls;
 
-            var enableArchiveControls = _frontendDatabaseMode == FrontendDatabaseMode.Archive || _frontendDatabaseMode == FrontendDatabaseMode.ProductiveAndArchive;
+            var enableArchiveControls = _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives;
             _buttonArchiveCheckDatabase.Enabled = enableArchiveControls;
             _buttonRefreshDatabaseNames.Enabled = enableArchiveControls;
             _labelArchiveHost.Enabled = enableArchiveControls;

@@ -11,7 +11,6 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
     /// Export Process Result Choice
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Designer")]
-    [ToolboxItem(false)]
     public partial class ExportProcessResultChoice 
     {
         #region Fields

@@ -13,7 +13,6 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
     /// grid_sort_criteria
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Designer.")]
-    [ToolboxItem(false)]
     public partial class GridSortCriteria
     {
         #region Fields

@@ -22,7 +22,6 @@ using EvmeVan.Db.QueryTemplateModel;
 using EvmeVan.Db.DataAccess;
 using EvmeVan.Db.Services;
 using EvmeVan.Db.Common;
-using EvmeVan.Db.Frontend.Manager;
 using EvmeVan.Db.Services.DataExport;
 using EvmeVan.Db.Frontend.Help;
 
@@ -46,7 +45,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         /// </summary>
         private static String TemplateName = @"ProcessPresetSettings.xml";
         private static String TemplatePath;
-        private static readonly ILog Logger = LogManager.GetLogger(typeof(ProcessPresetDataUpload));
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(ProcessPresetDataDownload));
 
         /// <summary>
         /// In-memory cyclic import settings: LoadImportConfiguration fills the first tab from it,

@@ -10,7 +10,6 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
     /// LanguageChoice Class
     /// </summary>
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Designer")]
-    [ToolboxItem(false)]
     public partial class LanguageChoice
     {
         #region Fields

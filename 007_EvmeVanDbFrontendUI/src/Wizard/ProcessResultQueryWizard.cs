@@ -8,7 +8,6 @@ using log4net;
 using EvmeVan.Db.Common;
 using EvmeVan.Db.DataAccess;
 using EvmeVan.Db.DataQueryModel;
-using EvmeVan.Db.EntityModel;
 using EvmeVan.Db.Frontend.UI.TaskBar;
 using EvmeVan.Db.Frontend.UI.Wizard.Base;
 using EvmeVan.Db.Frontend.UI.Wizard.Pages;
@@ -23,6 +22,17 @@ namespace EvmeVan.Db.Frontend.UI.Wizard
     [ToolboxItem(false)]
     class ProcessResultQueryWizard : WizardSheetHost
     {
+        /// <summary>
+        /// The progress start offsets passed to <see cref="StartExportResult"/>.
+        /// </summary>
+        public static class ExportFlags
+        {
+            /// <summary>
+            /// The export runs without a query before it: its progress starts at 0.
+            /// </summary>
+            public const int None = 0;
+        }
+
         #region Fields
 
         #region Private

@@ -524,7 +524,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Dialog
             this._buttonShow = new Infragistics.Win.Misc.UltraButton();
             this._buttonDown = new Infragistics.Win.Misc.UltraButton();
             this._buttonUp = new Infragistics.Win.Misc.UltraButton();
-            this._numericEditorColumnWidth = new EvmeVan.Db.Frontend.UI.Controls.Dialog.NumericEditorIntegerCustom();
+            this._numericEditorColumnWidth = new EvmeVan.Db.Frontend.UI.Controls.NumericEditorIntegerCustom();
             ((System.ComponentModel.ISupportInitialize)(this._gridColumns)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._numericEditorColumnWidth)).BeginInit();
             this.SuspendLayout();

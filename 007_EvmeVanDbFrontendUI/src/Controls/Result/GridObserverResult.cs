@@ -168,7 +168,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                             dataRow.SetCellValue(StrIdColumnType, Resources.StrObserverTypePressOperationRelated);
                             dataRow.SetCellValue(StrIdColumnIcon, IdIconPressOperationRelated);
                             break;
-                        case ObserverType.PressTimeRelated:
+                        case ObserverType.TimeRelated:
                             dataRow.SetCellValue(StrIdColumnType, Resources.StrObserverTypeTimeRelated);
                             dataRow.SetCellValue(StrIdColumnIcon, IdIconTimeRelated);
                             break;
@@ -181,13 +181,13 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                     // Weiter in Metadaten einstellen, ober Qualität nicht ok oder nicht verfügbar ist.
                     switch (currentObserver.Value.QualityObserver)
                     {
-                        case QualityObserver.ValueOk:
+                        case QualityObserver.IsOk:
                             dataRow.SetCellValue(StrIdColumnQualityObserver, Resources.StrQualityIsOk);
                             break;
-                        case QualityObserver.ValueNotOk:
+                        case QualityObserver.IsNotOk:
                             dataRow.SetCellValue(StrIdColumnQualityObserver, Resources.StrQualityIsNotOk);
                             break;
-                        case QualityObserver.ValueNotAvailable:
+                        case QualityObserver.IsNotAvailable:
                             dataRow.SetCellValue(StrIdColumnQualityObserver, Resources.StrQualityIsNotAvailable);
                             break;
                     }

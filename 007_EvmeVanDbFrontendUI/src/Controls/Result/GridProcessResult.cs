@@ -14,7 +14,7 @@ using EvmeVan.Db.Frontend.Properties;
 using EvmeVan.Db.Frontend.Utility;
 using EvmeVan.EntityModel;
 using EvmeVan.EntityModel.Chronological.Grouping;
-using EvmeVan.EntityModel.PressControl;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using EvmeVan.EntityModel.ProcessResult;
 using EvmeVan.Utilities;
 
@@ -29,10 +29,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 		/// <summary>Identifies the Icon of a <see cref="AxisIndependentResultPackage"/> instance.</summary>
 		private const string IdIconAxisIndependentResult = "IconAxisIndependentResult";
 
-		/// <summary>Identifies the Icon of a <see cref="ProcessResultBase"/> instance with <see cref="ProcessResultQuality.Bad"/>.</summary>
+		/// <summary>Identifies the Icon of a <see cref="ProcessResultBase"/> instance with <see cref="ProcessResultQuality.IsNotOk"/>.</summary>
 		private const string IdIconNotOk = "IconNotOK";
 
-		/// <summary>Identifies the Icon of a <see cref="ProcessResultBase"/> instance with <see cref="ProcessResultQuality.Good"/>.</summary>
+		/// <summary>Identifies the Icon of a <see cref="ProcessResultBase"/> instance with <see cref="ProcessResultQuality.IsOk"/>.</summary>
 		private const string IdIconOk = "IconOk";
 
 		/// <summary>Identifies the Icon of a <see cref="ProcessResultBase"/> instance for which the result is not available.</summary>
@@ -203,10 +203,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 						row.SetCellValue(StrIdColTotalQuality, Resources.StrQualityIsNotAvailable);
 						switch (processResult.TotalQuality)
 						{
-							case ProcessResultQuality.Good:
+							case ProcessResultQuality.IsOk:
 								row.SetCellValue(StrIdColTotalQuality, Resources.StrQualityIsOk);
 								break;
-							case ProcessResultQuality.Bad:
+							case ProcessResultQuality.IsNotOk:
 								row.SetCellValue(StrIdColTotalQuality, Resources.StrQualityIsNotOk);
 								break;
 						}
@@ -215,10 +215,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 						row.SetCellValue(StrIdColSumQualityObserver, Resources.StrQualityIsNotAvailable);
 						switch (processResult.SummarizedQualityObserver)
 						{
-							case QualityObserver.Good:
+							case QualityObserver.IsOk:
 								row.SetCellValue(StrIdColSumQualityObserver, Resources.StrQualityIsOk);
 								break;
-							case QualityObserver.Bad:
+							case QualityObserver.IsNotOk:
 								row.SetCellValue(StrIdColSumQualityObserver, Resources.StrQualityIsNotOk);
 								break;
 						}
@@ -238,10 +238,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 						{
 							switch (pressResultPackage.SupervisionResult.QualityResult)
 							{
-								case QualityResult.Good:
+								case QualityResult.IsOk:
 									row.SetCellValue(StrIdColQualityResult, Resources.StrQualityIsOk);
 									break;
-								case QualityResult.Bad:
+								case QualityResult.IsNotOk:
 									row.SetCellValue(StrIdColQualityResult, Resources.StrQualityIsNotOk);
 									break;
 							}
@@ -623,13 +623,13 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 			{
 				switch (result.TotalQuality)
 				{
-					case ProcessResultQuality.Good:
+					case ProcessResultQuality.IsOk:
 						image = IdIconOk;
 						break;
-					case ProcessResultQuality.Bad:
+					case ProcessResultQuality.IsNotOk:
 						image = IdIconNotOk;
 						break;
-					case ProcessResultQuality.NotAvailable:
+					case ProcessResultQuality.IsNotAvailable:
 						image = IdTotalResultNotAvailable;
 						break;
 				}
@@ -640,13 +640,13 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 			{
 				switch (axisIndependentResult.TotalQuality)
 				{
-					case ProcessResultQuality.Good:
+					case ProcessResultQuality.IsOk:
 						image = IdIconAxisIndependentResult;
 						break;
-					case ProcessResultQuality.Bad:
+					case ProcessResultQuality.IsNotOk:
 						image = IdIconNotOk;
 						break;
-					case ProcessResultQuality.NotAvailable:
+					case ProcessResultQuality.IsNotAvailable:
 						image = IdTotalResultNotAvailable;
 						break;
 				}

@@ -121,7 +121,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                         var relevanceValue = stroke.RelatedTolerance.Relevance;
                         switch (relevanceValue)
                         {
-                            case ToleranceRelevance.AlwaysActive:
+                            case ToleranceRelevance.Always:
                                 row.SetCellValue(StrIdColumnRelevance, Resources.StrToleranceRelevanceAlways);
                                 break;
                             case ToleranceRelevance.ForwardStrokeOnly:
@@ -143,7 +143,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                         var logicValue = stroke.RelatedTolerance.Logic;
                         switch (logicValue)
                         {
-                            case ToleranceLogic.Default:
+                            case ToleranceLogic.Normal:
                                 row.SetCellValue(StrIdColumnLogic, Resources.StrToleranceLogicNormal);
                                 break;
                             case ToleranceLogic.Inverted:
@@ -176,7 +176,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                         var relevanceValue = force.RelatedTolerance.Relevance;
                         switch (relevanceValue)
                         {
-                            case ToleranceRelevance.AlwaysActive:
+                            case ToleranceRelevance.Always:
                                 row.SetCellValue(StrIdColumnRelevance, Resources.StrToleranceRelevanceAlways);
                                 break;
                             case ToleranceRelevance.ForwardStrokeOnly:
@@ -198,7 +198,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                         var logicValue = force.RelatedTolerance.Logic;
                         switch (logicValue)
                         {
-                            case ToleranceLogic.Default:
+                            case ToleranceLogic.Normal:
                                 row.SetCellValue(StrIdColumnLogic, Resources.StrToleranceLogicNormal);
                                 break;
                             case ToleranceLogic.Inverted:

@@ -118,15 +118,15 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
 
             switch (associatedGroup.ProcessResultHistory.TotalQualityOfHistory)
             {
-                case EntityModel.ProcessResult.ProcessResultQuality.ResultOk:
+                case EntityModel.ProcessResult.ProcessResultQuality.IsOk:
                     node.Cells[IdColumnQuality].Appearance.Image = Resources.PressResultOk16;
                     node.Cells[IdColumnQuality].Value = Resources.StrQualityIsOk;
                     break;
-                case EntityModel.ProcessResult.ProcessResultQuality.ResultNotOk:
+                case EntityModel.ProcessResult.ProcessResultQuality.IsNotOk:
                     node.Cells[IdColumnQuality].Appearance.Image = Resources.PressResultNotOk16;
                     node.Cells[IdColumnQuality].Value = Resources.StrQualityIsNotOk;
                     break;
-                case EntityModel.ProcessResult.ProcessResultQuality.NotAvailable:
+                case EntityModel.ProcessResult.ProcessResultQuality.IsNotAvailable:
                     node.Cells[IdColumnQuality].Appearance.Image = Resources.TotalResultNotAvailable16;
                     node.Cells[IdColumnQuality].Value = string.Empty;
                     break;

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
-using EvmeVan.Db.Framework.Exception;
 using log4net;
 using EvmeVan.Db.Frontend.UI.Wizard.Base;
 using System.ComponentModel;

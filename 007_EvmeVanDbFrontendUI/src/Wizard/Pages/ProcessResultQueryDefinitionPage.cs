@@ -126,7 +126,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
 
     private void InitControl()
     {
-      HelpKey = Zentanor.Db.Frontend.Help.OnlineHelpKey.ProcessResultQueryDefinition;
+      HelpKey = EvmeVan.Db.Frontend.Help.OnlineHelpKey.ProcessResultQueryDefinition;
 
       Text = EvmeVan.Db.Frontend.UI.Wizard.Pages.Resources.StrSearchCriteriaInput;
       Dock = DockStyle.Fill;
@@ -174,11 +174,11 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
     private void InitToolBarIconList()
     {
       // Toolbar Buttons
-      AddToolBarIconToVisible(Zentanor.Db.Frontend.UI.ToolBar.ToolBarKey.Backward);
-      AddToolBarIconToVisible(Zentanor.Db.Frontend.UI.ToolBar.ToolBarKey.Forward);
-      AddToolBarIconToVisible(Zentanor.Db.Frontend.UI.ToolBar.ToolBarKey.Help);
-      AddToolBarIconToVisible(Zentanor.Db.Frontend.UI.ToolBar.ToolBarKey.Save);
-      AddToolBarIconToVisible(Zentanor.Db.Frontend.UI.ToolBar.ToolBarKey.SaveAs);
+      AddToolBarIconToVisible(EvmeVan.Db.Frontend.UI.ToolBar.ToolBarKey.Backward);
+      AddToolBarIconToVisible(EvmeVan.Db.Frontend.UI.ToolBar.ToolBarKey.Forward);
+      AddToolBarIconToVisible(EvmeVan.Db.Frontend.UI.ToolBar.ToolBarKey.Help);
+      AddToolBarIconToVisible(EvmeVan.Db.Frontend.UI.ToolBar.ToolBarKey.Save);
+      AddToolBarIconToVisible(EvmeVan.Db.Frontend.UI.ToolBar.ToolBarKey.SaveAs);
     }
 
     private void InitWizardButtonList()

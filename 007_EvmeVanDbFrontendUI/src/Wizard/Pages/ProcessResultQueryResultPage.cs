@@ -255,27 +255,27 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
             {
                 _comboGroupingType.Items.Clear();
 
-                var itemPressControlAxis = new ValueListItem(ProcessResultGroupingType.PressControlAndAxis, Resources.StrGroupingTypePressControlAxis);
+                var itemPressControlAxis = new ValueListItem(ProcessResultGroupingType.Layer1PressControlAndAxisLayer2NotUsed, Resources.StrGroupingTypePressControlAxis);
                 _comboGroupingType.Items.Add(itemPressControlAxis);
-                var itemPressControlAxisAndProductInformation = new ValueListItem(ProcessResultGroupingType.PressControlAndAxisAndProductInformation, Resources.StrGroupingTypePressControlAxisAndProductInformation);
+                var itemPressControlAxisAndProductInformation = new ValueListItem(ProcessResultGroupingType.Layer1PressControlAndAxisLayer2ProductInformation, Resources.StrGroupingTypePressControlAxisAndProductInformation);
                 _comboGroupingType.Items.Add(itemPressControlAxisAndProductInformation);
-                var itemProductInformation = new ValueListItem(ProcessResultGroupingType.ProductInformation, Resources.StrGroupingTypeProductInformation);
+                var itemProductInformation = new ValueListItem(ProcessResultGroupingType.Layer1ProductInformationLayer2NotUsed, Resources.StrGroupingTypeProductInformation);
                 _comboGroupingType.Items.Add(itemProductInformation);
-                var itemProductInformationAndThenByPressControlAxis = new ValueListItem(ProcessResultGroupingType.ProductInformationAndThenPressControlAndAxis, Resources.StrGroupingTypeProductInformationAndThenByPressControlAxis);
+                var itemProductInformationAndThenByPressControlAxis = new ValueListItem(ProcessResultGroupingType.Layer1ProductInformationLayer2PressControlAndAxis, Resources.StrGroupingTypeProductInformationAndThenByPressControlAxis);
                 _comboGroupingType.Items.Add(itemProductInformationAndThenByPressControlAxis);
 
                 switch (currentGroupingType)
                 {
-                    case ProcessResultGroupingType.PressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2NotUsed:
                         _comboGroupingType.SelectedItem = itemPressControlAxis;
                         break;
-                    case ProcessResultGroupingType.PressControlAndAxisAndProductInformation:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2ProductInformation:
                         _comboGroupingType.SelectedItem = itemPressControlAxisAndProductInformation;
                         break;
-                    case ProcessResultGroupingType.ProductInformation:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2NotUsed:
                         _comboGroupingType.SelectedItem = itemProductInformation;
                         break;
-                    case ProcessResultGroupingType.ProductInformationAndThenPressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2PressControlAndAxis:
                         _comboGroupingType.SelectedItem = itemProductInformationAndThenByPressControlAxis;
                         break;
 
@@ -441,20 +441,20 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                 var enumGroupingType = WizardData.ProcessResultQueryTemplateCurrent.ProcessResultQueryResultConfiguration.GroupingType;
                 switch (enumGroupingType)
                 {
-                    case ProcessResultGroupingType.PressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2NotUsed:
                         break;
 
-                    case ProcessResultGroupingType.ProductInformation:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2NotUsed:
                         break;
 
-                    case ProcessResultGroupingType.ProductInformationAndThenPressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2PressControlAndAxis:
                         break;
 
                     // Only when controller/axis is the first grouping layer does this tree drive
                     // the product tree. The product filter is reset and the product tree is
                     // refilled with the subgroups of the selected group, so the second tree always
                     // matches the first.
-                    case ProcessResultGroupingType.PressControlAndAxisAndProductInformation:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2ProductInformation:
                         _gridProcessResult.ClearProductInformationFilter();
                         _treeProductInformation.FillData(group.SecondLayerGroupingRoot);
                         break;
@@ -509,16 +509,16 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                 var enumGroupingType = WizardData.ProcessResultQueryTemplateCurrent.ProcessResultQueryResultConfiguration.GroupingType;
                 switch (enumGroupingType)
                 {
-                    case ProcessResultGroupingType.PressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2NotUsed:
                         break;
-                    case ProcessResultGroupingType.PressControlAndAxisAndProductInformation:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2ProductInformation:
                         break;
-                    case ProcessResultGroupingType.ProductInformation:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2NotUsed:
                         break;
                     // Here the product tree is the first layer, so the controller/axis filter is
                     // reset and that tree is rebuilt from the selected product group's second
                     // layer.
-                    case ProcessResultGroupingType.ProductInformationAndThenPressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2PressControlAndAxis:
                         _gridProcessResult.ClearPressControlAndAxisFilter();
                         _treePressControlAndAxis.FillData(group.SecondLayerGroupingRoot);
                         break;
@@ -682,7 +682,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
 
                 switch (newGroupigType)
                 {
-                    case ProcessResultGroupingType.PressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2NotUsed:
                         _treePressControlAndAxis.FillData(WizardData.PressControlAndAxisRelatedRootGroup);
                         // In a single-layer mode the unused tree is filled with null so that it
                         // holds no groups from an earlier mode.
@@ -692,7 +692,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                         _splitContainerGrouping.Panel2Collapsed = true;
                         break;
 
-                    case ProcessResultGroupingType.PressControlAndAxisAndProductInformation:
+                    case ProcessResultGroupingType.Layer1PressControlAndAxisLayer2ProductInformation:
                         _treePressControlAndAxis.FillData(WizardData.PressControlAndAxisRelatedRootGroup);
                         // The second tree is filled from the root's SecondLayerGroupingRoot only
                         // when a root group exists; the first tree's FillData is given the root
@@ -707,7 +707,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                         _splitContainerGrouping.Panel2Collapsed = false;
                         break;
 
-                    case ProcessResultGroupingType.ProductInformation:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2NotUsed:
                         _treeProductInformation.FillData(WizardData.ProductInformationRelatedProcessResultGroup);
                         _treePressControlAndAxis.FillData(null);
 
@@ -716,7 +716,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                         _splitContainerGrouping.Panel2Collapsed = true;
                         break;
 
-                    case ProcessResultGroupingType.ProductInformationAndThenPressControlAndAxis:
+                    case ProcessResultGroupingType.Layer1ProductInformationLayer2PressControlAndAxis:
                         _treeProductInformation.FillData(WizardData.ProductInformationRelatedProcessResultGroup);
                         if (WizardData.ProductInformationRelatedProcessResultGroup != null)
                         {

@@ -7,7 +7,6 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
     using EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages;
     using System.ComponentModel;
 
-    [ToolboxItem(false)]
     partial class SystemEventQueryDefinitionPage
     {
         #region Overwritten WizardSheetHostContent methods

@@ -16,6 +16,7 @@ using EvmeVan.Db.QueryTemplateModel;
 using EvmeVan.Db.DataQueryModel;
 
 using EvmeVan.Utilities;
+using DateTimeConverter = EvmeVan.Utilities.DateTimeConverter;
 
 namespace EvmeVan.Db.Frontend.UI.Wizard.Pages {
 	internal partial class SystemEventQueryResultPage : WizardPageContentSystemBase {

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using EvmeVan.Db.Frontend.Help;
 using EvmeVan.Db.Frontend.UI.Controls;
 using EvmeVan.Db.Frontend.UI.Wizard.Base;
-using EvmeVan.Db.Frontend.Utilities;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 

@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinGrid;
 using EvmeVan.Db.Frontend.Help;
 using EvmeVan.Db.Frontend.UI.Controls;
 using EvmeVan.Db.Frontend.UI.Wizard.Base;
-using EvmeVan.Db.Frontend.Utilities;
 using EvmeVan.Db.DataQueryModel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

@@ -15,7 +15,6 @@ using EvmeVan.Db.DataQueryModel;
 using EvmeVan.Db.Frontend.Help;
 using EvmeVan.Db.Frontend.UI.Controls;
 using EvmeVan.Db.Frontend.UI.Wizard.Base;
-using EvmeVan.Db.Frontend.UI.Wizard.Pages.Forms;
 using EvmeVan.Db.Frontend.Utility;
 using Appearance = Infragistics.Win.Appearance;
 

@@ -1,6 +1,5 @@
 namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
 {
-    [global::System.ComponentModel.ToolboxItem(false)]
     public partial class TabPageSearchCriteriaControllerTimeQuality
     {
         /// <summary> 

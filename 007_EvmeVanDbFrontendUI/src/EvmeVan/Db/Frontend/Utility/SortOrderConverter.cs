@@ -33,7 +33,7 @@ namespace EvmeVan.Db.Frontend.Utility
                 case SortIndicator.None:
                     return SortOrderType.None;
                 default:
-                    return SortOrderType.Invalid;
+                    return SortOrderType.Disabled;
             }
         }
 
