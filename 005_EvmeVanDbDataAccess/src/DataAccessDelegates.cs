@@ -1,4 +1,3 @@
-using EvmeVan.Fx.Common;
 using EvmeVan.Db.DataQueryModel;
 
 namespace EvmeVan.Db.DataAccess

@@ -168,8 +168,8 @@ namespace EvmeVan.Db.DataAccess
                   "                          FROM   pg_database\r\n" +
                   "                          WHERE  datname NOT IN (SELECT datname\r\n" +
                   "                                                 FROM   pg_database\r\n" +
-                  "                                                 WHERE  datname = ANY :excluded_names)\r\n" +
-                  "                            AND  datname LIKE ANY :included_names";
+                  "                                                 WHERE  datname = ANY (:excluded_names))\r\n" +
+                  "                            AND  datname LIKE ANY (:included_names)";
                 command.Parameters.AddWithValue("excluded_names", excludedNames);
                 command.Parameters.AddWithValue("included_names", includedNames);
                 NpgsqlDataReader reader = command.ExecuteReader();
@@ -328,7 +328,7 @@ namespace EvmeVan.Db.DataAccess
                     result.SetErrorDetails(x, databaseAccount.ToString());
                     if (databaseAccount.AuthenticationFailureAllowed)
                     {
-                        if ("28000".Equals(x.Code) || "28P01".Equals(x.Code))
+                        if ("28000".Equals((x as PostgresException)?.SqlState) || "28P01".Equals((x as PostgresException)?.SqlState))
                         {
                             result.Succeeded = true;
                             result.SetErrorDetails(null, null);
@@ -450,7 +450,8 @@ namespace EvmeVan.Db.DataAccess
                 Host = databaseServerInfo.Host,
                 Port = databaseServerInfo.Port,
                 Database = "postgres",
-                UserName = "postgres"
+                Username = "postgres",
+                Password = "dummy"
             };
 
             bool firstCall = true;
@@ -470,14 +471,14 @@ namespace EvmeVan.Db.DataAccess
                 catch (NpgsqlException e)
                 {
                     // connecting to a database on a host : authentication password error 28000 if UID is valid, but not the PW; 28P01
-                    if ("28000".Equals(e.Code) || "28P01".Equals(e.Code))
+                    if ("28000".Equals((e as PostgresException)?.SqlState) || "28P01".Equals((e as PostgresException)?.SqlState))
                     {
                         success = true;
                         break;
                     }
 
                     // PostgreSQL is starting up
-                    if (!"57P03".Equals(e.Code))
+                    if (!"57P03".Equals((e as PostgresException)?.SqlState))
                     {
                         Logger.Error("PingDatabase", e);
                         break;
@@ -577,11 +578,14 @@ namespace EvmeVan.Db.DataAccess
                     conn.Open();
                     transaction = conn.BeginTransaction();
 
-                    LargeObjectManager lbm = new LargeObjectManager(conn);
-                    LargeObject lo = lbm.Open(objectId, LargeObjectManager.READ);
-                    if (lo != null && lo.Size() > 0)
+                    NpgsqlLargeObjectManager lbm = new NpgsqlLargeObjectManager(conn);
+                    using (NpgsqlLargeObjectStream lo = lbm.OpenRead((uint)objectId))
                     {
-                        buffer = lo.Read(lo.Size());
+                        if (lo.Length > 0)
+                        {
+                            buffer = new byte[lo.Length];
+                            lo.Read(buffer, 0, buffer.Length);
+                        }
                     }
 
                     transaction.Commit();
@@ -632,11 +636,11 @@ namespace EvmeVan.Db.DataAccess
 
             if (searchCriteria.UseAndRelation)
             {
-                expression += " LIKE ALL :" + databaseColumnName.Trim();
+                expression += " LIKE ALL (:" + databaseColumnName.Trim() + ")";
             }
             else
             {
-                expression += " LIKE ANY :" + databaseColumnName.Trim();
+                expression += " LIKE ANY (:" + databaseColumnName.Trim() + ")";
             }
 
             return expression;
@@ -654,7 +658,7 @@ namespace EvmeVan.Db.DataAccess
             else
             {
                 expression = " " + relationalOperator.Trim() + " " + databaseColumnName.Trim();
-                expression += " = ANY :" + databaseColumnName.Trim();
+                expression += " = ANY (:" + databaseColumnName.Trim() + ")";
             }
 
             return expression;
@@ -672,7 +676,7 @@ namespace EvmeVan.Db.DataAccess
             else
             {
                 expression = " " + relationalOperator.Trim() + " " + databaseColumnName.Trim();
-                expression += " LIKE ANY :" + databaseColumnName.Trim();
+                expression += " LIKE ANY (:" + databaseColumnName.Trim() + ")";
             }
 
             return expression;

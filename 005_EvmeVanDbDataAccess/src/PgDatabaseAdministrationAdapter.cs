@@ -652,7 +652,8 @@ namespace EvmeVan.Db.DataAccess
 						CultureInfo.InvariantCulture,
 						"-h {0} -p {1} -U {2} -w -F c -f \"{3}\" {4}",
 						objects);
-					process.StartInfo.FileName = "pg_dump.exe";
+					process.StartInfo.FileName = "pg_dump";
+					process.StartInfo.EnvironmentVariables["PGPASSWORD"] = password;
 					process.StartInfo.Arguments = arguments;
 					process.StartInfo.UseShellExecute = false;
 					process.StartInfo.CreateNoWindow = true;
@@ -838,7 +839,8 @@ namespace EvmeVan.Db.DataAccess
 						CultureInfo.InvariantCulture,
 						"-h {0} -p {1} -U {2} -w -d {3} \"{4}\"",
 						objects);
-					process.StartInfo.FileName = "pg_restore.exe";
+					process.StartInfo.FileName = "pg_restore";
+					process.StartInfo.EnvironmentVariables["PGPASSWORD"] = password;
 					process.StartInfo.Arguments = arguments;
 					process.StartInfo.UseShellExecute = false;
 					process.StartInfo.CreateNoWindow = true;
@@ -875,9 +877,11 @@ namespace EvmeVan.Db.DataAccess
 
 			try
 			{
+				// pooled connections of this process to the database die with their backends
+				NpgsqlConnection.ClearAllPools();
 				List<int> connectionIds = new List<int>();
 				NpgsqlCommand cmd = connection.CreateCommand();
-				cmd.CommandText = "SELECT procpid FROM pg_stat_activity WHERE datname = :database_name";
+				cmd.CommandText = "SELECT pid FROM pg_stat_activity WHERE datname = :database_name AND pid <> pg_backend_pid()";
 				cmd.Parameters.AddWithValue("database_name", databaseName.Trim());
 				NpgsqlDataReader dr = cmd.ExecuteReader();
 				while (dr.Read())

@@ -212,7 +212,7 @@ namespace EvmeVan.Db.DataAccess
 	                                 AND  vpp.project IS NOT NULL
 	                                 AND  COALESCE(vpp.valid_until, now()) >= :point_in_time_start
 	                                 AND  vpp.point_in_time                <= :point_in_time_end
-	                                 AND  vpp.controller LIKE ANY :press_control_list) choice_parameter
+	                                 AND  vpp.controller LIKE ANY (:press_control_list)) choice_parameter
                           GROUP BY name";
 
                     cmd.Parameters.AddWithValue("point_in_time_start", pointInTimeStart);
@@ -307,7 +307,7 @@ namespace EvmeVan.Db.DataAccess
                               AND  vpd.active                        = TRUE
                               AND  COALESCE(vpd.valid_until, now()) >= :point_in_time_start
                               AND  vpd.point_in_time                <= :point_in_time_end
-                              AND  vpd.controller LIKE ANY :press_control_list";
+                              AND  vpd.controller LIKE ANY (:press_control_list)";
 					
 					cmd.Parameters.AddWithValue("point_in_time_start", pointInTimeStart);
 					cmd.Parameters.AddWithValue("point_in_time_end", pointInTimeEnd);
@@ -417,7 +417,7 @@ namespace EvmeVan.Db.DataAccess
                             AND  COALESCE(vpp.valid_until, now()) >= :point_in_time_start
                             AND  vpp.point_in_time                <= :point_in_time_end
                             AND  vpp.project IS NOT NULL
-                            AND  vpp.controller LIKE ANY :press_control_list";
+                            AND  vpp.controller LIKE ANY (:press_control_list)";
 
                     cmd.Parameters.AddWithValue("point_in_time_start", pointInTimeStart);
                     cmd.Parameters.AddWithValue("point_in_time_end", pointInTimeEnd);
@@ -546,7 +546,7 @@ namespace EvmeVan.Db.DataAccess
                           WHERE  project IS NOT NULL
                             AND  COALESCE(valid_until, now()) >= :point_in_time_start
                             AND  point_in_time                <= :point_in_time_end
-                            AND  controller LIKE ANY :press_control_list";
+                            AND  controller LIKE ANY (:press_control_list)";
 
                     cmd.Parameters.AddWithValue("point_in_time_start", pointInTimeStart);
                     cmd.Parameters.AddWithValue("point_in_time_end", pointInTimeEnd);
@@ -715,7 +715,7 @@ namespace EvmeVan.Db.DataAccess
                               AND  COALESCE(vpp.valid_until, now()) >= :point_in_time_start
                               AND  vpp.point_in_time                <= :point_in_time_end
                               AND  vpp.project IS NOT NULL
-                              AND  vpp.controller LIKE ANY :press_control_list";
+                              AND  vpp.controller LIKE ANY (:press_control_list)";
 
 					cmd.Parameters.AddWithValue("point_in_time_start", pointInTimeStart);
 					cmd.Parameters.AddWithValue("point_in_time_end", pointInTimeEnd);

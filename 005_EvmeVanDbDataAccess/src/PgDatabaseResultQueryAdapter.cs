@@ -19,7 +19,7 @@ namespace EvmeVan.Db.DataAccess
         private readonly string _connectionString;
         private static readonly ResultParameterSetPool ResultParameterSetPool = new ResultParameterSetPool();
 
-        internal static ProcessResultBase CreateProcessResult(NpgsqlConnection connection, DataRow dataRow)
+        internal static ProcessResultBase CreateProcessResult(NpgsqlConnection connection, DataRow dataRow, string hostName)
         {
             ProcessResultBase processResult;
             var pressResult = (bool)dataRow["press_result"];
@@ -38,8 +38,6 @@ namespace EvmeVan.Db.DataAccess
             var totalQualityText = PgDatabaseAdapterUtil.GetValue(dataRow["total_quality"], String.Empty);
             var totalQuality  = (ProcessResultQuality)Enum.Parse(typeof(ProcessResultQuality), totalQualityText);
 
-            const string resultTestDescription = "Test_1";
-
             if (pressResult)
             {
                 var axis = new Axis(PgDatabaseAdapterUtil.GetValue(dataRow["index"], -1));
@@ -56,13 +54,13 @@ namespace EvmeVan.Db.DataAccess
                     axisParameters, parameters,
                     projectVariantName, projectName, datasetName,
                     axis,
-                    supervision, curveFile, totalQuality, resultTestDescription);
+                    supervision, curveFile, totalQuality, hostName);
             }
             else
             {
                 processResult = new AxisIndependentResultPackage(pointInTime, productInformation,
                     observer, summarizedQualityObserver,
-                    totalQuality, projectVariantName, projectName, resultTestDescription);
+                    totalQuality, projectVariantName, projectName, hostName);
             }
 
             // add press control properties which are valid for process results of non  process result package or
@@ -249,6 +247,10 @@ namespace EvmeVan.Db.DataAccess
                             minValueRange = searchNok.SelectChoiceValue;
                             maxValueRange = searchNok.SelectChoiceValue;
                         }
+                        else
+                        {
+                            continue;
+                        }
 
                         var conditionParameterNameVariableName = PgDatabaseAdapterUtil.CreateBindingVariableName();
                         var conditionParameterValueStart = PgDatabaseAdapterUtil.CreateBindingVariableName();
@@ -322,7 +324,7 @@ namespace EvmeVan.Db.DataAccess
                     score[2] = processResultQueryDefinition.SearchCriteriaTotalQualityNotAvailable.SearchValue.ToString();
                 }
 
-                selectPressResult.CommandText += " AND r.total_quality = ANY :total_quality";
+                selectPressResult.CommandText += " AND r.total_quality = ANY (:total_quality)";
                 selectPressResult.Parameters.AddWithValue("total_quality", score);
             }
 
@@ -333,7 +335,7 @@ namespace EvmeVan.Db.DataAccess
             if (processResultQueryDefinition.SearchCriteriaAxis.Use)
             {
                 var searchAxisList = PgDatabaseAdapterUtil.PrepareSearchAxisList(processResultQueryDefinition.SearchCriteriaAxis.SearchValue);
-                selectPressResult.CommandText += " AND COALESCE(a.index, -1) = ANY :axis";
+                selectPressResult.CommandText += " AND COALESCE(a.index, -1) = ANY (:axis)";
                 selectPressResult.Parameters.AddWithValue("axis", searchAxisList);
             }
             selectPressResult = PgDatabaseAdapterUtil.AppendCondition(selectPressResult, "AND", "c.id", processResultQueryDefinition.SearchCriteriaCurve);
@@ -652,8 +654,8 @@ namespace EvmeVan.Db.DataAccess
                     // add parameter
                     foreach (var da in subSelectPressResultSQL.Parameters)
                     {
-                        selectPressResultSQL.Parameters.Add(da);
-                        selectPressCountResultSQL.Parameters.Add(da);
+                        selectPressResultSQL.Parameters.Add(((NpgsqlParameter)da).Clone());
+                        selectPressCountResultSQL.Parameters.Add(((NpgsqlParameter)da).Clone());
                     }
                     if (processResultQueryDefinition.MaximumResultRows > 0)
                     {
@@ -699,7 +701,7 @@ namespace EvmeVan.Db.DataAccess
                             for (int rowIndex = 0; rowIndex < countReturnSearchResults; rowIndex++)
                             {
                                 processResults.Add(CreateProcessResult(connection,
-                                    dataSet.Tables["Results"].Rows[rowIndex]));
+                                    dataSet.Tables["Results"].Rows[rowIndex], pressControl.HostName));
 
                                 // calculate progress
                                 total += progressStep;

@@ -81,7 +81,7 @@ namespace EvmeVan.Db.DataAccess
                     if (observerIds[i] != -1)
                     {
                         // ReSharper disable AssignNullToNotNullAttribute
-                        var observerType = ObserverType.Observer;
+                        var observerType = ObserverType.None;
                         if (!string.IsNullOrEmpty(observerTypes[i]))
                         {
                             observerType = (ObserverType)Enum.Parse(typeof(ObserverType), observerTypes[i]);
@@ -89,7 +89,7 @@ namespace EvmeVan.Db.DataAccess
 
                         var quality =
                             (QualityObserver)Enum.Parse(typeof(QualityObserver), qualityObserver[i]);
-                        observers.Add(new Observer(ObserverDefinition.Create(observerIds[i], observerNames[i], observerType, hasMinimum[i], hasMaximum[i], observerUnits[i]), ObserverValue.Create(observerIds[i], observerValues[i], observerMinValues[i], observerMaxValues[i], quality)));
+                        observers.Add(new Observer(new ObserverDefinition(observerIds[i], observerNames[i], observerType, hasMinimum[i], hasMaximum[i], observerUnits[i]), new ObserverValue(observerIds[i], observerValues[i], observerMinValues[i], observerMaxValues[i], quality)));
                         // ReSharper restore AssignNullToNotNullAttribute
                     }
                 }

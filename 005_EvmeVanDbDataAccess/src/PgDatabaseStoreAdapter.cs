@@ -929,8 +929,8 @@ namespace EvmeVan.Db.DataAccess {
 
             ProductInformation productInformation = null;
             Observer[] observers = new List<Observer>().ToArray();
-            QualityObserver summarisedQualityObserver = QualityObserver.Attention;
-            ProcessResultQuality totalQuality = ProcessResultQuality.Bad;
+            QualityObserver summarisedQualityObserver = QualityObserver.IsNotAvailable;
+            ProcessResultQuality totalQuality = ProcessResultQuality.IsNotOk;
             string hostName_NT = project.PressControl.HostName;
             CurveFile curveFile = null;
             SupervisionResult supervisionResult = null;
@@ -1183,7 +1183,7 @@ namespace EvmeVan.Db.DataAccess {
             string observerName = "";
             string dimensionUnit = "";
             bool hasMinimum = false, hasMaximum = false;
-            ObserverType type = ObserverType.Digital;
+            ObserverType type = ObserverType.None;
 
             foreach (ObserverValue observerValue in observerValueFile.GetObserverValues()) {
                 id = observerValue.Id;

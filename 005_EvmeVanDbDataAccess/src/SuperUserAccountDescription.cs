@@ -121,8 +121,10 @@ namespace EvmeVan.Db.DataAccess
                                                   Host = ServerName,
                                                   Port = PortNumber,
                                                   Database = DatabaseName,
-                                                  UserName = SuperUserName,
-                                                  Password = SuperUserPassword
+                                                  Username = SuperUserName,
+                                                  Password = SuperUserPassword,
+                                                  // connections opened from this one's ConnectionString need the password
+                                                  PersistSecurityInfo = true
                                               };
                 _connectionString = connectionStringBuilder.ConnectionString;
 

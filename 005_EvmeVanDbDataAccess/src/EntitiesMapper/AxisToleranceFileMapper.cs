@@ -1,5 +1,4 @@
 using EvmeVan.Db.Common;
-using EvmeVan.Db.DataAccess.EntitiesMapper.Base;
 using EvmeVan.EntityModel;
 using EvmeVan.EntityModel.ProcessResult;
 using NpgsqlTypes;

@@ -10,16 +10,14 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
         {
             if (objectToWrite != null)
             {
-                var lom = new NpgsqlTypes.LargeObjectManager(connection);
-                int oid = lom.Create();
-                var lo = lom.Open(oid, NpgsqlTypes.LargeObjectManager.READWRITE);
-                if (lo != null)
+                var lom = new NpgsqlLargeObjectManager(connection);
+                uint oid = lom.Create();
+                using (var lo = lom.OpenReadWrite(oid))
                 {
-                    lo.Write(objectToWrite);
-                    lo.Close();
+                    lo.Write(objectToWrite, 0, objectToWrite.Length);
                 }
                 
-                return oid;
+                return (int)oid;
             }
 
             return 0;

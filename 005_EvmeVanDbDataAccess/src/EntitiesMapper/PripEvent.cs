@@ -1,4 +1,3 @@
-using EvmeVan.Db.EntityModel;
 
 namespace EvmeVan.Db.DataAccess.EntitiesMapper
 {

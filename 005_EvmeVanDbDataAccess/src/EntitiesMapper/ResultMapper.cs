@@ -1,7 +1,6 @@
 using System;
 
 using EvmeVan.Db.Common;
-using EvmeVan.Db.DataAccess.EntitiesMapper.Base;
 using EvmeVan.EntityModel;
 using EvmeVan.EntityModel.Chronological;
 using EvmeVan.EntityModel.ProcessResult;
