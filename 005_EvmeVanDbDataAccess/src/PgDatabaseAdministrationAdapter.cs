@@ -451,7 +451,7 @@ namespace EvmeVan.Db.DataAccess
 			}
 			catch (Exception e)
 			{
-				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateDatabaseWithTemplate, e.Message);
+				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateDatabaseWithTemplate, databaseName, templateName, e.Message);
 				Logger.Error(s);
 				throw new DataAccessException(s);
 			}
@@ -480,7 +480,7 @@ namespace EvmeVan.Db.DataAccess
 			}
 			catch (Exception e)
 			{
-				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateRole, e.Message);
+				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateRole, databaseAccount.UserName, e.Message, String.Empty);
 				Logger.Error(s);
 				throw new DataAccessException(s);
 			}
@@ -589,7 +589,7 @@ namespace EvmeVan.Db.DataAccess
 			}
 			catch (Exception e)
 			{
-				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateTablespace, e.Message);
+				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationCreateTablespace, tablespaceName, e.Message);
 				Logger.Error(s);
 				throw new DataAccessException(s);
 			}
@@ -786,7 +786,7 @@ namespace EvmeVan.Db.DataAccess
 			}
 			catch (Exception e)
 			{
-				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationRenameDatabase, e.Message);
+				string s = string.Format(CultureInfo.InvariantCulture, Resources.E_DatabaseAdministrationRenameDatabase, databaseName, newName, e.Message);
 				Logger.Error(s);
 				throw new DataAccessException(s);
 			}
@@ -807,7 +807,7 @@ namespace EvmeVan.Db.DataAccess
 			catch (Exception e)
 			{
 				string s = string.Format(CultureInfo.InvariantCulture,
-				                         Resources.E_DatabaseAdministrationRenameTablespace, e.Message);
+				                         Resources.E_DatabaseAdministrationRenameTablespace, tablespaceName, newName, e.Message);
 				Logger.Error(s);
 				throw new DataAccessException(s);
 			}

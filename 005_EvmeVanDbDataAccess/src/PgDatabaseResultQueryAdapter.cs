@@ -214,7 +214,7 @@ namespace EvmeVan.Db.DataAccess
             }
             catch (Exception e)
             {
-                var message = string.Format(CultureInfo.InvariantCulture, Resources.E_QueryProjectsByObserver, e.Message);
+                var message = string.Format(CultureInfo.InvariantCulture, Resources.E_QueryProjectsByObserver, String.Join(", ", searchCriteriaObserver.SearchValues()), e.Message);
                 Logger.Error(message);
                 throw new DataAccessException(message, e);
             }
@@ -280,7 +280,7 @@ namespace EvmeVan.Db.DataAccess
             }
             catch (Exception e)
             {
-                var message = string.Format(CultureInfo.InvariantCulture, Resources.E_QueryProjectsByParameter, e.Message);
+                var message = string.Format(CultureInfo.InvariantCulture, Resources.E_QueryProjectsByParameter, String.Join(", ", searchCriteriaParameter.SearchValues()), e.Message);
                 Logger.Error(message);
                 throw new DataAccessException(message, e);
             }
