@@ -1185,6 +1185,9 @@ namespace EvmeVan.Db.DataAccess {
             bool hasMinimum = false, hasMaximum = false;
             ObserverType type = ObserverType.None;
 
+            if (observerValueFile == null || observerDefinitionFile == null) {
+                return observers.ToArray(); // observer values not acquired for this axis
+            }
             foreach (ObserverValue observerValue in observerValueFile.GetObserverValues()) {
                 id = observerValue.Id;
                 max = observerValue.MaximumValue;
