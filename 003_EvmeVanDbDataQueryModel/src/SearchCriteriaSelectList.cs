@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.Serialization;
 using EvmeVan.Utilities;
 
@@ -65,6 +66,26 @@ namespace EvmeVan.Db.DataQueryModel
                     item.Set = set;
                 }
             }
+        }
+
+        /// <summary>
+        /// Shows the items with the given names (every item when names is null) and hides the others.
+        /// </summary>
+        public void Visible(string[] names, bool visible)
+        {
+            _searchItems.SetVisible(names, visible);
+        }
+
+        /// <summary>
+        /// Shows the given items, adding those the list doesn't hold yet, and hides the others.
+        /// </summary>
+        public void Visible(SearchItem[] searchItems, bool visible)
+        {
+            if (searchItems != null)
+            {
+                Add(searchItems);
+            }
+            _searchItems.SetVisible(searchItems == null ? null : searchItems.Select(item => item.Name).ToArray(), visible);
         }
     }
 }

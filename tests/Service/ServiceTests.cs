@@ -125,8 +125,7 @@ namespace EvmeVan.Tests.Service
                 Environment.GetEnvironmentVariable("EVMEVAN_TEST_PGPASSWORD"));
             string systemDatabase = string.Format("Host={0};Port={1};Username=postgres;Password={2};Database=postgres;Pooling=false",
                 serverInfo.Host, serverInfo.Port, serverInfo.Password);
-            Execute(systemDatabase, "DROP DATABASE IF EXISTS prcdb");
-            Execute(systemDatabase, "DROP DATABASE IF EXISTS prcdb_template");
+            EvmeVan.Tests.DataAccess.PgTestServer.DropDatabases();
             _globalConfigurationService.GlobalConfiguration.ChangeDatabaseInfoForProductiveDatabase(new ProductiveDatabaseInfo(serverInfo));
             Configure();
 

@@ -302,9 +302,9 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
           ProcessPresetConfigurationCurrent.ProductName = _EditProductName.Text;
 
 
-          // Keeps the part before the last backslash of the displayed directory, so
+          // Keeps the part before the last directory separator of the displayed directory, so
           // "C:\Presets\Line1" is stored as "C:\Presets".
-          int index = _textEditorImportPath.Text.LastIndexOf(@"\");
+          int index = _textEditorImportPath.Text.LastIndexOf(Path.DirectorySeparatorChar);
           String temp = _textEditorImportPath.Text.Substring(0, index);
           ProcessPresetConfigurationCurrent.SrcDestPath = temp;
         

@@ -305,8 +305,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
 			ImportConfigurationCurrent.ProductName = _EditProductName.Text;
 
 			// Cut the last part of the path
-			int index = _textEditorImportPath.Text.LastIndexOf("\\");
-			// Keeps the text up to the last backslash, so C:\Data\Presets stores C:\Data as
+			int index = _textEditorImportPath.Text.LastIndexOf(Path.DirectorySeparatorChar);
+			// Keeps the text up to the last directory separator, so C:\Data\Presets stores C:\Data as
 			// SrcDestPath, the folder the file dialog opens next time.
 			string pathName = _textEditorImportPath.Text.Substring(0, index);
 			ImportConfigurationCurrent.SrcDestPath = pathName;

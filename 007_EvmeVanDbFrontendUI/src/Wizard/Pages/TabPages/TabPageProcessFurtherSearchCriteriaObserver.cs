@@ -234,7 +234,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
 				else
 				{
 					Logger.Error("The Subordinate Observer Query finish has no Result.");
-					QueryDefinition.SearchCriteriaObserver.Visible(null, true);
+					QueryDefinition.SearchCriteriaObserver.Visible((string[])null, true);
 				}
 
 				_gridObserver.FillData(QueryDefinition.SearchCriteriaObserver);

@@ -35,7 +35,7 @@ namespace EvmeVan.Db.Frontend.Utility
             {
                 if ((mdiTab.Form.ActiveControl != null) && mdiTab.Form.ActiveControl.ContainsFocus)
                 {
-                    mdiTab.Form.ActiveControl.SelectNextControl(mdiTab.Form.ActiveControl, forward: false, nested: true, wrap: true, checkParentContainer: true);
+                    mdiTab.Form.ActiveControl.SelectNextControl(mdiTab.Form.ActiveControl, forward: false, tabStopOnly: true, nested: true, wrap: true);
                 }
 
                 base.OnClick();
