@@ -127,7 +127,7 @@ namespace Infragistics.Win.UltraWinDataSource
         private static object ConvertTo(UltraDataColumn column, object value)
         {
             var type = Nullable.GetUnderlyingType(column.DataType) ?? column.DataType;
-            if (value == null || type.IsInstanceOfType(value) || !(value is IConvertible) || !typeof(IConvertible).IsAssignableFrom(type)) return value;
+            if (value == null || value is DBNull || type.IsInstanceOfType(value) || !(value is IConvertible) || !typeof(IConvertible).IsAssignableFrom(type)) return value;
             return Convert.ChangeType(value, type, System.Globalization.CultureInfo.CurrentCulture);
         }
 
