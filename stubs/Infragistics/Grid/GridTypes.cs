@@ -440,6 +440,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn(string key, int index, int contextId)
         {
             Key = key;
+            Unbound = index >= 0;
             Header = new ColumnHeader(this);
         }
 
@@ -515,6 +516,10 @@ namespace Infragistics.Win.UltraWinGrid
 
         internal int SortIndex { get; }
 
+        /// <summary>Declared unbound (designer code numbers the unbound columns from 0): shown without a property of the bound list,
+        /// whereas a bound column that the bound list lacks is not shown.</summary>
+        internal bool Unbound { get; }
+
         /// <summary>The property of the bound list that holds the column's values; null for an unbound column.</summary>
         internal PropertyDescriptor Property { get; set; }
 
@@ -537,12 +542,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[string key] => _columns.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Sorts by the column too, descending or ascending; returns its place among the sorted columns.</summary>
-        public int Add(string key, bool descending)
+        /// <summary>Sorts by the column too, ascending or descending; returns its place among the sorted columns.</summary>
+        public int Add(string key, bool ascending)
         {
             var column = _band.Columns[key];
             if (column == null) throw new ArgumentException("No column with the key " + key + ".", nameof(key));
-            column.SetSortIndicator(descending ? SortIndicator.Descending : SortIndicator.Ascending);
+            column.SetSortIndicator(ascending ? SortIndicator.Ascending : SortIndicator.Descending);
             AddColumn(column);
             _band.Grid?.RefreshRows();
             return _columns.IndexOf(column);

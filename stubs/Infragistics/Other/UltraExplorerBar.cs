@@ -190,6 +190,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         private static bool IsEnabled(UltraExplorerBarItem item) =>
             item.Settings.Enabled != DefaultableBoolean.False && (item.Group == null || item.Group.Enabled);
 
+        private const string ItemIndent = "       ";
+
         internal void Rebuild()
         {
             SuspendLayout();
@@ -212,13 +214,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 {
                     var link = new LinkLabel
                     {
-                        Text = item.Text,
+                        // Leading blanks (not Padding, which Mono's LinkLabel clips the text by twice) keep the text clear of the image.
+                        Text = ItemIndent + item.Text,
+                        LinkArea = new LinkArea(ItemIndent.Length, (item.Text ?? string.Empty).Length),
                         Width = width,
                         Height = Math.Max(Font.Height, 16) + 8,
                         Image = item.Settings.AppearancesSmall.Appearance.GetImage(),
                         ImageAlign = ContentAlignment.MiddleLeft,
                         TextAlign = ContentAlignment.MiddleLeft,
-                        Padding = new Padding(20, 0, 0, 0),
                         Enabled = IsEnabled(item),
                         Tag = item
                     };

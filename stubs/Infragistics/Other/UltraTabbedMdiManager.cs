@@ -130,6 +130,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
                     page.Dispose();
                 };
                 _strip.TabPages.Add(page);
+                ApplyOrientation(); // the strip's height follows the tab height (ItemSize), which Mono knows once a tab is there
             }
             var current = _strip.TabPages.Cast<TabPage>().FirstOrDefault(p => p.Tag == tab);
             if (current != null && _strip.SelectedTab != current) _strip.SelectedTab = current;
