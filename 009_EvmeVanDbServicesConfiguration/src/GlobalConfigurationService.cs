@@ -63,7 +63,8 @@ namespace EvmeVan.Db.Services.Configuration
 
         public string DefaultQueryTemplateFolderPath
         {
-            get { return Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), "QueryTemplates"); }
+            // the report and the curve files are written there, so the folder is there from the first start on
+            get { return Directory.CreateDirectory(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), "QueryTemplates")).FullName; }
         }
 
         public string SettingsSubFolderName

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using EvmeVan.Tests.FrontendAdmin;
+using Xunit;
+
+namespace EvmeVan.Tests.FrontendSearch
+{
+    /// <summary>
+    /// The export of a search result, from the result page.
+    /// </summary>
+    public class ExportTests
+    {
+        /// <summary>
+        /// Each format that the export service offers writes the found results into the chosen folder (or file); an
+        /// export without a folder or file name is refused with a message.
+        /// </summary>
+        [Fact]
+        public void ExportWritesTheResultsInEachFormat()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "hsearch-export-" + Guid.NewGuid().ToString("N"));
+            SearchUi.Run(ui =>
+            {
+                for (int format = 0; format < 4; format++)
+                {
+                    Form container = SearchUi.OpenNewSearch(ui);
+                    SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
+                    SearchUi.Search(ui, container);
+                    ui.Click(SearchUi.Button(container, "_buttonExport"));
+
+                    Control definition = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "TabPageProcessExportDefinition");
+                    AdminUi.Field<UltraComboEditor>(definition, "_comboExportFormat").Value = format;
+                    var target = AdminUi.Field<UltraTextEditor>(definition, "_textEditorExportFile");
+                    // CSV and XML go into a file, the other formats into a folder.
+                    bool toFile = format == 0 || format == 3;
+                    string path = Path.Combine(folder, format + (toFile ? ".txt" : string.Empty));
+                    if (format == 0)
+                    {
+                        target.Value = string.Empty;
+                        int messages = ui.Messages.Count;
+                        ui.Click(SearchUi.Button(container, "_buttonExport"));
+                        Assert.Equal(SearchUi.PagesText("E_NoExportFileNameGiven"), ui.LastMessageSince(messages));
+                    }
+                    Directory.CreateDirectory(toFile ? folder : path);
+                    target.Value = path;
+                    ui.Click(SearchUi.Button(container, "_buttonExport"));
+                    Control done = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "ProcessResultExportResultPage");
+                    ui.WaitUntil(() => done.Visible, "the end of the export");
+                    string[] files = toFile ? new[] { path } : Directory.GetFiles(path, "*", SearchOption.AllDirectories);
+                    Assert.True(files.Length > 0 && files.All(File.Exists), "format " + format + " writes files; messages: " + string.Join(" | ", ui.Messages));
+                    Console.WriteLine("format " + format + ": " + string.Join(", ", files));
+                    ui.Answer("No");
+                    container.Close();
+                    Application.DoEvents();
+                }
+                Assert.Contains("PART-1", File.ReadAllText(Path.Combine(folder, "0.txt")));
+            });
+            Directory.Delete(folder, true);
+        }
+    }
+}
