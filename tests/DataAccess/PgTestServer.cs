@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
+using System.Reflection;
+using EvmeVan.Db.DataAccess;
 using EvmeVan.Db.Services;
 using Npgsql;
 
@@ -76,6 +78,7 @@ namespace EvmeVan.Tests.DataAccess
         public static void DropDatabases(int port = 0)
         {
             NpgsqlConnection.ClearAllPools();
+            ForgetResultParameterSets();
             string connectionString = ConnectionString("postgres", port);
             var names = (string[])ScalarOn(connectionString,
                 "SELECT COALESCE(array_agg(datname), '{{}}') FROM pg_database WHERE datname NOT IN ('postgres', 'template0', 'template1')");
@@ -84,6 +87,16 @@ namespace EvmeVan.Tests.DataAccess
                 ScalarOn(connectionString, "SELECT pg_terminate_backend(pid) FROM pg_stat_activity WHERE datname = {0}", name);
                 ScalarOn(connectionString, "DROP DATABASE \"" + name + "\"");
             }
+        }
+
+        /// <summary>
+        /// Empties the process-wide pool of result parameter sets (keyed by connection string and id): it outlives the
+        /// databases that the tests drop and create anew under the same name.
+        /// </summary>
+        public static void ForgetResultParameterSets()
+        {
+            var pool = typeof(PgDatabaseResultQueryAdapter).GetField("ResultParameterSetPool", BindingFlags.NonPublic | BindingFlags.Static);
+            pool.FieldType.GetMethod("Clear").Invoke(pool.GetValue(null), null);
         }
 
         /// <summary>

@@ -115,6 +115,7 @@ namespace EvmeVan.Tests.FrontendAdmin
             PgTestServer.Scalar("postgres", "DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)");
             // The program's pooled connections to the dropped database are gone.
             NpgsqlConnection.ClearAllPools();
+            PgTestServer.ForgetResultParameterSets();
         }
 
         public static long Count(string database, string sql)

@@ -89,8 +89,8 @@ namespace Infragistics.Win.UltraWinDataSource
         public UltraDataColumnsCollection Columns { get; }
     }
 
-    /// <summary>One row: a value per column, and a tag.</summary>
-    public class UltraDataRow
+    /// <summary>One row: a value per column, and a tag. Binding to a member of the current row (e.g. "RootBand.Width") sees the columns as its properties.</summary>
+    public class UltraDataRow : ICustomTypeDescriptor
     {
         private Dictionary<UltraDataColumn, object> _values;
         private readonly UltraDataSource _owner;
@@ -133,6 +133,20 @@ namespace Infragistics.Win.UltraWinDataSource
 
         private UltraDataColumn Column(string key) =>
             _owner.Band.Columns[key] ?? throw new ArgumentException("No column with the key " + key + ".", nameof(key));
+
+        // ICustomTypeDescriptor: the band's columns are the row's properties.
+        PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties() => ((ITypedList)_owner.Rows).GetItemProperties(null);
+        PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes) => ((ITypedList)_owner.Rows).GetItemProperties(null);
+        object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) => this;
+        AttributeCollection ICustomTypeDescriptor.GetAttributes() => TypeDescriptor.GetAttributes(this, true);
+        string ICustomTypeDescriptor.GetClassName() => TypeDescriptor.GetClassName(this, true);
+        string ICustomTypeDescriptor.GetComponentName() => TypeDescriptor.GetComponentName(this, true);
+        TypeConverter ICustomTypeDescriptor.GetConverter() => TypeDescriptor.GetConverter(this, true);
+        EventDescriptor ICustomTypeDescriptor.GetDefaultEvent() => TypeDescriptor.GetDefaultEvent(this, true);
+        PropertyDescriptor ICustomTypeDescriptor.GetDefaultProperty() => null;
+        object ICustomTypeDescriptor.GetEditor(Type editorBaseType) => TypeDescriptor.GetEditor(this, editorBaseType, true);
+        EventDescriptorCollection ICustomTypeDescriptor.GetEvents() => TypeDescriptor.GetEvents(this, true);
+        EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) => TypeDescriptor.GetEvents(this, attributes, true);
     }
 
     /// <summary>Reads and writes one column of the rows for data binding.</summary>
