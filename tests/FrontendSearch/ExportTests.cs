@@ -59,5 +59,37 @@ namespace EvmeVan.Tests.FrontendSearch
             });
             Directory.Delete(folder, true);
         }
+
+        /// <summary>
+        /// The task bar's "Export" choice opens a new search; its export's file dialog starts in the export folder of the
+        /// settings, where the export is written.
+        /// </summary>
+        [Fact]
+        public void ExportFromTheTaskBarWritesIntoTheExportFolderOfTheSettings()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "hsearch-taskbar-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            SearchUi.Run(ui =>
+            {
+                ui.ClickTaskBarItem(AdminUi.Text("TaskBarGroupProcessResult"), AdminUi.Text("StrExporting"));
+                Application.DoEvents();
+                Form choice = Application.OpenForms.Cast<Form>().Single(form => form.GetType().Name == "ExportProcessResultChoice");
+                ui.Click(AdminUi.Find<Button>(choice).Single(button => button.Name == "_buttonNewSearch"));
+                Form container = ui.MainWindow.ActiveMdiChild;
+                SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
+                SearchUi.Search(ui, container);
+                ui.Click(SearchUi.Button(container, "_buttonExport"));
+
+                Control definition = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "TabPageProcessExportDefinition");
+                AdminUi.Field<UltraComboEditor>(definition, "_comboExportFormat").Value = 0;
+                ui.GlobalConfigurationService.GlobalConfiguration.ExportResultPath = folder;
+                SearchUi.InFileDialog("results.txt", "Save", () => ui.Click(AdminUi.Field<Button>(definition, "_buttonOpenFolder")));
+                ui.Click(SearchUi.Button(container, "_buttonExport"));
+                Control done = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "ProcessResultExportResultPage");
+                ui.WaitUntil(() => done.Visible, "the end of the export");
+                Assert.Contains("PART-1", File.ReadAllText(Path.Combine(folder, "results.txt")));
+            });
+            Directory.Delete(folder, true);
+        }
     }
 }

@@ -89,5 +89,82 @@ namespace EvmeVan.Tests.FrontendSearch
                 Assert.NotEmpty(SearchUi.Grid(container, "GridToleranceResult").Rows.GetFilteredInNonGroupByRows());
             });
         }
+
+        /// <summary>
+        /// The product-information grouping, alone and in both orders with the press control / axis grouping: choosing a
+        /// node of the first tree refills the second tree, and each chosen node filters the grid.
+        /// </summary>
+        [Fact]
+        public void GroupingTreesFilterTheGridInEachOrder()
+        {
+            SearchUi.Run(ui =>
+            {
+                Form container = SearchUi.OpenNewSearch(ui);
+                SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
+                GridProcessResult grid = SearchUi.Search(ui, container);
+                Control resultPage = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "ProcessResultQueryResultPage");
+                var grouping = AdminUi.Field<UltraComboEditor>(resultPage, "_comboGroupingType");
+                var pressTree = SearchUi.Find<TreeControllerAxisProcessResult>(container);
+                var productTree = AdminUi.Field<UltraTree>(resultPage, "_treeProductInformation");
+                Action<UltraTree, string> choose = (tree, text) =>
+                {
+                    SearchUi.Nodes(tree.Nodes).First(node => node.Text.StartsWith(text)).Selected = true;
+                    Application.DoEvents();
+                };
+
+                grouping.SelectedIndex = 2;
+                choose(productTree, "PART-1");
+                Assert.Equal(new[] { "PART-1", "PART-1" }, SearchUi.Column(grid, "colIdent1"));
+
+                grouping.SelectedIndex = 3;
+                choose(productTree, "PART-1");
+                choose(pressTree, "PRESS02");
+                Assert.Equal(new[] { "PRESS02" }, SearchUi.Column(grid, "colController"));
+                Assert.Equal(new[] { "PART-1" }, SearchUi.Column(grid, "colIdent1"));
+
+                grouping.SelectedIndex = 1;
+                choose(pressTree, "PRESS01");
+                Assert.Equal(new[] { "PART-1", "PART-2", "PART-3" }, SearchUi.Nodes(productTree.Nodes).Select(node => node.Text).Where(text => text.StartsWith("PART")).OrderBy(x => x));
+                choose(productTree, "PART-2");
+                Assert.Equal(new[] { "PRESS01", "PRESS01" }, SearchUi.Column(grid, "colController"));
+                Assert.Equal(new[] { "PART-2" }, SearchUi.Column(grid, "colIdent1").Distinct());
+            });
+        }
+
+        /// <summary>
+        /// The tree's context menu on a press-control node offers to expand and collapse it and to show the (hidden)
+        /// quality column; showing it makes the menu offer to hide it again, collapsing folds the node.
+        /// </summary>
+        [Fact]
+        public void TreeContextMenuCollapsesNodesAndTogglesTheQualityColumn()
+        {
+            SearchUi.Run(ui =>
+            {
+                Form container = SearchUi.OpenNewSearch(ui);
+                SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
+                SearchUi.Search(ui, container);
+                var tree = SearchUi.Find<TreeControllerAxisProcessResult>(container);
+                UltraTreeNode press01 = SearchUi.Nodes(tree.Nodes).Single(node => node.Text.StartsWith("PRESS01"));
+                press01.ExpandAll();
+                Application.DoEvents();
+                Cursor.Position = tree.PointToScreen(new System.Drawing.Point(press01.Bounds.Left + 2, press01.Bounds.Top + press01.Bounds.Height / 2));
+                ContextMenu menu = tree.ContextMenu;
+                Func<string, MenuItem> item = name => AdminUi.Field<MenuItem>(menu, name);
+                Func<string[]> popup = () =>
+                {
+                    typeof(ContextMenu).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { typeof(EventArgs) }, null)
+                                       .Invoke(menu, new object[] { EventArgs.Empty });
+                    return new[] { "_menuItemExpandNodeRecursive", "_menuItemCollapseNodeRecursive", "_menuItemShowQuality", "_menuItemHideQuality" }
+                        .Where(name => item(name).Visible).ToArray();
+                };
+
+                Assert.Equal(new[] { "_menuItemExpandNodeRecursive", "_menuItemCollapseNodeRecursive", "_menuItemShowQuality" }, popup());
+                Assert.True(press01.Selected, "the clicked node is selected");
+                item("_menuItemCollapseNodeRecursive").PerformClick();
+                Assert.False(press01.Expanded);
+                item("_menuItemShowQuality").PerformClick();
+                Assert.Equal(new[] { "_menuItemExpandNodeRecursive", "_menuItemCollapseNodeRecursive", "_menuItemHideQuality" }, popup());
+            });
+        }
     }
 }
