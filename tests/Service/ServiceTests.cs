@@ -9,9 +9,9 @@ using EvmeVan.Db.Services;
 using EvmeVan.Db.Services.Configuration;
 using EvmeVan.Db.Services.DataAcquisition;
 using EvmeVan.Db.WinService;
+using EvmeVan.Tests.DataAccess;
 using EvmeVan.EntityModel;
 using EvmeVan.Utilities;
-using Npgsql;
 using Xunit;
 
 namespace EvmeVan.Tests.Service
@@ -121,20 +121,15 @@ namespace EvmeVan.Tests.Service
         [Fact]
         public void SetCurrentDatabase_InstallsAMissingDatabase_AndUsesAValidOne()
         {
-            var serverInfo = new DatabaseServerInfo("127.0.0.1", int.Parse(Environment.GetEnvironmentVariable("EVMEVAN_TEST_PGPORT")),
-                Environment.GetEnvironmentVariable("EVMEVAN_TEST_PGPASSWORD"));
-            string systemDatabase = string.Format("Host={0};Port={1};Username=postgres;Password={2};Database=postgres;Pooling=false",
-                serverInfo.Host, serverInfo.Port, serverInfo.Password);
-            EvmeVan.Tests.DataAccess.PgTestServer.DropDatabases();
-            _globalConfigurationService.GlobalConfiguration.ChangeDatabaseInfoForProductiveDatabase(new ProductiveDatabaseInfo(serverInfo));
+            PgTestServer.DropDatabases();
+            _globalConfigurationService.GlobalConfiguration.ChangeDatabaseInfoForProductiveDatabase(PgTestServer.ProductiveDatabaseInfo);
             Configure();
 
             _service.ExecuteCommand((int)WinServiceCommandCode.SetCurrentDatabase);
-            string productiveDatabase = systemDatabase.Replace("Database=postgres", "Database=prcdb");
-            Assert.Equal(1L, Execute(productiveDatabase, "SELECT count(*) FROM about"));
+            Assert.Equal(1L, PgTestServer.Scalar("prcdb", "SELECT count(*) FROM about"));
 
             _service.ExecuteCommand((int)WinServiceCommandCode.DatabaseInfoChanged);
-            Assert.Equal(1L, Execute(productiveDatabase, "SELECT count(*) FROM about"));
+            Assert.Equal(1L, PgTestServer.Scalar("prcdb", "SELECT count(*) FROM about"));
             Assert.False(_dataAcquisitionService.IsRunning);
         }
 
@@ -160,15 +155,6 @@ namespace EvmeVan.Tests.Service
         private static PressControlConfigurationEntry LoadEntry(string hostName)
         {
             return new DatabaseConfigurationService().RequestAdministrationAccessToDatabase().LoadCurrentPressControlConfiguration().GetEntry(hostName);
-        }
-
-        private static object Execute(string connectionString, string sql)
-        {
-            using (var connection = new NpgsqlConnection(connectionString))
-            {
-                connection.Open();
-                return new NpgsqlCommand(sql, connection).ExecuteScalar();
-            }
         }
 
         private static string ReadCompleteFile(string path)
