@@ -70,7 +70,7 @@ namespace EvmeVan.Utilities {
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        public static bool IsMaxDate(DateTime dateTime) {
+        public static bool IsMaxDate(this DateTime dateTime) {
             if ((dateTime.Day.Equals(DateTimeMaxCustom.Day)) &&
                     (dateTime.Month.Equals(DateTimeMaxCustom.Month)) &&
                     (dateTime.Year.Equals(DateTimeMaxCustom.Year))
@@ -85,7 +85,7 @@ namespace EvmeVan.Utilities {
         /// </summary>
         /// <param name="dateTime"></param>
         /// <returns></returns>
-        public static bool IsMinDate(DateTime dateTime) {
+        public static bool IsMinDate(this DateTime dateTime) {
 
             if ((dateTime.Day.Equals(DateTimeMinCustom.Day)) &&
                 (dateTime.Month.Equals(DateTimeMinCustom.Month)) &&

@@ -11,7 +11,7 @@ namespace EvmeVan.Utilities
     /// <summary>
     /// XML toolkit helper functions for serialization/deserialization/performing XSL transformations.
     /// </summary>
-    public class XmlToolkit
+    public static class XmlToolkit
     {
         /// <summary>
         /// Deserialize XML document from file.
@@ -43,7 +43,7 @@ namespace EvmeVan.Utilities
         /// </summary>
         /// <param name="objectToSerialize">Serializable object</param>
         /// <typeparam name="T">Type of serializable object.</typeparam>
-        public static T Clone<T>(T objectToSerialize)
+        public static T Clone<T>(this T objectToSerialize)
         {
             MemoryStream stream = null;
 
@@ -190,7 +190,7 @@ namespace EvmeVan.Utilities
         /// <param name="objectToSerialize">Object to serialize</param>
         /// <param name="outputXmlFilePath">Output XML file path</param>
         /// <typeparam name="T">Object type</typeparam>
-        public static void SerializeObjectToFile<T>(T objectToSerialize, string outputXmlFilePath) where T : class
+        public static void SerializeObjectToFile<T>(this T objectToSerialize, string outputXmlFilePath) where T : class
         {
             SerializeObjectToFile(objectToSerialize, outputXmlFilePath, null, null);
         }
