@@ -926,11 +926,6 @@ namespace EvmeVan.Db.Frontend
         internal static string StrObserverTypeWorkPieceRelated => ResourceManager.GetString("StrObserverTypeWorkPieceRelated", Culture);
 
         /// <summary>
-        /// Looks up a localized string similar to Open the report in the browser.
-        /// </summary>
-        internal static string StrOpenInBrowser => ResourceManager.GetString("StrOpenInBrowser", Culture);
-
-        /// <summary>
         /// Looks up a localized string similar to Open search template.
         /// </summary>
         internal static string StrOpenSearchTemplate => ResourceManager.GetString("StrOpenSearchTemplate", Culture);

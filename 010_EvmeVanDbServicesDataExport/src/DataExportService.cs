@@ -256,10 +256,13 @@ namespace EvmeVan.Db.Services.DataExport
             }
             catch (DataExportException dataExportException)
             {
+                processResultQueryResult.RestoreParameters();
                 exportFinished(dataExportException);
                 return;
             }
 
+            // The parameters cleared for the transformation belong to the caller's result again.
+            processResultQueryResult.RestoreParameters();
             exportFinished(null);
         }
 

@@ -139,11 +139,11 @@ namespace EvmeVan.Db.Frontend.UI.Controls
                     SortIndicator sortIndicator = SortOrderConverter.ConvertToSortIndicator(keyValuePair.Value);
                     if (sortIndicator.Equals(SortIndicator.Ascending))
                     {
-                        ultraGridBand.SortedColumns.Add(keyValuePair.Key, true);
+                        ultraGridBand.SortedColumns.Add(keyValuePair.Key, false);
                     }
                     else if (sortIndicator.Equals(SortIndicator.Descending))
                     {
-                        ultraGridBand.SortedColumns.Add(keyValuePair.Key, false);
+                        ultraGridBand.SortedColumns.Add(keyValuePair.Key, true);
                     }                                        
                 }
             }

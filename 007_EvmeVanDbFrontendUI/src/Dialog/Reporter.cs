@@ -1,12 +1,11 @@
 using System.ComponentModel;
-using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvmeVan.Db.Frontend.UI.Dialog
 {
     /// <summary>
-    /// Shows the HTML report of a process result query; the link opens it in the system's browser.
+    /// Shows the HTML report of a process result query.
     /// </summary>
     [ToolboxItem(false)]
     public class Reporter : Form
@@ -23,11 +22,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             ShowInTaskbar = false;
             ClientSize = new Size(900, 650);
 
-            var linkOpen = new LinkLabel { Dock = DockStyle.Top, Height = 24, Text = Resources.StrOpenInBrowser, TextAlign = ContentAlignment.MiddleLeft };
-            linkOpen.LinkClicked += (sender, e) => Process.Start(htmlPath);
             var browser = new WebBrowser { Dock = DockStyle.Fill };
             Controls.Add(browser);
-            Controls.Add(linkOpen);
             browser.Navigate(htmlPath);
         }
     }

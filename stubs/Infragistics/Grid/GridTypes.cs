@@ -542,12 +542,12 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[string key] => _columns.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
 
-        /// <summary>Sorts by the column too, ascending or descending; returns its place among the sorted columns.</summary>
-        public int Add(string key, bool ascending)
+        /// <summary>Sorts by the column too, descending where <paramref name="descending"/> is true; returns its place among the sorted columns.</summary>
+        public int Add(string key, bool descending)
         {
             var column = _band.Columns[key];
             if (column == null) throw new ArgumentException("No column with the key " + key + ".", nameof(key));
-            column.SetSortIndicator(ascending ? SortIndicator.Ascending : SortIndicator.Descending);
+            column.SetSortIndicator(descending ? SortIndicator.Descending : SortIndicator.Ascending);
             AddColumn(column);
             _band.Grid?.RefreshRows();
             return _columns.IndexOf(column);

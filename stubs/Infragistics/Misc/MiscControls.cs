@@ -132,6 +132,16 @@ namespace Infragistics.Win.Misc
             set { ClientArea.AutoScroll = value; }
         }
 
+        /// <summary>
+        /// The client area takes the panel's size at once, also while the layout is suspended: children anchored in it by
+        /// designer code measure their distances against that size. (A panel that sizes itself to its content follows it.)
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            if (!AutoSize) ClientArea.Size = ClientSize;
+            base.OnSizeChanged(e);
+        }
+
         public void BeginInit() { }
 
         public void EndInit() { }

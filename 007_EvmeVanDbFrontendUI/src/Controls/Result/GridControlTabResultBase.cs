@@ -166,11 +166,11 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                     SortIndicator sortIndicator = SortOrderConverter.ConvertToSortIndicator(column.Value);
                     if (sortIndicator.Equals(SortIndicator.Ascending))
                     {
-                        columnBand.SortedColumns.Add(column.Key, true);
+                        columnBand.SortedColumns.Add(column.Key, false);
                     }
                     else if (sortIndicator.Equals(SortIndicator.Descending))
                     {
-                        columnBand.SortedColumns.Add(column.Key, false);
+                        columnBand.SortedColumns.Add(column.Key, true);
                     }
                 }
             }
