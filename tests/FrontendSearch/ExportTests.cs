@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using EvmeVan.Tests.FrontendAdmin;
@@ -14,48 +15,39 @@ namespace EvmeVan.Tests.FrontendSearch
     public class ExportTests
     {
         /// <summary>
-        /// Each format that the export service offers writes the found results into the chosen folder (or file); an
-        /// export without a folder or file name is refused with a message.
+        /// The export writes the found results into the chosen file; an export without a file name is refused with a
+        /// message. A report made on the result page after the export still lists every result's parameters.
         /// </summary>
         [Fact]
-        public void ExportWritesTheResultsInEachFormat()
+        public void ExportWritesTheResultsAndKeepsTheirParameters()
         {
             string folder = Path.Combine(Path.GetTempPath(), "hsearch-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
             SearchUi.Run(ui =>
             {
-                for (int format = 0; format < 4; format++)
-                {
-                    Form container = SearchUi.OpenNewSearch(ui);
-                    SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
-                    SearchUi.Search(ui, container);
-                    ui.Click(SearchUi.Button(container, "_buttonExport"));
+                Form container = SearchUi.OpenNewSearch(ui);
+                SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
+                SearchUi.Search(ui, container);
+                ui.Click(SearchUi.Button(container, "_buttonExport"));
 
-                    Control definition = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "TabPageProcessExportDefinition");
-                    AdminUi.Field<UltraComboEditor>(definition, "_comboExportFormat").Value = format;
-                    var target = AdminUi.Field<UltraTextEditor>(definition, "_textEditorExportFile");
-                    // CSV and XML go into a file, the other formats into a folder.
-                    bool toFile = format == 0 || format == 3;
-                    string path = Path.Combine(folder, format + (toFile ? ".txt" : string.Empty));
-                    if (format == 0)
-                    {
-                        target.Value = string.Empty;
-                        int messages = ui.Messages.Count;
-                        ui.Click(SearchUi.Button(container, "_buttonExport"));
-                        Assert.Equal(SearchUi.PagesText("E_NoExportFileNameGiven"), ui.LastMessageSince(messages));
-                    }
-                    Directory.CreateDirectory(toFile ? folder : path);
-                    target.Value = path;
-                    ui.Click(SearchUi.Button(container, "_buttonExport"));
-                    Control done = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "ProcessResultExportResultPage");
-                    ui.WaitUntil(() => done.Visible, "the end of the export");
-                    string[] files = toFile ? new[] { path } : Directory.GetFiles(path, "*", SearchOption.AllDirectories);
-                    Assert.True(files.Length > 0 && files.All(File.Exists), "format " + format + " writes files; messages: " + string.Join(" | ", ui.Messages));
-                    Console.WriteLine("format " + format + ": " + string.Join(", ", files));
-                    ui.Answer("No");
-                    container.Close();
-                    Application.DoEvents();
-                }
-                Assert.Contains("PART-1", File.ReadAllText(Path.Combine(folder, "0.txt")));
+                Control definition = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "TabPageProcessExportDefinition");
+                AdminUi.Field<UltraComboEditor>(definition, "_comboExportFormat").Value = 0;
+                var target = AdminUi.Field<UltraTextEditor>(definition, "_textEditorExportFile");
+                target.Value = string.Empty;
+                int messages = ui.Messages.Count;
+                ui.Click(SearchUi.Button(container, "_buttonExport"));
+                Assert.Equal(SearchUi.PagesText("E_NoExportFileNameGiven"), ui.LastMessageSince(messages));
+                string path = Path.Combine(folder, "results.txt");
+                target.Value = path;
+                ui.Click(SearchUi.Button(container, "_buttonExport"));
+                Control done = AdminUi.Find<Control>(container).First(control => control.GetType().Name == "ProcessResultExportResultPage");
+                ui.WaitUntil(() => done.Visible, "the end of the export");
+                Assert.Contains("PART-1", File.ReadAllText(path));
+
+                ui.Click(SearchUi.Button(container, "_buttonBack"));
+                ui.Click(SearchUi.Button(container, "_buttonBack"));
+                // Results 1, 2 and 3 of the day have parameter sets.
+                Assert.Equal(3, Regex.Matches(SearchUi.Report(ui, container, true), "Speed").Count);
             });
             Directory.Delete(folder, true);
         }

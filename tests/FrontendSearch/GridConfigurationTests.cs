@@ -18,7 +18,8 @@ namespace EvmeVan.Tests.FrontendSearch
     public class GridConfigurationTests
     {
         /// <summary>
-        /// Hiding a column and sorting another in the dialog changes the result grid on OK, and the saved template keeps both.
+        /// The dialog lists the columns in their position order; hiding a column and sorting another ascending in it change
+        /// the result grid on OK and keep its column order, and the saved template keeps both.
         /// </summary>
         [Fact]
         public void HiddenColumnAndSortApplyToTheGridAndStayInTheTemplate()
@@ -28,10 +29,16 @@ namespace EvmeVan.Tests.FrontendSearch
             {
                 Form container = SearchUi.OpenNewSearch(ui);
                 GridProcessResult grid = SearchUi.Search(ui, container);
-                Assert.False(grid.DisplayLayout.Bands[0].Columns["colAxis"].Hidden);
+                UltraGridBand band = grid.DisplayLayout.Bands[0];
+                Func<string[]> order = () => band.Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden && c.Key != "colAxis")
+                                                 .OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).ToArray();
+                string[] before = order();
+                Assert.False(band.Columns["colAxis"].Hidden);
                 ui.InDialog<GridSortCriteria>(() => ui.Click(SearchUi.Button(container, "_buttonConfigGrid")), dialog =>
                 {
                     var columns = AdminUi.Field<UltraGrid>(AdminUi.Field<Control>(dialog, "_columnVisibiltyConfigurationControl"), "_gridColumns");
+                    string[] listed = columns.Rows.Select(row => (string)((UltraDataRow)row.ListObject).GetCellValue("Id")).ToArray();
+                    Assert.Equal(band.Columns.Cast<UltraGridColumn>().OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).Where(listed.Contains), listed);
                     UltraGridRow axis = columns.Rows.Single(row => (string)((UltraDataRow)row.ListObject).GetCellValue("Id") == "colAxis");
                     columns.Selected.Rows.Clear();
                     columns.Selected.Rows.Add(axis);
@@ -39,21 +46,24 @@ namespace EvmeVan.Tests.FrontendSearch
                     ui.Click(AdminUi.Find<Button>(dialog).Single(button => button.Name == "_buttonHide"));
 
                     var sort = AdminUi.Field<DataGridView>(AdminUi.Field<Control>(dialog, "_sortColumnsControl"), "_gridColumns");
-                    sort.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells["Id"].Value == "colIdent1").Cells["Sort"].Value =
-                        Db.QueryTemplateModel.SortOrderType.Descending;
+                    sort.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells["Id"].Value == "colTime").Cells["Sort"].Value =
+                        Db.QueryTemplateModel.SortOrderType.Ascending;
                     ui.Click(AdminUi.Find<Button>(dialog).Single(button => button.Name == "_buttonOk"));
                 });
-                Assert.True(grid.DisplayLayout.Bands[0].Columns["colAxis"].Hidden);
-                Assert.Equal(SortIndicator.Descending, grid.DisplayLayout.Bands[0].Columns["colIdent1"].SortIndicator);
-                Assert.Equal(new[] { "PART-3", "PART-2", "PART-1" }, SearchUi.Column(grid, "colIdent1").Distinct());
+                Assert.True(band.Columns["colAxis"].Hidden);
+                Assert.Equal(before, order());
+                Assert.Equal(SortIndicator.Ascending, band.Columns["colTime"].SortIndicator);
+                DateTime[] times = grid.Rows.GetFilteredInNonGroupByRows().Select(row => (DateTime)row.Cells["colTime"].Value).ToArray();
+                Assert.Equal(times.OrderBy(time => time), times);
+                Assert.NotEqual(times.OrderByDescending(time => time), times);
 
                 SearchUi.InFileDialog(path, "Save", () => ui.Click(SearchUi.Button(container, "_buttonIconSaveAs")));
                 XDocument saved = XDocument.Load(path);
                 XNamespace ns = saved.Root.Name.Namespace;
                 Assert.Equal("false", (string)saved.Descendants(ns + "GridColumVisible").Single(c => (string)c.Element(ns + "ColumnName") == "colAxis").Element(ns + "Visible"));
                 XElement sorted = saved.Descendants(ns + "GridColumnSortOrder").Single();
-                Assert.Equal("colIdent1", (string)sorted.Element(ns + "ColumnName"));
-                Assert.Equal("Descending", (string)sorted.Element(ns + "SortOrderType"));
+                Assert.Equal("colTime", (string)sorted.Element(ns + "ColumnName"));
+                Assert.Equal("Ascending", (string)sorted.Element(ns + "SortOrderType"));
             });
             File.Delete(path);
         }

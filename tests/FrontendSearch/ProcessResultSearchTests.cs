@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
@@ -37,9 +38,15 @@ namespace EvmeVan.Tests.FrontendSearch
                 SearchUi.SetTimeRange(container, DateTime.Now.AddDays(-1), DateTime.Now.AddHours(1));
                 var criteria = SearchUi.Find<TabPageSearchCriteriaControllerTimeQuality>(container);
                 AdminUi.Field<UltraOptionSet>(criteria, "_radioControllerChoice").CheckedIndex = 0;
-                foreach (UltraGridRow row in AdminUi.Field<UltraGrid>(criteria, "_gridController").Rows)
+                var controllers = AdminUi.Field<UltraGrid>(criteria, "_gridController");
+                foreach (UltraGridRow row in controllers.Rows)
                 {
                     row.Cells["colCheckbox"].Value = "PRESS01".Equals(row.Cells["itemName"].Value);
+                }
+                // Image cells without an image of their own show the column's image.
+                foreach (DataGridViewImageColumn column in ((DataGridView)controllers).Columns.OfType<DataGridViewImageColumn>())
+                {
+                    Assert.All(((DataGridView)controllers).Rows.Cast<DataGridViewRow>(), row => Assert.IsAssignableFrom<Image>(row.Cells[column.Index].FormattedValue));
                 }
                 AdminUi.Field<UltraCheckEditor>(criteria, "_checkEditorQualityNotOk").Checked = false;
                 SearchUi.ShowCriteriaTab(container, 1);
@@ -57,7 +64,7 @@ namespace EvmeVan.Tests.FrontendSearch
         }
 
         /// <summary>
-        /// The result page: the maximum rows cut the list and say so; the press control / axis tree groups the results and
+        /// The result page: its report button, grid and tree lie within the window; the maximum rows cut the list and say so; the press control / axis tree groups the results and
         /// choosing a press control in it filters the grid; the detail tabs follow the selected row.
         /// </summary>
         [Fact]
@@ -78,6 +85,14 @@ namespace EvmeVan.Tests.FrontendSearch
                 Assert.Equal(string.Format(SearchUi.PagesText("StrProcessResultListReducedTotal"), 5, 3), reduced.Text);
 
                 var tree = SearchUi.Find<TreeControllerAxisProcessResult>(container);
+                foreach (Control control in new Control[] { AdminUi.Field<Control>(resultPage, "_buttonReport"), grid, tree })
+                {
+                    Rectangle bounds = control.Parent.RectangleToScreen(control.Bounds);
+                    for (Control parent = control.Parent; !(parent is Form); parent = parent.Parent)
+                    {
+                        Assert.True(parent.RectangleToScreen(parent.ClientRectangle).Contains(bounds), control.Name + " " + bounds + " lies outside " + parent.Name);
+                    }
+                }
                 UltraTreeNode press02 = SearchUi.Nodes(tree.Nodes).Single(node => node.Text.StartsWith("PRESS02"));
                 press02.Selected = true;
                 Application.DoEvents();
@@ -86,7 +101,10 @@ namespace EvmeVan.Tests.FrontendSearch
                 grid.Rows.GetFilteredInNonGroupByRows().First().Selected = true;
                 Application.DoEvents();
                 Assert.Equal(new[] { "Pressure" }, SearchUi.Column(SearchUi.Grid(container, "GridObserverResult"), "name"));
-                Assert.NotEmpty(SearchUi.Grid(container, "GridToleranceResult").Rows.GetFilteredInNonGroupByRows());
+                UltraGrid tolerances = SearchUi.Grid(container, "GridToleranceResult");
+                Assert.NotEmpty(tolerances.Rows.GetFilteredInNonGroupByRows());
+                Assert.All(((DataGridView)tolerances).Columns.Cast<DataGridViewColumn>().Where(column => column.Visible),
+                           column => Assert.True(column.Width >= 40, column.HeaderText + " is " + column.Width + " px wide"));
             });
         }
 

@@ -161,6 +161,41 @@ namespace EvmeVan.Tests.FrontendSearch
             return grid;
         }
 
+        /// <summary>
+        /// Clicks "Create report" on the result page, chooses the lists (the parameters or not) and closes the report
+        /// window; returns the report's HTML.
+        /// </summary>
+        public static string Report(AdminUi ui, Control container, bool parameters)
+        {
+            string html = Path.Combine(new EvmeVan.Db.Services.Configuration.GlobalConfigurationService().DefaultQueryTemplateFolderPath, "ProcessResultQuery_Result.xml.html");
+            File.Delete(html);
+            var shown = new System.Collections.Generic.List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && (form.GetType().Name == "Form1" || form.GetType().Name == "Reporter")).ToList())
+                    {
+                        shown.Add(form.GetType().Name);
+                        if (form.GetType().Name == "Form1")
+                        {
+                            AdminUi.Field<UltraCheckEditor>(form, "ultraChk_ParametersList").Checked = parameters;
+                            AdminUi.Field<Button>(form, "_buttonOK").PerformClick();
+                        }
+                        else
+                        {
+                            Assert.EndsWith(html, form.Text);
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                ui.Click(Button(container, "_buttonReport"));
+            }
+            Assert.Equal(new[] { "Form1", "Reporter" }, shown);
+            return File.ReadAllText(html);
+        }
+
         /// <summary>The values of the column in the rows the grid shows.</summary>
         public static string[] Column(UltraGrid grid, string key)
         {
