@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Xml.Schema;
 using EvmeVan.Communication;
 using EvmeVan.EntityModel;
@@ -97,15 +96,6 @@ namespace EvmeVan.Tests.Communication
                 var axisIndependent = result.ReadAxisIndependentResultPackage(groupResult.Timestamp, null, groupResult.GroupId, ObserverValueAcquisitionSetting.All);
                 Assert.Equal(3.2, axisIndependent.ObserverValueFile.GetObserverValues()[0].Value);
                 result.ConfirmEvent(groupResult.InvokeId);
-
-                // Written tolerances and parameters are what the press control hands back.
-                var definition = project.ParameterDefinitionPackage.GetParameterDefinitionFile().GetParameterDefinitions()[0];
-                var tolerances = new[] { axis0, axis1 }.Select(axis => new ToleranceFile("Axis.tol",
-                    new Tolerance[] { new ForceTolerance(1, 20, 40, 8, 50, true, 0, "End force", ToleranceLogic.Normal, ToleranceRelevance.Always) }, null)).ToArray();
-                Assert.Equal(0, preset.WriteTolerancesAndParameters(tolerances, new[] { new Parameter(definition, new ParameterValue(definition.Id, 7)) }));
-                Assert.Equal(20, preset.ReadToleranceFile(axis1).GetTolerances()[0].Top);
-                Assert.Equal(7, preset.ReadParameterValueFile(null).GetParameterValues()[0].Value);
-                Assert.Equal(45, preset.ReadParameterValueFile(axis0, null).GetParameterValues()[0].Value);
             }
             finally
             {

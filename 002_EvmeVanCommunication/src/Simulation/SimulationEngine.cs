@@ -13,7 +13,6 @@ namespace EvmeVan.Communication.Simulation
 {
     using System;
     using System.Globalization;
-    using System.Linq;
     using System.Threading;
 
     using log4net;
@@ -27,7 +26,6 @@ namespace EvmeVan.Communication.Simulation
     using Axis = EvmeVan.EntityModel.Axis;
     using AxisIndependentResultPackage = EvmeVan.EntityModel.ProcessResult.AxisIndependentResultPackage;
     using Event = EvmeVan.Communication.Simulation.Xsd.Event;
-    using ParameterValueFile = EvmeVan.EntityModel.ProcessPreset.ParameterValueFile;
     using PressControl = EvmeVan.EntityModel.PressControl;
     using PressControlProperties = EvmeVan.EntityModel.PressControlProperties;
     using PressResultPackage = EvmeVan.EntityModel.ProcessResult.PressResultPackage;
@@ -316,53 +314,6 @@ namespace EvmeVan.Communication.Simulation
 
                 this.StoryboardConnectionStateExecutionThread = null;
             }
-        }
-
-        /// <summary>
-        /// Takes a written tolerance file into the current data set, for the axis at the given index
-        /// of its tolerance package, as a press control takes over written tolerances.
-        /// </summary>
-        internal void WriteToleranceFile(ToleranceFile toleranceFile, int axisIndex)
-        {
-            lock (this._syncObject)
-            {
-                var tolerancePackage = this._currentSystemDataSet.TolerancePackage;
-                tolerancePackage.ReplaceToleranceFile(toleranceFile, tolerancePackage.AxisConfiguration.GetAxis(axisIndex));
-            }
-        }
-
-        /// <summary>
-        /// Takes written parameter values into the current data set: each value replaces the value of
-        /// the same id in the axis-independent and the axis parameter value files.
-        /// </summary>
-        internal void WriteParameters(Parameter[] parameters)
-        {
-            lock (this._syncObject)
-            {
-                var parameterValuePackage = this._currentSystemDataSet.ParameterValuePackage;
-                parameterValuePackage.ReplaceParameterValueFile(WithParameterValues(parameterValuePackage.GetParameterValueFile(), parameters));
-                if (parameterValuePackage.AxisConfiguration != null)
-                {
-                    foreach (Axis axis in parameterValuePackage.AxisConfiguration)
-                    {
-                        parameterValuePackage.ReplaceParameterValueFile(
-                            WithParameterValues(parameterValuePackage.GetParameterValueFile(axis), parameters), axis);
-                    }
-                }
-            }
-        }
-
-        private static ParameterValueFile WithParameterValues(ParameterValueFile parameterValueFile, Parameter[] parameters)
-        {
-            if (parameterValueFile == null)
-            {
-                return null;
-            }
-
-            var parameterValues = parameterValueFile.GetParameterValues()
-                .Select(value => parameters.Where(parameter => parameter.Id == value.Id).Select(parameter => parameter.Value).DefaultIfEmpty(value).Last())
-                .ToArray();
-            return new ParameterValueFile(parameterValueFile.FileName, parameterValues);
         }
 
         /// <summary>

@@ -557,70 +557,38 @@ namespace EvmeVan.Communication.Simulation
 
         /// <summary>
         /// Writes the given parameter to the press control system.
-        /// The simulation takes the values into its current data set.
+        /// The simulation ignores this request.
         /// </summary>
         /// <param name="paraArray">The array of new parameter.</param>
         public void WriteParameters(Parameter[] paraArray)
         {
-            if (paraArray == null)
-            {
-                throw new ArgumentNullException("paraArray");
-            }
-
-            if (!this.Environment.IsConnected())
-            {
-                throw new NoConnectionException();
-            }
-
-            this.SimulationEngine.WriteParameters(paraArray);
         }
 
         /// <summary>
         /// Writes the given tolerances to the press control system.
-        /// The simulation takes them into its current data set.
+        /// The simulation ignores this request.
         /// </summary>
         /// <param name="toleranceFile">The new tolerances.</param>
         /// <param name="axisNr">The number of the axis.</param>      
         public void WriteTolerances(ToleranceFile toleranceFile, int axisNr)
         {
-            if (toleranceFile == null)
-            {
-                throw new ArgumentNullException("toleranceFile");
-            }
-
-            if (!this.Environment.IsConnected())
-            {
-                throw new NoConnectionException();
-            }
-
-            this.SimulationEngine.WriteToleranceFile(toleranceFile, axisNr);
         }
 
         /// <summary>
         /// Writes the given tolerances to the press control system.
-        /// The simulation takes them into its current data set, one file per axis.
+        /// The simulation ignores this request.
         /// </summary>
         /// <param name="toleranceFileArray">The array of <see cref="ToleranceFile"/>.</param>      
         /// <param name="paraArray">The array of <see cref="Parameter"/>.</param>      
         /// <returns>Return error code.</returns>
         public int WriteTolerances_NT(ToleranceFile[] toleranceFileArray, Parameter[] paraArray)
         {
-            if (toleranceFileArray == null)
-            {
-                throw new ArgumentNullException("toleranceFileArray");
-            }
-
-            for (int axisIndex = 0; axisIndex < toleranceFileArray.Length; axisIndex++)
-            {
-                this.WriteTolerances(toleranceFileArray[axisIndex], axisIndex);
-            }
-
             return 0;
         }
 
         /// <summary>
         /// Writes the given tolerances and parameters array to the press control system.
-        /// The simulation takes them into its current data set.
+        /// The simulation ignores this request.
         /// </summary>
         /// <param name="toleranceFileArray">The array of <see cref="ToleranceFile"/>.</param>
         /// <param name="paraArray">The array of <see cref="Parameter"/>.</param>      
@@ -628,8 +596,6 @@ namespace EvmeVan.Communication.Simulation
         public int WriteTolerancesAndParameters
             (ToleranceFile[] toleranceFileArray, Parameter[] paraArray)
         {
-            this.WriteTolerances_NT(toleranceFileArray, paraArray);
-            this.WriteParameters(paraArray);
             return 0;
         }
 

@@ -19,11 +19,6 @@ namespace EvmeVan.EntityModel.ProcessPreset {
         /// <summary>
         /// Process results are always acquired.
         /// </summary>
-        AcquisitionEnabled,
-
-        /// <summary>
-        /// Process presets are imported from the data manager before a press cycle (read by the service's product data job).
-        /// </summary>
-        ImportFromZentanorFxDataManager
+        AcquisitionEnabled
     }
 }
