@@ -74,7 +74,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
 
                 var projectName = TransactionContext.CurrentProject.Name;
                 var index = projectName.IndexOf("/");
-                var subName = index >= 0 ? projectName.Substring(0, index) : projectName;
+                var subName = projectName.Substring(0, index);
 
                 // NOTE: We must be agreed about this composition!
                 _axisIndependentResultPackage.RelatedProjectVariantName = projectName;

@@ -881,7 +881,7 @@ namespace EvmeVan.Db.DataAccess
 				NpgsqlConnection.ClearAllPools();
 				List<int> connectionIds = new List<int>();
 				NpgsqlCommand cmd = connection.CreateCommand();
-				cmd.CommandText = "SELECT pid FROM pg_stat_activity WHERE datname = :database_name AND pid <> pg_backend_pid()";
+				cmd.CommandText = "SELECT pid FROM pg_stat_activity WHERE datname = :database_name";
 				cmd.Parameters.AddWithValue("database_name", databaseName.Trim());
 				NpgsqlDataReader dr = cmd.ExecuteReader();
 				while (dr.Read())
