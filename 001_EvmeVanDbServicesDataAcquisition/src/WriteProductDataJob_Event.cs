@@ -60,7 +60,7 @@ namespace EvmeVan.Db.Services.DataAcquisition
             var curveSetting = pressResultSettings.Item2;
             var observerValueSetting = pressResultSettings.Item3;
 
-            if (_pressResultAcquisitionSetting == ProcessResultAcquisitionSetting.ImportFromZentanorFxDataManager)
+            if (JobContext.PressControlConfigurationEntry.IsPressCycleStartEnabled)
             {
                 Logger.Debug("PRCFX import is enabled");
 
