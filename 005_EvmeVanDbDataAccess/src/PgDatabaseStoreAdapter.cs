@@ -272,59 +272,61 @@ namespace EvmeVan.Db.DataAccess {
         }
 
         internal void StorePressResultPackage_Exp(PressControl pressControl, PressResultPackage pressResultPackage) {
-            
-            ProcessResultBase prb;
-            DateTime dtBegin;
-            DateTime dtEnd;
+            lock (_exportLock) {
+                ProcessResultBase prb;
+                DateTime dtBegin;
+                DateTime dtEnd;
 
-            dtBegin = DateTime.Now;
-            if (pressResultPackage.Axis != null) {
-                Logger.Debug("StorePressResultPackage_Export start for axis: " + pressResultPackage.Axis.ZeroBasedNumber);
-            }
-            else {
-                Logger.Debug("StorePressResultPackage_Export start no axis");
-            }
-            try {
-                Logger.Debug("Begin store press result in XML file");
-                ReadExportConfiguration_NT(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), ImpExpToolkit.SettingsFolderName));
-                prb = CreateProcessResult_PressResult(pressResultPackage);
-                Logger.Debug("End store press result in XML file");
+                dtBegin = DateTime.Now;
+                if (pressResultPackage.Axis != null) {
+                    Logger.Debug("StorePressResultPackage_Export start for axis: " + pressResultPackage.Axis.ZeroBasedNumber);
+                }
+                else {
+                    Logger.Debug("StorePressResultPackage_Export start no axis");
+                }
+                try {
+                    Logger.Debug("Begin store press result in XML file");
+                    ReadExportConfiguration_NT(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), ImpExpToolkit.SettingsFolderName));
+                    prb = CreateProcessResult_PressResult(pressResultPackage);
+                    Logger.Debug("End store press result in XML file");
 
-                Logger.Debug("Begin StartExportData_NT");
-                _dataExportService.StartExportData_NT(prb, pressControl.HostName, 0, _exportProps);
-                Logger.Debug("End StartExportData_NT");
-            }
-            catch (Exception ex) {
-                string msg = string.Format(CultureInfo.InvariantCulture, Resources.E_StorePressResultPackage, ex.Message);
-                DataAccessException dataAccessException = new DataAccessException(msg, ex);
-                Logger.Fatal(dataAccessException);
-                throw dataAccessException;
-            }
+                    Logger.Debug("Begin StartExportData_NT");
+                    _dataExportService.StartExportData_NT(prb, pressControl.HostName, 0, _exportProps);
+                    Logger.Debug("End StartExportData_NT");
+                }
+                catch (Exception ex) {
+                    string msg = string.Format(CultureInfo.InvariantCulture, Resources.E_StorePressResultPackage, ex.Message);
+                    DataAccessException dataAccessException = new DataAccessException(msg, ex);
+                    Logger.Fatal(dataAccessException);
+                    throw dataAccessException;
+                }
 
-            dtEnd = DateTime.Now;
-            Logger.Debug("StorePressResultPackage_Export end milliseconds: " + (dtEnd.Ticks - dtBegin.Ticks) / TimeSpan.TicksPerMillisecond);
+                dtEnd = DateTime.Now;
+                Logger.Debug("StorePressResultPackage_Export end milliseconds: " + (dtEnd.Ticks - dtBegin.Ticks) / TimeSpan.TicksPerMillisecond);
+            }
         }
 
         internal void StoreIndependentResultPackage_Exp(PressControl pressControl, AxisIndependentResultPackage axisIndependentResultPackage) {
-            
-            ProcessResultBase prb;
-            DateTime dtBegin;
-            DateTime dtEnd;
+            lock (_exportLock) {
+                ProcessResultBase prb;
+                DateTime dtBegin;
+                DateTime dtEnd;
 
-            dtBegin = DateTime.Now;
-            Logger.Debug("StoreIndependentResultPackage_Export start no axis");
+                dtBegin = DateTime.Now;
+                Logger.Debug("StoreIndependentResultPackage_Export start no axis");
 
-            Logger.Debug("Begin store independent press result in XML file");
-            ReadExportConfiguration_NT(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), ImpExpToolkit.SettingsFolderName));
-            prb = CreateProcessResult_AxisIndResult(axisIndependentResultPackage);
+                Logger.Debug("Begin store independent press result in XML file");
+                ReadExportConfiguration_NT(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), ImpExpToolkit.SettingsFolderName));
+                prb = CreateProcessResult_AxisIndResult(axisIndependentResultPackage);
 
-            Logger.Debug("Begin StartExport_Independent");
-            _dataExportService.StartExportData_NT(prb, pressControl.HostName, 1, _exportProps);
-            Logger.Debug("End StartExport_Independent");
-            Logger.Debug("End store independent press result in XML file");
+                Logger.Debug("Begin StartExport_Independent");
+                _dataExportService.StartExportData_NT(prb, pressControl.HostName, 1, _exportProps);
+                Logger.Debug("End StartExport_Independent");
+                Logger.Debug("End store independent press result in XML file");
 
-            dtEnd = DateTime.Now;
-            Logger.Debug("StoreIndependentResultPackage_Export end milliseconds: " + (dtEnd.Ticks - dtBegin.Ticks) / TimeSpan.TicksPerMillisecond);
+                dtEnd = DateTime.Now;
+                Logger.Debug("StoreIndependentResultPackage_Export end milliseconds: " + (dtEnd.Ticks - dtBegin.Ticks) / TimeSpan.TicksPerMillisecond);
+            }
         }
 
         internal void StoreProject_Exp(PressControl pressControl, Project project,
@@ -1283,6 +1285,7 @@ namespace EvmeVan.Db.DataAccess {
         private string _controllerAdmin_FolderPath;
         private string _importFileName;
         private DataExportService _dataExportService;
+        private readonly object _exportLock = new object();
 
         private static readonly ILog Logger = LogManager.GetLogger(typeof(PgDatabaseStoreAdapter));
         #endregion
