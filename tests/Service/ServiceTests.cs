@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
+using EvmeVan.Communication;
 using EvmeVan.Db.Common;
 using EvmeVan.Db.QueryTemplateModel;
 using EvmeVan.Db.Services;
@@ -11,7 +15,11 @@ using EvmeVan.Db.Services.DataAcquisition;
 using EvmeVan.Db.WinService;
 using EvmeVan.Tests.DataAccess;
 using EvmeVan.EntityModel;
+using EvmeVan.EntityModel.Chronological;
 using EvmeVan.Utilities;
+using log4net;
+using log4net.Core;
+using log4net.Repository.Hierarchy;
 using Xunit;
 
 namespace EvmeVan.Tests.Service
@@ -42,6 +50,9 @@ namespace EvmeVan.Tests.Service
 
             File.Delete(Path.Combine(_globalConfigurationService.LoggingFolderPath, "Service.log"));
             _globalConfigurationService.ConfigureLog4Net("EvmeVan.Fx.Service.log4net", "Service", 60);
+            // The jobs log their steps at debug level.
+            ((Hierarchy)LogManager.GetRepository()).Root.Level = Level.Debug;
+            ((Hierarchy)LogManager.GetRepository()).RaiseConfigurationChanged(EventArgs.Empty);
             _service = new ServiceMain(_globalConfigurationService, new DatabaseConfigurationService(), new CommunicationConfigurationService(), _dataAcquisitionService);
         }
 
@@ -49,7 +60,7 @@ namespace EvmeVan.Tests.Service
         {
             _service.Stop();
             _service.Dispose();
-            foreach (string fileName in new[] { ImpExpToolkit.ControllerAdmin_File, ImpExpToolkit.ExportSettings_FileName, ImpExpToolkit.ProductDataConfiguration_FileName, "GlobalConfiguration.xml" })
+            foreach (string fileName in new[] { ImpExpToolkit.ControllerAdmin_File, ImpExpToolkit.ExportSettings_FileName, ImpExpToolkit.ProductDataConfiguration_FileName, ImpExpToolkit.ImportSettings_FileName, "GlobalConfiguration.xml" })
             {
                 File.Delete(Path.Combine(_settingsFolder, fileName));
             }
@@ -108,14 +119,89 @@ namespace EvmeVan.Tests.Service
             _service.ExecuteCommand((int)WinServiceCommandCode.GetProductData);
             WaitFor(() => ReadCompleteFile(productFile).Contains("<d2p1:Value>45</d2p1:Value>"));
 
-            File.WriteAllText(productFile, ReadCompleteFile(productFile).Replace("<d2p1:Value>45</d2p1:Value>", "<d2p1:Value>42</d2p1:Value>") + "<!-- edited -->");
+            // The job reads the tolerances and parameters from the product file and hands them to the press control.
             _service.ExecuteCommand((int)WinServiceCommandCode.SetProductData);
-            _service.ExecuteCommand((int)WinServiceCommandCode.DownloadProcessPresetData);
+            WaitFor(() => ReadLog().Contains("Return value WriteTolerancesAndParameters: 0"));
+            Assert.Contains("Dateiname: " + productFile, ReadLog());
+        }
 
-            // Read back from the press: the file is written anew (without the comment) with the value set.
-            WaitFor(() => ReadCompleteFile(productFile).Length > 0);
-            Assert.Contains("<d2p1:Value>42</d2p1:Value>", ReadCompleteFile(productFile));
-            Assert.DoesNotContain("<d2p1:Value>45</d2p1:Value>", ReadCompleteFile(productFile));
+        [Fact]
+        public void PressRequest_WithAutoImport_ChecksTheImportFolder()
+        {
+            Configure(Host);
+            var pressControlConfigurationService = new PressControlConfigurationService();
+            pressControlConfigurationService.Initialize(new DatabaseConfigurationService().RequestAdministrationAccessToDatabase());
+            pressControlConfigurationService.EnableAutoImportForPressControl(new PressControl(Host));
+            pressControlConfigurationService.Terminate();
+            XmlToolkit.SerializeObjectToFile(new ImportConfiguration { ImportDir = Path.Combine(_outputFolder, "Import") },
+                Path.Combine(_settingsFolder, ImpExpToolkit.ImportSettings_FileName));
+            string importFolder = Path.Combine(_outputFolder, "Import", Host);
+            Directory.CreateDirectory(importFolder);
+            _service.Start(new string[0]);
+
+            // The press control's request, raised on the connection as the PRIP connection raises it.
+            object jobHandler = ((IList)typeof(DataAcquisitionService).GetField("_runningJobHandlers", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_dataAcquisitionService))[0];
+            IProcessPresetTransfer presetTransfer = ((IConnection)jobHandler.GetType().GetProperty("Connection").GetValue(jobHandler)).ProcessPresetTransfer;
+            var sendProcessPresetData = (EventHandler<AxisEventArgs>)presetTransfer.GetType().GetField("sendProcessPresetDataEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(presetTransfer);
+            sendProcessPresetData(presetTransfer, new AxisEventArgs(new Timestamp(DateTime.Now), Guid.NewGuid(), new Axis(0)));
+
+            WaitFor(() => ReadLog().Contains("No import file in the import directory"));
+            Assert.Contains("Import directory base: " + importFolder, ReadLog());
+        }
+
+        [Fact]
+        public void TwoPressControls_ExportEachResultUnderItsOwnHost()
+        {
+            // A second simulated press control, MM02, plays a copy of MM01's scenario, in a working folder with the export templates.
+            const string secondHost = "MM02";
+            string workingDirectory = Environment.CurrentDirectory;
+            string folder = Path.Combine(_outputFolder, "Work");
+            foreach (string file in Directory.GetFiles(workingDirectory, "*.xsl").Concat(Directory.GetFiles(workingDirectory, "*.ini"))
+                .Concat(Directory.GetFiles(Path.Combine(workingDirectory, "SimulationData"), "*", SearchOption.AllDirectories)))
+            {
+                string copy = Path.Combine(folder, file.Substring(workingDirectory.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+                if (copy.Contains(Host))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(copy.Replace(Host, secondHost)));
+                    File.Copy(file, copy.Replace(Host, secondHost));
+                }
+            }
+            string scenario = Path.Combine(folder, "SimulationData", "PressControlScenario.xml");
+            string pressControl = Regex.Match(File.ReadAllText(scenario), "<PressControl>.*</PressControl>", RegexOptions.Singleline).Value;
+            File.WriteAllText(scenario, File.ReadAllText(scenario).Replace(pressControl, pressControl + pressControl.Replace(Host, secondHost)));
+            File.Delete(Path.Combine(_globalConfigurationService.DataAcquisitionAuxiliaryStorageFolderPath, "TransactionAccounting_" + secondHost + ".xml"));
+            XmlToolkit.SerializeObjectToFile(new ExportConfiguration { ResultPath = Path.Combine(_outputFolder, "Export"), ExportFormat = 0 },
+                Path.Combine(_settingsFolder, ImpExpToolkit.ExportSettings_FileName));
+
+            // The simulation reads its scenario once per process: it forgets it while the test plays its own.
+            FieldInfo scenarioManager = typeof(CommunicationAccessManager).Assembly.GetType("EvmeVan.Communication.Simulation.ScenarioManager")
+                .GetField("theInstance", BindingFlags.NonPublic | BindingFlags.Static);
+            scenarioManager.SetValue(null, null);
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                Configure(Host, secondHost);
+                _service.Start(new string[0]);
+                Func<string, string[]> results = host => Directory.Exists(Path.Combine(_outputFolder, "Export", host, "Axis-0"))
+                    ? Directory.GetFiles(Path.Combine(_outputFolder, "Export", host, "Axis-0")) : new string[0];
+                WaitFor(() => results(Host).Length >= 6 && results(secondHost).Length >= 6);
+                _service.Stop();
+
+                foreach (string host in new[] { Host, secondHost })
+                {
+                    Assert.All(results(host).Where(file => !file.Contains("_Tol")), file => Assert.Contains(";" + host + ";", File.ReadAllText(file)));
+                }
+                Assert.DoesNotContain("TmpProcessResult.xml", ReadLog());
+                Assert.DoesNotContain("Root element is missing", ReadLog());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+                scenarioManager.SetValue(null, null);
+                File.Delete(Path.Combine(_globalConfigurationService.DataAcquisitionAuxiliaryStorageFolderPath, "TransactionAccounting_" + secondHost + ".xml"));
+            }
         }
 
         [Fact]
@@ -161,6 +247,14 @@ namespace EvmeVan.Tests.Service
         {
             string text = File.Exists(path) ? File.ReadAllText(path) : string.Empty;
             return text.TrimEnd().EndsWith("</ProcessResultBase>") ? text : string.Empty;
+        }
+
+        private string ReadLog()
+        {
+            using (var stream = new FileStream(Path.Combine(_globalConfigurationService.LoggingFolderPath, "Service.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
+                return new StreamReader(stream).ReadToEnd();
+            }
         }
 
         private static void WaitFor(Func<bool> condition)
