@@ -11,11 +11,12 @@ static class Program
 {
     static void Main(string[] args)
     {
+        var command = (WinServiceCommandCode)Enum.Parse(typeof(WinServiceCommandCode), args[0]);
         var globalConfigurationService = new GlobalConfigurationService();
         globalConfigurationService.ConfigureLog4Net("EvmeVan.Fx.Service.log4net", "Service", 60);
         var service = new ServiceMain(globalConfigurationService, new DatabaseConfigurationService(), new CommunicationConfigurationService(), new DataAcquisitionService());
         service.Start(args);
-        service.ExecuteCommand((int)(WinServiceCommandCode)Enum.Parse(typeof(WinServiceCommandCode), args[0]));
+        service.ExecuteCommand((int)command);
         Console.ReadLine();
         service.Stop();
     }
