@@ -5,21 +5,21 @@ using System.Runtime.CompilerServices;
 
 namespace EvmeVan.Db.WinService
 {
-    /// <summary>
-    /// Lets a host other than the service control manager start the service (and wait for the start helper)
-    /// and hand it a custom command (mono-service runs Main, OnStart and, on SIGTERM, OnStop, but delivers no custom commands).
-    /// </summary>
-    sealed partial class ServiceMain
+  /// <summary>
+  /// Lets a host other than the service control manager start the service (and wait for the start helper)
+  /// and hand it a custom command (mono-service runs Main, OnStart and, on SIGTERM, OnStop, but delivers no custom commands).
+  /// </summary>
+  sealed partial class ServiceMain
+  {
+    internal void Start(string[] args)
     {
-        internal void Start(string[] args)
-        {
-            OnStart(args);
-            _startHelperThread.Join();
-        }
-
-        internal void ExecuteCommand(int command)
-        {
-            OnCustomCommand(command);
-        }
+      OnStart(args);
+      _startHelperThread.Join();
     }
+
+    internal void ExecuteCommand(int command)
+    {
+      OnCustomCommand(command);
+    }
+  }
 }
