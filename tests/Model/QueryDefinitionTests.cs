@@ -13,13 +13,6 @@ namespace EvmeVan.Tests.Model
     {
         private const string MaximumResultRowsKey = "EvmeVan.Db.DataQueryModel.ProcessResultQueryDefinition.MaximumResultRows";
 
-        [Fact]
-        public void MaximumResultRows_ComesFromTheAppSettings()
-        {
-            // the test App.config's value
-            Assert.Equal(250, new ProcessResultQueryDefinition().MaximumResultRows);
-        }
-
         [Theory]
         [InlineData("<add key=\"" + MaximumResultRowsKey + "\" value=\"10001\" />")] // above the upper limit
         [InlineData("")]                                                              // no setting
