@@ -230,7 +230,7 @@ namespace EvmeVan.Db.DataAccess {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot dump the database {0}.
+        ///   Looks up a localized string similar to Cannot dump the database {0}: {1}.
         /// </summary>
         internal static string E_DumpDatabase {
             get {
@@ -536,7 +536,7 @@ namespace EvmeVan.Db.DataAccess {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Cannot restore database: {0}.
+        ///   Looks up a localized string similar to Cannot restore database {0}: {1}.
         /// </summary>
         internal static string E_RestoreDatabase {
             get {
