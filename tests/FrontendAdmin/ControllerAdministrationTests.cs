@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -19,8 +20,9 @@ namespace EvmeVan.Tests.FrontendAdmin
 
         /// <summary>
         /// The registered press controls are listed with their connection status; a press control that doesn't answer
-        /// can't be added, one that does is added with data acquisition and auto import enabled, another is removed; OK
-        /// saves it. The read-only variant shows the list without the add and remove controls.
+        /// can't be added, one that does is added with data acquisition and auto import enabled, another is removed, the
+        /// acquisition of two registered ones is switched on by its check box and by a click on its row; OK saves it. The
+        /// read-only variant shows the list without the add and remove controls.
         /// </summary>
         [Fact]
         public void PressControlsAreAddedEnabledAndRemoved()
@@ -28,13 +30,13 @@ namespace EvmeVan.Tests.FrontendAdmin
             AdminUi.Run(ui =>
             {
                 TestDatabase.CreateEmptyProductiveDatabase();
-                string connected = TestDatabase.NewHostName(), removed = TestDatabase.NewHostName();
+                string connected = TestDatabase.NewHostName(), removed = TestDatabase.NewHostName(), clicked = TestDatabase.NewHostName();
                 TestDatabase.RegisterPressControl(connected, false);
                 TestDatabase.RegisterPressControl(removed, false);
+                TestDatabase.RegisterPressControl(clicked, false);
                 TestDatabase.StoreConnectionState(connected, true);
-                string title = AdminUi.Text("ControllerAdminTitle");
 
-                ui.InMenuDialog<ControllerAdministration>(title, dialog =>
+                ui.InMenuDialog<ControllerAdministration>(AdminUi.Text("ControllerAdminTitle"), dialog =>
                 {
                     UltraGrid grid = AdminUi.Field<UltraGrid>(dialog, "_gridController");
                     Assert.True((bool)Row(grid, connected).Cells["Flag"].Value);
@@ -57,7 +59,14 @@ namespace EvmeVan.Tests.FrontendAdmin
 
                     name.Text = removed;
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonRemoveController"));
-                    ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonOK"));
+
+                    ClickCell(grid, clicked, "ControllerName");
+                    Assert.True((bool)Row(grid, clicked).Cells["AquisitionStatus"].Value);
+                    ClickCell(grid, connected, "AquisitionStatus");
+                    // a click on OK takes the focus from the grid, which commits the check box's edit
+                    var ok = AdminUi.Field<UltraButton>(dialog, "_buttonOK");
+                    ok.Focus();
+                    ui.Click(ok);
                 });
 
                 PressControlConfiguration saved = TestDatabase.LoadPressControlConfiguration();
@@ -65,6 +74,8 @@ namespace EvmeVan.Tests.FrontendAdmin
                 Assert.True(entry.IsRegistered && entry.IsDataAcquisitionEnabled && entry.IsPressCycleStartEnabled);
                 Assert.False(saved.EntryExists(removed));
                 Assert.True(saved.GetEntry(connected).IsRegistered);
+                Assert.True(saved.GetEntry(connected).IsDataAcquisitionEnabled, "the check box switched acquisition on");
+                Assert.True(saved.GetEntry(clicked).IsDataAcquisitionEnabled, "the row click switched acquisition on");
 
                 ui.InDialog<ControllerAdministration>(() => ui.OpenClientDialog(() => new ControllerAdministration(ui.GlobalConfigurationService,
                     new DatabaseConfigurationService(), new PressControlConfigurationService(), true)), dialog =>
@@ -77,6 +88,22 @@ namespace EvmeVan.Tests.FrontendAdmin
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonCancelClose"));
                 });
             });
+        }
+
+        /// <summary>Clicks the cell of the controller's row in the given column with the mouse.</summary>
+        private static void ClickCell(UltraGrid grid, string controller, string columnKey)
+        {
+            DataGridView view = grid;
+            int column = view.Columns.Cast<DataGridViewColumn>().Single(c => (c.Tag as UltraGridColumn)?.Key == columnKey).Index;
+            int nameColumn = view.Columns.Cast<DataGridViewColumn>().Single(c => (c.Tag as UltraGridColumn)?.Key == "ControllerName").Index;
+            int row = Enumerable.Range(0, view.RowCount).Single(r => controller.Equals(view[nameColumn, r].Value));
+            System.Drawing.Rectangle bounds = view.GetCellDisplayRectangle(column, row, false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+            foreach (string handler in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { click });
+                Application.DoEvents();
+            }
         }
 
         private static UltraGridRow Row(UltraGrid grid, string controller)

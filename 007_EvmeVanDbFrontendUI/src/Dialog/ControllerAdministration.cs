@@ -395,6 +395,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                                 {
                                     currentGrid.ActiveCell.Value = !(bool)currentGrid.ActiveCell.Value;
                                     currentGrid.UpdateData();
+                                    // The grid's events are off, so the row is marked here.
+                                    AfterCellUpdate(currentGrid, new CellEventArgs(currentGrid.ActiveCell));
                                 }
                             }
                         }
@@ -411,6 +413,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                             {
                                 currentGrid.ActiveRow.Cells[ColumnAcquisitionStatus].Value = !(bool)currentGrid.ActiveRow.Cells[ColumnAcquisitionStatus].Value;
                                 currentGrid.UpdateData();
+                                AfterCellUpdate(currentGrid, new CellEventArgs(currentGrid.ActiveRow.Cells[ColumnAcquisitionStatus]));
                             }
                         }
                         eventArguments.Cancel = true;
