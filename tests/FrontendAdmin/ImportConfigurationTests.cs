@@ -65,7 +65,7 @@ namespace EvmeVan.Tests.FrontendAdmin
         }
 
         /// <summary>
-        /// The cyclic import folder is saved and created; a manual import without a preset file is refused, one of a
+        /// Each tab shows its own OK button; the cyclic import folder is saved and created; a manual import without a preset file is refused, one of a
         /// chosen preset file for a connected press control passes the import check, writes the preset settings the
         /// service reads and sends the import command.
         /// </summary>
@@ -78,6 +78,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                 string title = AdminUi.Text("Import_DlgTitle");
                 ui.InMenuDialog<ImportConfiguration_1>(title, dialog =>
                 {
+                    Assert.False(AdminUi.Field<UltraButton>(dialog, "_buttonOK_Manual").Visible, "the cyclic tab shows its own OK button only");
                     AdminUi.Field<UltraTextEditor>(dialog, "_EditImportPath").Text = importFolder;
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonOK"));
                     Assert.Equal(AdminUi.Text("Import_SaveImportSettings"), ui.Messages[ui.Messages.Count - 1]);
@@ -92,6 +93,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                     Assert.Equal(importFolder, AdminUi.Field<UltraTextEditor>(dialog, "_EditImportPath").Text);
                     var tabs = AdminUi.Field<UltraTabControl>(dialog, "ultraTabControl1");
                     tabs.SelectedTab = tabs.Tabs[1];
+                    Assert.False(AdminUi.Field<UltraButton>(dialog, "_buttonOK").Visible, "the manual tab shows its own OK button only");
                     int messages = ui.Messages.Count;
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonOK_Manual"));
                     Assert.Equal(AdminUi.Text("PP_ErrMsg_NoProcessPresetFile"), ui.LastMessageSince(messages));

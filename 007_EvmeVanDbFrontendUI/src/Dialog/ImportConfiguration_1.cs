@@ -90,6 +90,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             // ReadControllerConfiguration binds the controller combo.
             InitializeComponent();
             this.InitControls();
+            ShowButtons();
 
             // A default template keeps the field non-null until LoadImportTemplateFile replaces
             // it.
@@ -506,8 +507,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
 
         private void ultraTabControl1_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
         {
-            // Called only from the tab change event, so button visibility is adjusted each time
-            // the operator switches tabs.
+            // Button visibility is set once when the dialog is built and adjusted each time the
+            // operator switches tabs.
             ShowButtons();
         }
 
