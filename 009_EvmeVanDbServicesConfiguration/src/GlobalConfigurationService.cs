@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 
 using log4net;
@@ -58,7 +59,8 @@ namespace EvmeVan.Db.Services.Configuration
 
         public string DatabaseDumpPath
         {
-            get { return Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), "DatabaseDumps"); }
+            // pg_dump writes its file there, so the folder is there from the first archiving on
+            get { return Directory.CreateDirectory(Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), "DatabaseDumps")).FullName; }
         }
 
         public string DefaultQueryTemplateFolderPath
@@ -84,7 +86,15 @@ namespace EvmeVan.Db.Services.Configuration
 
         public ApplicationMode DetermineApplicationMode()
         {
-            return ApplicationMode.Normal;
+            try
+            {
+                string mode = (string)new AppSettingsReader().GetValue("EvmeVan.Db.Services.Configuration.GlobalConfigurationService.ApplicationMode", typeof(string));
+                return (ApplicationMode)Enum.Parse(typeof(ApplicationMode), mode);
+            }
+            catch (Exception)
+            {
+                return ApplicationMode.Normal;
+            }
         }
 
         /// <summary>
