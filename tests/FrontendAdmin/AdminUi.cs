@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -49,9 +50,10 @@ namespace EvmeVan.Tests.FrontendAdmin
         public static string PropertyText(string name) => PropertyStrings.GetString(name);
 
         /// <summary>
-        /// Runs the test on an STA thread with the main window open on the tests' productive database.
+        /// Runs the test on an STA thread with the main window open on the tests' productive database, in the given
+        /// application mode (Client as the app setting of a client-only installation sets it).
         /// </summary>
-        public static void Run(Action<AdminUi> test)
+        public static void Run(Action<AdminUi> test, ApplicationMode applicationMode = ApplicationMode.Normal)
         {
             Exception failure = null;
             var thread = new Thread(() =>
@@ -65,6 +67,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                 {
                     ui.GlobalConfigurationService = new GlobalConfigurationService();
                     TestDatabase.PointGlobalConfigurationAtServer(ui.GlobalConfigurationService);
+                    SetApplicationMode(applicationMode);
                     answerer.Start();
                     ui.MainWindow = new MainWindow(ui.GlobalConfigurationService, new DatabaseConfigurationService(),
                                                    new DataExportService(), new PressControlConfigurationService());
@@ -85,6 +88,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                         ui.MainWindow.Dispose();
                     }
                     answerer.Dispose();
+                    SetApplicationMode(ApplicationMode.Normal);
                     Restore(settingsFolder, backup);
                 }
             });
@@ -177,17 +181,6 @@ namespace EvmeVan.Tests.FrontendAdmin
         public void InMenuDialog<T>(string menuText, Action<T> script) where T : Form
         {
             InDialog(() => ClickMenu(menuText), script);
-        }
-
-        /// <summary>
-        /// Shows a dialog of the client mode (the mode of a PC without the service) over the main window, as its menu does there.
-        /// </summary>
-        public void OpenClientDialog(Func<Form> create)
-        {
-            using (Form dialog = create())
-            {
-                dialog.ShowDialog(MainWindow);
-            }
         }
 
         /// <summary>Clicks the button, keeping the events (and the message boxes they show) flowing.</summary>
@@ -293,6 +286,23 @@ namespace EvmeVan.Tests.FrontendAdmin
                     _fileToOpen = null;
                     Find<Button>(form).First(button => button.Text == "Open").PerformClick();
                 }
+            }
+        }
+
+        /// <summary>
+        /// Sets the application mode's app setting (Normal removes it) in the configuration that Mono has read from the
+        /// tests' .config file; the AppSettingsReader reads it from there.
+        /// </summary>
+        private static void SetApplicationMode(ApplicationMode mode)
+        {
+            const string key = "EvmeVan.Db.Services.Configuration.GlobalConfigurationService.ApplicationMode";
+            ConfigurationManager.GetSection("appSettings");
+            object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var configuration = (System.Configuration.Configuration)system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            configuration.AppSettings.Settings.Remove(key);
+            if (mode != ApplicationMode.Normal)
+            {
+                configuration.AppSettings.Settings.Add(key, mode.ToString());
             }
         }
 

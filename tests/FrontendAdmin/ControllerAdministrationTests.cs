@@ -21,16 +21,16 @@ namespace EvmeVan.Tests.FrontendAdmin
         /// <summary>
         /// The registered press controls are listed with their connection status; a press control that doesn't answer
         /// can't be added, one that does is added with data acquisition and auto import enabled, another is removed, the
-        /// acquisition of two registered ones is switched on by its check box and by a click on its row; OK saves it. The
-        /// read-only variant shows the list without the add and remove controls.
+        /// acquisition of two registered ones is switched on by its check box and by a click on its row; OK saves it. In the
+        /// application mode Client the menu opens the read-only variant, the list without the add and remove controls.
         /// </summary>
         [Fact]
         public void PressControlsAreAddedEnabledAndRemoved()
         {
+            string connected = TestDatabase.NewHostName(), removed = TestDatabase.NewHostName(), clicked = TestDatabase.NewHostName();
             AdminUi.Run(ui =>
             {
                 TestDatabase.CreateEmptyProductiveDatabase();
-                string connected = TestDatabase.NewHostName(), removed = TestDatabase.NewHostName(), clicked = TestDatabase.NewHostName();
                 TestDatabase.RegisterPressControl(connected, false);
                 TestDatabase.RegisterPressControl(removed, false);
                 TestDatabase.RegisterPressControl(clicked, false);
@@ -76,18 +76,23 @@ namespace EvmeVan.Tests.FrontendAdmin
                 Assert.True(saved.GetEntry(connected).IsRegistered);
                 Assert.True(saved.GetEntry(connected).IsDataAcquisitionEnabled, "the check box switched acquisition on");
                 Assert.True(saved.GetEntry(clicked).IsDataAcquisitionEnabled, "the row click switched acquisition on");
+            });
 
-                ui.InDialog<ControllerAdministration>(() => ui.OpenClientDialog(() => new ControllerAdministration(ui.GlobalConfigurationService,
-                    new DatabaseConfigurationService(), new PressControlConfigurationService(), true)), dialog =>
+            // the press controls are kept in the settings folder, which each run puts back as it was
+            AdminUi.Run(ui =>
+            {
+                TestDatabase.RegisterPressControl(connected, true);
+                TestDatabase.StoreConnectionState(connected, true);
+                ui.InMenuDialog<ControllerAdministration>(AdminUi.Text("ControllerAdminTitleClient"), dialog =>
                 {
                     Assert.Equal(AdminUi.Text("ControllerAdminTitleClient"), dialog.Text);
                     Assert.False(AdminUi.Field<UltraGroupBox>(dialog, "_groupAddRemoveController").Visible);
                     UltraGrid grid = AdminUi.Field<UltraGrid>(dialog, "_gridController");
                     Assert.True((bool)Row(grid, connected).Cells["Flag"].Value);
-                    Assert.True((bool)Row(grid, Loopback).Cells["AquisitionStatus"].Value);
+                    Assert.True((bool)Row(grid, connected).Cells["AquisitionStatus"].Value);
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonCancelClose"));
                 });
-            });
+            }, ApplicationMode.Client);
         }
 
         /// <summary>Clicks the cell of the controller's row in the given column with the mouse.</summary>

@@ -97,9 +97,9 @@ namespace EvmeVan.Tests.FrontendAdmin
         }
 
         /// <summary>
-        /// On a client PC (the client-mode dialog, shown over the main window) the archive server is checked (an empty port is
-        /// refused), its archive list read, and the frontend switched to the chosen archive only; OK saves the choice to the
-        /// global configuration.
+        /// On a client PC (application mode Client) the main window's menu opens the client's settings: the archive server is
+        /// checked (an empty port is refused), its archive list read, and the frontend switched to the chosen archive only; OK
+        /// saves the choice to the global configuration.
         /// </summary>
         [Fact]
         public void ClientSettingsChooseTheArchivesTheFrontendUses()
@@ -110,7 +110,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                 string archive = TestDatabase.CreateArchive();
                 try
                 {
-                    ui.InDialog<DatabaseSettingsClient>(() => ui.OpenClientDialog(() => new DatabaseSettingsClient(new DatabaseConfigurationService(), ui.GlobalConfigurationService)), dialog =>
+                    ui.InMenuDialog<DatabaseSettingsClient>(AdminUi.Text("DatabaseSettingTitle"), dialog =>
                     {
                         var port = AdminUi.Field<UltraMaskedEdit>(dialog, "_editArchivePort");
                         AdminUi.Field<CheckBox>(dialog, "_checkBoxUseArchives").Checked = true;
@@ -139,7 +139,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                 {
                     TestDatabase.DropDatabase(archive);
                 }
-            });
+            }, ApplicationMode.Client);
         }
     }
 }
