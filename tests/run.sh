@@ -34,6 +34,8 @@ $RUNAS "$PGBIN/pg_ctl" -D "$PGDIR/data" -l "$PGDIR/log" -w \
 trap '$RUNAS "$PGBIN/pg_ctl" -D "$PGDIR/data" -m immediate stop >/dev/null 2>&1 || true; rm -rf "$PGDIR" "$PGDIR.pw"' EXIT
 
 export MONO_IOMAP=all
+# Mono's file dialogs open in the Desktop folder and stop on a message box where it is missing.
+mkdir -p "$HOME/Desktop"
 XUNIT=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 cd tests/bin/Debug/net48
 xvfb-run -a mono "$XUNIT" EvmeVan.Tests.dll -parallel none "$@"

@@ -18,8 +18,10 @@ namespace EvmeVan.Tests.FrontendSearch
     public class GridConfigurationTests
     {
         /// <summary>
-        /// The dialog lists the columns in their position order; hiding a column and sorting another ascending in it change
-        /// the result grid on OK and keep its column order, and the saved template keeps both.
+        /// The dialog lists the columns in the grid's order, also after Down and OK; hiding a column (chosen by its row
+        /// selector) and sorting another ascending in it change the result grid on OK and stay in the saved template;
+        /// showing it again, and ticking a hidden column's box, bring them back. Show and Hide follow the active row's box.
+        /// The buttons are clicked as the mouse does, taking the focus.
         /// </summary>
         [Fact]
         public void HiddenColumnAndSortApplyToTheGridAndStayInTheTemplate()
@@ -30,30 +32,45 @@ namespace EvmeVan.Tests.FrontendSearch
                 Form container = SearchUi.OpenNewSearch(ui);
                 GridProcessResult grid = SearchUi.Search(ui, container);
                 UltraGridBand band = grid.DisplayLayout.Bands[0];
-                Func<string[]> order = () => band.Columns.Cast<UltraGridColumn>().Where(c => !c.Hidden && c.Key != "colAxis")
-                                                 .OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).ToArray();
+                var view = (DataGridView)grid;
+                Func<string[]> order = () => view.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray();
                 string[] before = order();
-                Assert.False(band.Columns["colAxis"].Hidden);
-                ui.InDialog<GridSortCriteria>(() => ui.Click(SearchUi.Button(container, "_buttonConfigGrid")), dialog =>
+                Func<UltraGrid, string[]> listed = columns => columns.Rows.Select(row => (string)((UltraDataRow)row.ListObject).GetCellValue("Id")).ToArray();
+                Func<UltraGrid, string, UltraGridRow> row = (columns, id) => columns.Rows.Single(r => (string)((UltraDataRow)r.ListObject).GetCellValue("Id") == id);
+                Action<Form, string> press = (dialog, name) =>
+                {
+                    Button button = AdminUi.Find<Button>(dialog).Single(b => b.Name == name);
+                    button.Focus();
+                    ui.Click(button);
+                };
+                Action<Action<GridSortCriteria, UltraGrid>> configure = script => ui.InDialog<GridSortCriteria>(() => ui.Click(SearchUi.Button(container, "_buttonConfigGrid")), dialog =>
                 {
                     var columns = AdminUi.Field<UltraGrid>(AdminUi.Field<Control>(dialog, "_columnVisibiltyConfigurationControl"), "_gridColumns");
-                    string[] listed = columns.Rows.Select(row => (string)((UltraDataRow)row.ListObject).GetCellValue("Id")).ToArray();
-                    Assert.Equal(band.Columns.Cast<UltraGridColumn>().OrderBy(c => c.Header.VisiblePosition).Select(c => c.Key).Where(listed.Contains), listed);
-                    UltraGridRow axis = columns.Rows.Single(row => (string)((UltraDataRow)row.ListObject).GetCellValue("Id") == "colAxis");
-                    columns.Selected.Rows.Clear();
-                    columns.Selected.Rows.Add(axis);
-                    columns.ActiveRow = axis;
-                    ui.Click(AdminUi.Find<Button>(dialog).Single(button => button.Name == "_buttonHide"));
+                    Assert.Equal(order().Where(listed(columns).Contains), listed(columns));
+                    SearchUi.ClickCell(columns, row(columns, "colAxis"));
+                    script(dialog, columns);
+                    press(dialog, "_buttonOk");
+                });
+                Assert.False(band.Columns["colAxis"].Hidden);
+
+                configure((dialog, columns) =>
+                {
+                    press(dialog, "_buttonHide");
+                    Assert.Equal(false, row(columns, "colAxis").Cells["Visible"].Value);
+                    Assert.True(AdminUi.Find<Button>(dialog).Single(b => b.Name == "_buttonShow").Enabled, "Show is enabled for the hidden column");
+                    columns.ActiveRow = row(columns, "projectName");
+                    press(dialog, "_buttonDown");
 
                     var sort = AdminUi.Field<DataGridView>(AdminUi.Field<Control>(dialog, "_sortColumnsControl"), "_gridColumns");
-                    sort.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells["Id"].Value == "colTime").Cells["Sort"].Value =
+                    sort.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Id"].Value == "colTime").Cells["Sort"].Value =
                         Db.QueryTemplateModel.SortOrderType.Ascending;
-                    ui.Click(AdminUi.Find<Button>(dialog).Single(button => button.Name == "_buttonOk"));
                 });
                 Assert.True(band.Columns["colAxis"].Hidden);
-                Assert.Equal(before, order());
+                int project = Array.IndexOf(before, "projectName");
+                Assert.Equal("colUserName", before[project + 1]);
+                Assert.Equal(before.Take(project).Concat(new[] { "colUserName", "projectName" }).Concat(before.Skip(project + 2)), order());
                 Assert.Equal(SortIndicator.Ascending, band.Columns["colTime"].SortIndicator);
-                DateTime[] times = grid.Rows.GetFilteredInNonGroupByRows().Select(row => (DateTime)row.Cells["colTime"].Value).ToArray();
+                DateTime[] times = grid.Rows.GetFilteredInNonGroupByRows().Select(r => (DateTime)r.Cells["colTime"].Value).ToArray();
                 Assert.Equal(times.OrderBy(time => time), times);
                 Assert.NotEqual(times.OrderByDescending(time => time), times);
 
@@ -64,6 +81,16 @@ namespace EvmeVan.Tests.FrontendSearch
                 XElement sorted = saved.Descendants(ns + "GridColumnSortOrder").Single();
                 Assert.Equal("colTime", (string)sorted.Element(ns + "ColumnName"));
                 Assert.Equal("Ascending", (string)sorted.Element(ns + "SortOrderType"));
+
+                configure((dialog, columns) =>
+                {
+                    press(dialog, "_buttonShow");
+                    SearchUi.ClickCell(columns, row(columns, "toleranceOffset"), "Visible");
+                    Assert.Equal(true, row(columns, "toleranceOffset").Cells["Visible"].Value);
+                    Assert.False(AdminUi.Find<Button>(dialog).Single(b => b.Name == "_buttonShow").Enabled, "Show is disabled for the ticked column");
+                });
+                Assert.False(band.Columns["colAxis"].Hidden);
+                Assert.False(band.Columns["toleranceOffset"].Hidden);
             });
             File.Delete(path);
         }

@@ -65,7 +65,7 @@ namespace EvmeVan.Tests.FrontendSearch
 
         /// <summary>
         /// The result page: its report button, grid and tree lie within the window; the maximum rows cut the list and say so; the press control / axis tree groups the results and
-        /// choosing a press control in it filters the grid; the detail tabs follow the selected row.
+        /// choosing a press control in it filters the grid; the detail tabs follow the selected row; every column can be scrolled into view.
         /// </summary>
         [Fact]
         public void ResultPageGroupsResultsAndShowsTheDetailsOfTheSelectedRow()
@@ -105,6 +105,12 @@ namespace EvmeVan.Tests.FrontendSearch
                 Assert.NotEmpty(tolerances.Rows.GetFilteredInNonGroupByRows());
                 Assert.All(((DataGridView)tolerances).Columns.Cast<DataGridViewColumn>().Where(column => column.Visible),
                            column => Assert.True(column.Width >= 40, column.HeaderText + " is " + column.Width + " px wide"));
+
+                // The scroll bars reach the last result column and the last tolerance columns ("Right [mm]", "Relevance").
+                Func<UltraGrid, int, string[]> last = (view, count) => ((DataGridView)view).Columns.Cast<DataGridViewColumn>().Where(column => column.Visible)
+                                                                                   .OrderByDescending(column => column.DisplayIndex).Take(count).Select(column => column.HeaderText).ToArray();
+                Assert.Subset(new System.Collections.Generic.HashSet<string>(SearchUi.ScrollToEnd(grid)), new System.Collections.Generic.HashSet<string>(last(grid, 1)));
+                Assert.Subset(new System.Collections.Generic.HashSet<string>(SearchUi.ScrollToEnd(tolerances)), new System.Collections.Generic.HashSet<string>(last(tolerances, 2)));
             });
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -194,6 +195,40 @@ namespace EvmeVan.Tests.FrontendSearch
             }
             Assert.Equal(new[] { "Form1", "Reporter" }, shown);
             return File.ReadAllText(html);
+        }
+
+        /// <summary>Clicks the middle of the row's cell in the column (its row selector without one), as the mouse does.</summary>
+        public static void ClickCell(UltraGrid grid, UltraGridRow row, string columnKey = null)
+        {
+            var view = (DataGridView)grid;
+            Rectangle cell = view.GetCellDisplayRectangle(columnKey == null ? -1 : view.Columns[columnKey].Index, grid.Rows.GetFilteredInNonGroupByRows().ToList().IndexOf(row), false);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { click });
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Drags the grid's horizontal scroll bar to its end, as the mouse does; returns the captions of the columns then
+        /// shown whole.
+        /// </summary>
+        public static string[] ScrollToEnd(UltraGrid grid)
+        {
+            var view = (DataGridView)grid;
+            view.Refresh();
+            Func<string, ScrollBar> bar = name => (ScrollBar)typeof(DataGridView).GetProperty(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            ScrollBar horizontal = bar("HorizontalScrollBar");
+            Assert.True(horizontal.Visible, grid.Name + " has no horizontal scroll bar");
+            horizontal.Value = horizontal.Maximum - horizontal.LargeChange + 1;
+            typeof(ScrollBar).GetMethod("OnScroll", BindingFlags.NonPublic | BindingFlags.Instance)
+                             .Invoke(horizontal, new object[] { new ScrollEventArgs(ScrollEventType.ThumbPosition, horizontal.Value) });
+            view.Refresh();
+            int right = view.ClientSize.Width - (bar("VerticalScrollBar").Visible ? bar("VerticalScrollBar").Width : 0);
+            return view.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible)
+                       .Where(column => view.GetColumnDisplayRectangle(column.Index, false).Width > 0 && view.GetColumnDisplayRectangle(column.Index, false).Right <= right)
+                       .Select(column => column.HeaderText).ToArray();
         }
 
         /// <summary>The values of the column in the rows the grid shows.</summary>

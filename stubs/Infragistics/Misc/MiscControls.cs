@@ -29,6 +29,12 @@ namespace Infragistics.Win.Misc
 
         public void EndInit() => ApplyAppearance();
 
+        /// <summary>Mono's data binding writes a bound property back into the data source on every Validating, where .NET
+        /// writes back only what the user changed; a button's bound properties (Enabled) are never changed by the user.</summary>
+        protected override void OnValidating(CancelEventArgs e)
+        {
+        }
+
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
