@@ -109,8 +109,8 @@ namespace EvmeVan.Tests.FrontendSearch
                 // The scroll bars reach the last result column and the last tolerance columns ("Right [mm]", "Relevance").
                 Func<UltraGrid, int, string[]> last = (view, count) => ((DataGridView)view).Columns.Cast<DataGridViewColumn>().Where(column => column.Visible)
                                                                                    .OrderByDescending(column => column.DisplayIndex).Take(count).Select(column => column.HeaderText).ToArray();
-                Assert.Subset(new System.Collections.Generic.HashSet<string>(SearchUi.ScrollToEnd(grid)), new System.Collections.Generic.HashSet<string>(last(grid, 1)));
-                Assert.Subset(new System.Collections.Generic.HashSet<string>(SearchUi.ScrollToEnd(tolerances)), new System.Collections.Generic.HashSet<string>(last(tolerances, 2)));
+                Assert.Empty(last(grid, 1).Except(SearchUi.ScrollToEnd(grid)));
+                Assert.Empty(last(tolerances, 2).Except(SearchUi.ScrollToEnd(tolerances)));
             });
         }
 

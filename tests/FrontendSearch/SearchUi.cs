@@ -227,8 +227,8 @@ namespace EvmeVan.Tests.FrontendSearch
             view.Refresh();
             int right = view.ClientSize.Width - (bar("VerticalScrollBar").Visible ? bar("VerticalScrollBar").Width : 0);
             return view.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible)
-                       .Where(column => view.GetColumnDisplayRectangle(column.Index, false).Width > 0 && view.GetColumnDisplayRectangle(column.Index, false).Right <= right)
-                       .Select(column => column.HeaderText).ToArray();
+                       .Select(column => new { column.HeaderText, Bounds = view.GetColumnDisplayRectangle(column.Index, false) })
+                       .Where(column => column.Bounds.Width > 0 && column.Bounds.Right <= right).Select(column => column.HeaderText).ToArray();
         }
 
         /// <summary>The values of the column in the rows the grid shows.</summary>
