@@ -53,6 +53,11 @@ namespace EvmeVan.Db.Services.DataAcquisition
             //Jetzt synchron mit Rückgabewert
             var result = JobContext.Connection.ProcessPresetTransfer.WriteTolerancesAndParameters(JobContext.CurrentToleranceFileArray, JobContext.CurrentParameterArray);
             Logger.Debug("Return value WriteTolerancesAndParameters: " + result);
+            if (result < 0)
+            {
+                Logger.Error("WriteTolerancesAndParameters failed with error code: " + result);
+                return;
+            }
             Logger.Debug(string.Format(CultureInfo.InvariantCulture, "{0,7:F2} ms WriteTolerancesAndParameters end", (DateTime.Now.Ticks - start.Ticks) / 10000.0));
 
 
