@@ -325,6 +325,13 @@ namespace EvmeVan.Communication.PripClient
                 return;
             }
 
+            if (CommunicationHandle != -1)
+            {
+                var previousHandle = CommunicationHandle;
+                CommunicationHandle = -1;
+                Adapter.Prip_StopNetwork(previousHandle);
+            }
+
             CommunicationHandle = Adapter.Prip_StartNetworkExEx
                 (
                     HostName,
@@ -332,7 +339,18 @@ namespace EvmeVan.Communication.PripClient
                     ConnectionFlags
                  );
 
-            var zentanorStartupTime = this.GetCurrentPressControlTime();
+            EntityModel.Chronological.Timestamp zentanorStartupTime;
+            try
+            {
+                zentanorStartupTime = this.GetCurrentPressControlTime();
+            }
+            catch (CommunicationAdapterException)
+            {
+                var startedHandle = CommunicationHandle;
+                CommunicationHandle = -1;
+                Adapter.Prip_StopNetwork(startedHandle);
+                throw;
+            }
             lock (_connectionStateSyncRoot)
             {
                 ConnectionState = ConnectionState.Connected;
@@ -344,10 +362,24 @@ namespace EvmeVan.Communication.PripClient
         {
             if (ConnectionState != ConnectionState.Connected)
             {
+                if (CommunicationHandle != -1)
+                {
+                    var previousHandle = CommunicationHandle;
+                    CommunicationHandle = -1;
+                    Adapter.Prip_StopNetwork(previousHandle);
+                }
                 return;
             }
 
-            var turnDownTime = GetCurrentPressControlTime();
+            EntityModel.Chronological.Timestamp turnDownTime = null;
+            try
+            {
+                turnDownTime = GetCurrentPressControlTime();
+            }
+            catch (CommunicationAdapterException)
+            {
+                //press control time not available, stop network anyway
+            }
             Adapter.Prip_StopNetwork(CommunicationHandle);
 
             CommunicationHandle = -1;
