@@ -499,6 +499,7 @@ namespace EvmeVan.Communication.Simulation
                 // Only first sends update CurrentEvent, which is what ConfirmEvent compares IDs
                 // against.
                 this.CurrentEvent = xsdDataTransferEvent;
+                this._eventConfirmationSignal.Reset();
             }
             else
             {
