@@ -20,6 +20,7 @@ namespace EvmeVan.Db.DataQueryModel
         {
             _pressControlResultHistories = new List<PressControlResultHistory>();
             DecreaseInfo = new DecreaseInfo();
+            PressControlResultHistories = new PressControlResultHistory[0];
         }
 
 
