@@ -10,6 +10,7 @@ namespace EvmeVan.Communication.PripClient.Nci
 	public class PrmtCallCtx : IDisposable
 	{
         private unsafe PRMTCALL_CTX* _pNativeType;
+        private readonly FinalizeGuard _finalizeGuard;
         
         public unsafe PrmtCallCtx(int serverHandle, int timeout)
         {
@@ -18,6 +19,23 @@ namespace EvmeVan.Communication.PripClient.Nci
             _pNativeType = (PRMTCALL_CTX*)pvoidTmp;
             *((int*)(pvoidTmp)) = serverHandle;
             *((int*)((nint)pvoidTmp + 4)) = timeout;
+            _finalizeGuard = new FinalizeGuard(this);
+        }
+
+        // Gibt den nativen Puffer frei, wenn die Instanz ohne Dispose eingesammelt wird
+        private sealed class FinalizeGuard
+        {
+            private readonly PrmtCallCtx _owner;
+
+            public FinalizeGuard(PrmtCallCtx owner)
+            {
+                _owner = owner;
+            }
+
+            ~FinalizeGuard()
+            {
+                _owner.Dispose(false);
+            }
         }
         
         // Deklaration des Destruktors
@@ -81,6 +99,7 @@ namespace EvmeVan.Communication.PripClient.Nci
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+            GC.SuppressFinalize(_finalizeGuard);
         }
 	}
 }
