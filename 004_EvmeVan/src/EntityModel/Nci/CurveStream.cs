@@ -16,6 +16,7 @@ namespace EvmeVan.EntityModel.Nci
         private string _fileName;
         private string _id;
         private ValueType _creationTime;
+        private NativeBufferGuard _nativeBufferGuard;
 
         public unsafe CurveStream(int sizeInBytes)
         {
@@ -23,6 +24,7 @@ namespace EvmeVan.EntityModel.Nci
             _nNativeBufferSizeInBytes = sizeInBytes;
 
             _fileName = "CurveFile.crv";
+            _nativeBufferGuard = new NativeBufferGuard(this);
         }
 
         // Deklaration des Destruktors
@@ -122,6 +124,22 @@ namespace EvmeVan.EntityModel.Nci
             }
             else {
                 Finalize();
+            }
+        }
+
+        // Gibt den nativen Puffer frei, wenn Dispose nicht aufgerufen wurde
+        private sealed class NativeBufferGuard
+        {
+            private readonly CurveStream _owner;
+
+            public NativeBufferGuard(CurveStream owner)
+            {
+                _owner = owner;
+            }
+
+            ~NativeBufferGuard()
+            {
+                _owner.Dispose(false);
             }
         }
 
