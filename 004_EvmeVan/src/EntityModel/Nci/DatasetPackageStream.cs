@@ -12,11 +12,21 @@ namespace EvmeVan.EntityModel.Nci
         private unsafe Byte* _pNativeBuffer;
         private int _currentSize;
         private static int _maxSize = 102400;
+        private readonly FinalizeGuard _guard;
+
+        // Ruft beim Finalisieren Dispose(false) des Besitzers auf
+        private sealed class FinalizeGuard
+        {
+            private readonly DatasetPackageStream _owner;
+            public FinalizeGuard(DatasetPackageStream owner) { _owner = owner; }
+            ~FinalizeGuard() { _owner.Dispose(false); }
+        }
         
         public unsafe DatasetPackageStream()
         {
             _pNativeBuffer = (Byte*) Module1.@new(102400u);
             _currentSize = 0;
+            _guard = new FinalizeGuard(this);
         }
 
         // Deklaration des Destruktors
