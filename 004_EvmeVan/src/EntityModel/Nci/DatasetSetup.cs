@@ -54,7 +54,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~DatasetSetup()
         {
             TDatasetSetup* val = _pNativeType;
             if (val != null) {
@@ -96,7 +96,7 @@ namespace EvmeVan.EntityModel.Nci
                 }
             }
             else {
-                Finalize();
+                Destructor();
             }
         }
 
