@@ -27,7 +27,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~DrvPara()
         {
             TDrvPara* val = _pNativeType;
             if (val != null) {
@@ -53,7 +53,7 @@ namespace EvmeVan.EntityModel.Nci
                 }
             }
             else {
-                Finalize();
+                Destructor();
             }
         }
 

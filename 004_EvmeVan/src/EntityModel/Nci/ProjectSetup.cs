@@ -28,7 +28,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~ProjectSetup()
         {
             TProjectSetup* val = _pNativeType;
             if (val != null) {
@@ -75,7 +75,7 @@ namespace EvmeVan.EntityModel.Nci
                 }
             }
             else {
-                Finalize();
+                Destructor();
             }
         }
 

@@ -38,7 +38,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~ToleranceRect()
         {
             TTolRect* val = _pNativeType;
             if (val != null) {
@@ -198,7 +198,7 @@ namespace EvmeVan.EntityModel.Nci
             }
             else  {
                 // Wurde der Dekonstruktor vom Garbage-Collector aufgerufen suche nach nativen Bereichen
-                Finalize();
+                Destructor();
             }
         }
         
