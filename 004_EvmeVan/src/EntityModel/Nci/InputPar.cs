@@ -11,7 +11,10 @@ namespace EvmeVan.EntityModel.Nci
         {
             void* pMemory = NativeModule.@new(80u);
             this._pNativeType = (TInputPar*)pMemory;
-            NativeModule.memcpy_s(pMemory, 80u, pMemory, 80u);
+            for (int i = 0; i < 80; i++)
+            {
+                ((byte*)pMemory)[i] = 0;
+            }
         }
         public unsafe InputPar(TInputPar* pNativeType)
         {
