@@ -10,10 +10,28 @@ namespace EvmeVan.EntityModel.Nci
 	{
         private unsafe TInputParamRaw* _pNativeType;
 
+        private readonly NativeGuard _guard;
+
+        private sealed class NativeGuard
+        {
+            private readonly InputParamRaw _owner;
+
+            public NativeGuard(InputParamRaw owner)
+            {
+                _owner = owner;
+            }
+
+            ~NativeGuard()
+            {
+                _owner.Dispose(false);
+            }
+        }
+
         public unsafe InputParamRaw(TInputParamRaw* pNativeType)
         {
             _pNativeType = (TInputParamRaw*) Module1.@new(28u);
             Module1.memcpy_s((void*) _pNativeType, 28u, (void*) pNativeType, 28u);
+            _guard = new NativeGuard(this);
         }
 
         // Deklaration des Destruktors
@@ -92,6 +110,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+            GC.SuppressFinalize(_guard);
         }
 	}
 }
