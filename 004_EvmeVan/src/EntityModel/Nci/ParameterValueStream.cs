@@ -52,7 +52,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~ParameterValueStream()
         {
             NativeParameterValueStream* val = _pNativeBuffer;
             if (val != null) {
@@ -109,7 +109,7 @@ namespace EvmeVan.EntityModel.Nci
                 }
             }
             else {
-                Finalize();
+                Destructor();
             }
         }
 
