@@ -29,7 +29,7 @@ namespace EvmeVan.EntityModel.Nci
             }
         }
 
-        private unsafe void Finalize()
+        unsafe ~InputTextTransferData()
         {
             TInputTextTransferData* val = _pNativeType;
             if (val != null) {
@@ -177,7 +177,7 @@ namespace EvmeVan.EntityModel.Nci
                 }
             }
             else {
-                Finalize();
+                Destructor();
             }
         }
 
