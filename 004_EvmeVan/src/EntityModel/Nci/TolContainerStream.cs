@@ -13,7 +13,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             void* pMemory = NativeModule.pg((uint)sizeInBytes);
             this._pNativeBuffer = (NativeTolContainerStream*)pMemory;
-            NativeModule.memcpy_s(pMemory, (uint)sizeInBytes, pMemory, (uint)sizeInBytes);
+            for (int i = 0; i < sizeInBytes; i++) ((byte*)pMemory)[i] = 0;
             this._nNativeBufferSizeInBytes = sizeInBytes;
             this._fileName = "ToleranceFile.tol";
         }
