@@ -18,7 +18,10 @@ namespace EvmeVan.EntityModel.Nci
 		{
 			void* pMemory = NativeModule.pg((uint)sizeInBytes);
 			this._pNativeBuffer = (NativeTolRectStream*)pMemory;
-			NativeModule.memcpy_s(pMemory, (uint)sizeInBytes, pMemory, (uint)sizeInBytes);
+			for (int n = 0; n < sizeInBytes; n++)
+			{
+				((byte*)pMemory)[n] = 0;
+			}
 			this._nNativeBufferSizeInBytes = sizeInBytes;
 		}
 
@@ -130,7 +133,10 @@ namespace EvmeVan.EntityModel.Nci
 				}
 				while (padIndex < 60);
 				*(int*)((byte*)pRect + 82) = 1;
-				content[index] = *((byte*)this._pNativeBuffer + index);
+				for (int b = 0; b < 86; b++)
+				{
+					content[offset + b] = *((byte*)pRect + b);
+				}
 				index++;
 				offset += 86;
 			}
