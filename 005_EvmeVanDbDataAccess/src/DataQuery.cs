@@ -878,7 +878,8 @@ namespace EvmeVan.Db.DataAccess
             var processPresetQueryExecutionFinished = threadArguments.Item3;
 
             // Query data base
-            progressMessageNotification(string.Empty, string.Empty, 10, true);
+            if (progressMessageNotification != null)
+                progressMessageNotification(string.Empty, string.Empty, 10, true);
 
             ProcessPresetQueryResult queryResult = new ProcessPresetQueryResult();
             if (processPresetQueryDefinition.SearchCriteriaDateTime != null)
@@ -890,7 +891,8 @@ namespace EvmeVan.Db.DataAccess
                     queryResult.AddPressControlHistories(
                         adapter.LoadPressControlHistory(processPresetQueryDefinition, progressMessageNotification));
 
-                progressMessageNotification(string.Empty, string.Empty, 90, true);
+                if (progressMessageNotification != null)
+                    progressMessageNotification(string.Empty, string.Empty, 90, true);
                 processPresetQueryExecutionFinished(queryResult, null);
             }
             catch (DataAccessException dataAccessException)
@@ -924,7 +926,8 @@ namespace EvmeVan.Db.DataAccess
             var processResultQueryExecutionFinished = threadArguments.Item3;
 
             // Query data base
-            progressMessageNotification(string.Empty, string.Empty, 10, true);
+            if (progressMessageNotification != null)
+                progressMessageNotification(string.Empty, string.Empty, 10, true);
             ProcessResultQueryResult queryResult = new ProcessResultQueryResult();
             if (processResultQueryDefinition.SearchCriteriaDateTime != null)
                 queryResult.SearchPeriod = processResultQueryDefinition.SearchCriteriaDateTime.ToTimespan();
@@ -941,7 +944,8 @@ namespace EvmeVan.Db.DataAccess
                 }
                 Logger.Debug("End LoadPressControlResultHistory");
 
-                progressMessageNotification(string.Empty, string.Empty, 90, true);
+                if (progressMessageNotification != null)
+                    progressMessageNotification(string.Empty, string.Empty, 90, true);
                 processResultQueryExecutionFinished(queryResult, null);
             }
             catch (DataAccessException dataAccessException)
