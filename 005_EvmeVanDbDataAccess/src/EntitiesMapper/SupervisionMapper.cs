@@ -118,6 +118,12 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
         insertCommand.Parameters.AddWithValue("tolerance_overflow",            overflow);
         insertCommand.Parameters.AddWithValue("tolerance_underflow",           underflow);
       }
+      else
+      {
+        foreach(string name in new[] { "classification", "work_integral", "offset_tolerance", "max_force", "force_max_stroke", "max_stroke", "stroke_max_force",
+                                       "tolerance_identifier", "tolerance_average_intersection", "tolerance_overflow", "tolerance_underflow" })
+          insertCommand.Parameters.AddWithValue(name, System.DBNull.Value);
+      }
       insertCommand.Parameters.AddWithValue("result_id",       ResultId);
       insertCommand.Parameters.AddWithValue("axis_id",         AxisId);
 
