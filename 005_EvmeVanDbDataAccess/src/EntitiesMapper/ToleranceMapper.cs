@@ -31,7 +31,8 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
     /// <param name="connection"></param>
     public void PostUpdate(NpgsqlConnection connection)
     {
-      NpgsqlCommand command = connection.CreateCommand();
+      using (NpgsqlCommand command = connection.CreateCommand())
+      {
 
       command.CommandText = @"UPDATE tolerance
                   SET    flag    = FALSE,
@@ -42,6 +43,7 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
       command.Parameters.AddWithValue(":axis", AxisId);
 
       command.ExecuteNonQuery();
+      }
     }
 
     /// <summary>
@@ -50,7 +52,8 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
     /// <param name="connection"></param>
     public void PreUpdate(NpgsqlConnection connection)
     {
-      NpgsqlCommand command = connection.CreateCommand();
+      using (NpgsqlCommand command = connection.CreateCommand())
+      {
       command.CommandText = @"UPDATE tolerance
                   SET    flag = TRUE
                   WHERE  deleted =  FALSE
@@ -59,6 +62,7 @@ namespace EvmeVan.Db.DataAccess.EntitiesMapper
       command.Parameters.AddWithValue(":axis", AxisId);
 
       command.ExecuteNonQuery();
+      }
     }
 
     /// <summary>
