@@ -539,10 +539,12 @@ namespace EvmeVan.Db.DataAccess
                         catch (FormatException)
                         {
                             // ignored
+                            continue;
                         }
                         catch (OverflowException)
                         {
                             // ignored
+                            continue;
                         }
 
                         if (intValue < min)

@@ -102,6 +102,9 @@ namespace EvmeVan.Tests.DataAccess
             depth.MaxValue = 5;
             Assert.Equal(new[] { 1, 1 }, Counts(Run(observer)));
 
+            // an open range names no axis
+            Assert.Equal(new[] { -1, 1 }, PgDatabaseAdapterUtil.PrepareSearchAxisList("1-"));
+
             ProcessResultQueryDefinition maximumRows = _query.CreateNewProcessResultQuery();
             maximumRows.MaximumResultRows = 2;
             Assert.Equal(new[] { 2, 2 }, Counts(Run(maximumRows)));
