@@ -88,7 +88,7 @@ namespace EvmeVan.Db.DataAccess {
             List<PressControlConfigurationEntry> _pressControlConfigurationEntries;
             string fileName;
             int retries;
-            bool readPCC;
+            bool readPCC = false;
             string s;
             try {
                 _pressControlConfigurationEntries = new List<PressControlConfigurationEntry>();
@@ -106,6 +106,9 @@ namespace EvmeVan.Db.DataAccess {
                         else {
                             retries = 5;
                         }
+                    }
+                    if (readPCC == false) {
+                        throw new IOException("The controller administration file could not be read: " + fileName);
                     }
                 }
                 return _pressControlConfigurationEntries.ToArray();
@@ -161,8 +164,9 @@ namespace EvmeVan.Db.DataAccess {
                 }
             }
             var i = 0;
+            bool writeConfig = false;
             while (i < 5) {
-                bool writeConfig = WritePressControlConfiguration_ToFile(pressControlConfigurationEntries.ToArray());
+                writeConfig = WritePressControlConfiguration_ToFile(pressControlConfigurationEntries.ToArray());
                 if (writeConfig == false) {
                     System.Threading.Thread.Sleep(100);
                     i++;
@@ -171,6 +175,9 @@ namespace EvmeVan.Db.DataAccess {
                 else {
                     i = 5;
                 }
+            }
+            if (writeConfig == false) {
+                throw new DataAccessException("The controller administration file could not be written.");
             }
         }
         private bool WritePressControlConfiguration_ToFile(PressControlConfigurationEntry[] pressControlConfigurationEntries) {
@@ -947,12 +954,14 @@ namespace EvmeVan.Db.DataAccess {
                     ParameterDefinitionFile pDef_File = null;
                     ParameterValueFile value_File = null;
 
-                    if (systemDataSet.TolerancePackage != null) {
+                    if (project.ParameterDefinitionPackage != null) {
                         pDef_File = project.ParameterDefinitionPackage.GetParameterDefinitionFile(myAx);
                         value_File = systemDataSet.ParameterValuePackage.GetParameterValueFile(myAx);
                     }
-                    pFile = CreateRelatedParameters(value_File, pDef_File);
-                    parameterFile = AddParameters(parameterFile, pFile);
+                    if (value_File != null && pDef_File != null) {
+                        pFile = CreateRelatedParameters(value_File, pDef_File);
+                        parameterFile = AddParameters(parameterFile, pFile);
+                    }
                 }
             }
 
@@ -962,7 +971,9 @@ namespace EvmeVan.Db.DataAccess {
                 pDef_0 = project.ParameterDefinitionPackage.GetParameterDefinitionFile();
             }
             ParameterValueFile value_0 = systemDataSet.ParameterValuePackage.GetParameterValueFile();
-            parameterFile_axisIndependent = CreateRelatedParameters(value_0, pDef_0);
+            if (pDef_0 != null) {
+                parameterFile_axisIndependent = CreateRelatedParameters(value_0, pDef_0);
+            }
 
             processResultBase = new PressResultPackage(timestamp, productInformation, observers,
                 summarisedQualityObserver, parameterFile, parameterFile_axisIndependent, relatedProjectName,
@@ -975,10 +986,15 @@ namespace EvmeVan.Db.DataAccess {
                 tfSetArray.StartDynamicFilling();
 
                 foreach (Axis myAx_1 in aX_1) {
-                    ToleranceFile tFile = systemDataSet.TolerancePackage.GetToleranceFile(myAx_1);
+                    ToleranceFile tFile = null;
+                    if (systemDataSet.TolerancePackage != null) {
+                        tFile = systemDataSet.TolerancePackage.GetToleranceFile(myAx_1);
+                    }
                     Logger.Debug("ZeroBasedNumber_1: " + myAx_1.ZeroBasedNumber);
-                    tFile.AxisId = myAx_1.ZeroBasedNumber;
-                    tfSetArray.Add(tFile);
+                    if (tFile != null) {
+                        tFile.AxisId = myAx_1.ZeroBasedNumber;
+                        tfSetArray.Add(tFile);
+                    }
                 }
 
                 tfSetArray.FinishDynamicFilling();
@@ -991,7 +1007,7 @@ namespace EvmeVan.Db.DataAccess {
             if (systemDataSet.ParameterValuePackage.AxisConfiguration != null &&
                 systemDataSet.ParameterValuePackage.AxisConfiguration.AxisCount > 0) {
                 Axis myAx1 = systemDataSet.ParameterValuePackage.AxisConfiguration.GetAxis(0);
-                if (myAx1 != null) {
+                if (myAx1 != null && pDef_0 != null) {
                     ParameterDefinitionFile val = project.ParameterDefinitionPackage.GetParameterDefinitionFile(myAx1);
 
                     foreach (ParameterDefinition pD in val.GetParameterDefinitions()) {
@@ -1196,6 +1212,11 @@ namespace EvmeVan.Db.DataAccess {
                 min = observerValue.MinimumValue;
                 val = observerValue.Value;
                 quality = observerValue.QualityObserver;
+                observerName = "";
+                dimensionUnit = "";
+                hasMinimum = false;
+                hasMaximum = false;
+                type = ObserverType.None;
 
                 foreach (ObserverDefinition observerDefinition in observerDefinitionFile.GetObserverDefinitions()) {
                     ov_id = observerDefinition.Id;

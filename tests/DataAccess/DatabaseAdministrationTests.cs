@@ -49,5 +49,24 @@ namespace EvmeVan.Tests.DataAccess
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void AnUnreadableConfigurationIsNotOverwrittenByAConnectionState()
+        {
+            string file = Path.Combine(ImpExpToolkit.GetCommonDataFolderPath_(), ImpExpToolkit.SettingsFolderName,
+                ImpExpToolkit.ControllerAdmin_File);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "no xml");
+            try
+            {
+                var press1 = new PressControl("press1");
+                Assert.Throws<DataAccessException>(() => new DataStorage().SelectPressControl(press1).StoreStatusEntry(new ConnectionStateStatusEntry(press1, true), new SystemTimestamp()));
+                Assert.Equal("no xml", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }
