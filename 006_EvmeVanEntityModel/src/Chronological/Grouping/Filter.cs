@@ -70,7 +70,7 @@ namespace EvmeVan.EntityModel.Chronological.Grouping
             }
             if (filter2.FilterKey == null)
             {
-                return -1;
+                return 1;
             }
             return String.Compare(filter1.FilterKey, filter2.FilterKey, StringComparison.Ordinal);
         }
