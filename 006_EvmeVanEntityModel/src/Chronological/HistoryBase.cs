@@ -58,6 +58,12 @@ namespace EvmeVan.EntityModel.Chronological
 
         public DecreaseInfo DecreaseInfo { get; private set; }
 
+        [OnDeserializing]
+        private void InitializeOnDeserializing(StreamingContext context)
+        {
+            this.DecreaseInfo = new DecreaseInfo();
+        }
+
         public Timestamp Deleted { get; set; }
 
         [DataMember]
