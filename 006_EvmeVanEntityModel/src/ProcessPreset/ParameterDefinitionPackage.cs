@@ -46,7 +46,9 @@ namespace EvmeVan.EntityModel.ProcessPreset
         public ParameterDefinition FindParameterDefinitionById(int id, out Axis axis)
         {
             axis = null;
-            ParameterDefinition def = _axisIndependentParameterDefinitionFile.FindParameterDefinitionById(id);
+            ParameterDefinition def = _axisIndependentParameterDefinitionFile != null
+                ? _axisIndependentParameterDefinitionFile.FindParameterDefinitionById(id)
+                : null;
             if (def != null)
             {
                 return def;
