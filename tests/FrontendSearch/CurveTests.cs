@@ -16,11 +16,12 @@ namespace EvmeVan.Tests.FrontendSearch
     public class CurveTests
     {
         /// <summary>
-        /// The curve and tolerance files of the selected result are read from the database and written to the template
-        /// folder for the press control's curve viewer; that native viewer isn't here, and showing fails without harm.
+        /// The selected result comes with its curve from the database, so no "no curve" message is shown; the press
+        /// control's native curve viewer isn't here, so every click tries to load it again, fails without harm and
+        /// writes no curve or tolerance files to the template folder.
         /// </summary>
         [Fact]
-        public void ShowCurveWritesTheCurveAndToleranceFilesOfTheSelectedResult()
+        public void ShowCurveLoadsTheViewerOnEveryClickAndWritesNothingWithoutIt()
         {
             string folder = new GlobalConfigurationService().DefaultQueryTemplateFolderPath;
             SearchUi.Run(ui =>
@@ -39,11 +40,12 @@ namespace EvmeVan.Tests.FrontendSearch
                 var rightClick = new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0);
                 typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { rightClick });
                 Assert.NotNull(grid.ContextMenu);
-                // The first click fails to load the viewer; the next ones write the files before the viewer is called.
+                File.Delete(Path.Combine(folder, "0001_Curve3.crv"));
+                int messages = ui.Messages.Count;
                 grid.ContextMenu.MenuItems[0].PerformClick();
                 grid.ContextMenu.MenuItems[0].PerformClick();
-                Assert.Equal("curve of result 3", File.ReadAllText(Path.Combine(folder, "0001_Curve3.crv")));
-                Assert.Equal("tolerance of result 3", File.ReadAllText(Path.Combine(folder, "0001_Tolerance3.tol")));
+                Assert.Equal(messages, ui.Messages.Count);
+                Assert.False(File.Exists(Path.Combine(folder, "0001_Curve3.crv")));
             });
         }
     }

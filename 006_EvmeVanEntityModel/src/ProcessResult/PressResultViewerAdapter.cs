@@ -36,8 +36,9 @@ namespace EvmeVan.EntityModel.ProcessResult {
         public static void Draw(string tempFolderPath, ReadOnlyCollection<PressResultPackage> pressResults, bool alsoDrawTolerances) {
             try {
                 if (CrvFileViewer == null) {
-                    CrvFileViewer = new CrvFileViewer();
-                    CrvFileViewer.Initialize();
+                    CrvFileViewer viewer = new CrvFileViewer();
+                    viewer.Initialize();
+                    CrvFileViewer = viewer;
                 }
                 // delete old binary files...
                 FileToolkit.DeleteAllFiles(tempFolderPath, "*.crv");
@@ -68,8 +69,9 @@ namespace EvmeVan.EntityModel.ProcessResult {
         public static void Draw_NT(string tempFolderPath, ReadOnlyCollection<PressResultPackage> pressResults) {
             try {
                 if (CrvFileViewer == null) {
-                    CrvFileViewer = new CrvFileViewer();
-                    CrvFileViewer.Initialize();
+                    CrvFileViewer viewer = new CrvFileViewer();
+                    viewer.Initialize();
+                    CrvFileViewer = viewer;
                 }
                 // delete old binary files...
                 FileToolkit.DeleteAllFiles(tempFolderPath, "*.crv");
@@ -99,8 +101,9 @@ namespace EvmeVan.EntityModel.ProcessResult {
         public static void Draw_NT2(string tempFolderPath, int DecSeparator ) {
             try {
                 if (CrvConverter == null) {
-                    CrvConverter = new CrvConverter();
-                    CrvConverter.Initialize();
+                    CrvConverter converter = new CrvConverter();
+                    converter.Initialize();
+                    CrvConverter = converter;
                 }
                 CrvConverter.ShowCurve(tempFolderPath, DecSeparator);
             }
