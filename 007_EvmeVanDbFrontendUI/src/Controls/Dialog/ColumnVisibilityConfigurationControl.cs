@@ -92,6 +92,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Dialog
         {
             Logger.Debug("Get grid configuration of grid: " + _gridColumns.Name);
 
+            _listColumVisible.Clear();
             foreach (UltraGridRow uiRow in _gridColumns.Rows)
             {
                 var id = string.Copy((string) uiRow.Cells[KeyColumnId].Value);
@@ -130,7 +131,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Dialog
             {
                 foreach (UltraGridRow uiRow in _gridColumns.Rows)
                 {
-                    var column = uiRow.Band.Columns[columnVisible.ColumnName];
+                    var column = _gridControlParameter.DisplayLayout.Bands[0].Columns[columnVisible.ColumnName];
                     column.Width = columnVisible.Width;
                     column.Hidden = !columnVisible.Visible;
                     column.Header.VisiblePosition = columnVisible.Position;
@@ -284,14 +285,14 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Dialog
                 
             }
 
-            if (_gridColumns.Rows.Count > 0)
-            {
-                _gridColumns.Selected.Rows.Add(_gridColumns.Rows.FirstVisibleCardRow);
-
-            }
-
             //Configure the binding of the controls
             ConfigureBinding();
+
+            if (_gridColumns.Rows.Count > 0)
+            {
+                _gridColumns.Selected.Rows.Add(_gridColumns.Rows[0]);
+
+            }
         }
         #endregion Fill CONTROLS
 
