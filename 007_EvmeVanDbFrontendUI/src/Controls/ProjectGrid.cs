@@ -41,6 +41,12 @@ namespace EvmeVan.Db.Frontend.UI.Controls
 
         protected override void OnDataSourceGridCellDataUpdated(object sender, CellDataUpdatedEventArgs e)
         {
+            if (!(e.NewValue is bool))
+            {
+                base.OnDataSourceGridCellDataUpdated(sender, e);
+                return;
+            }
+
             bool isChecked = (bool) e.NewValue;
 
             object val = e.Row.GetCellValue(StrIdColumnItemName);
