@@ -354,6 +354,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         public UltraGridColumn this[string key] => _columns.FirstOrDefault(c => string.Equals(c.Key, key, StringComparison.OrdinalIgnoreCase));
 
+        public bool Exists(string key) => this[key] != null;
+
         /// <summary>Adds columns defined ahead of binding; those with a sort indicator join the sorted columns.</summary>
         public void AddRange(object[] columns)
         {

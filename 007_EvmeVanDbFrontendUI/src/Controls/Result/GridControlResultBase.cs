@@ -64,6 +64,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
             foreach (var columnVisible in config.ColumVisibleList)
             {
                 string columnName = columnVisible.ColumnName;
+                if (!DisplayLayout.Bands[0].Columns.Exists(columnName))
+                {
+                    continue;
+                }
                 UltraGridColumn column = DisplayLayout.Bands[0].Columns[columnName];
                 column.Width = columnVisible.Width;
                 column.Header.VisiblePosition = columnVisible.Position;
@@ -74,6 +78,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
             foreach (var columnSortOrder in config.ColumnSortOrderList)
             {
                 string columnName = columnSortOrder.ColumnName;
+                if (!DisplayLayout.Bands[0].Columns.Exists(columnName))
+                {
+                    continue;
+                }
                 SortIndicator sortIndicator = SortOrderConverter.ConvertToSortIndicator(columnSortOrder.SortOrderType);
                 UltraGridColumn column = DisplayLayout.Bands[0].Columns[columnName];
                 column.SortIndicator = sortIndicator;
