@@ -195,6 +195,8 @@ namespace Infragistics.Win.UltraWinDataSource
             return row;
         }
 
+        public void Remove(UltraDataRow row) => ((IList)this).Remove(row);
+
         public void Clear()
         {
             _rows.Clear();

@@ -121,11 +121,11 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                     if (!(systemEvent is NotClassifiedEvent))
                     {
                         // Each event has its own try, so one failing event is logged and the rest
-                        // still load. A row added before the failure stays, with only the cells
-                        // set so far.
+                        // still load. A row added before the failure is removed again.
+                        UltraDataRow row = null;
                         try
                         {
-                            var row = DataSourceGrid.Rows.Add();
+                            row = DataSourceGrid.Rows.Add();
                             // The tag holds the whole history, not the event, so every row from
                             // one controller refers to the same object.
                             row.Tag = hostHistory;
@@ -144,6 +144,10 @@ namespace EvmeVan.Db.Frontend.UI.Controls.Result
                         }
                         catch (Exception ex)
                         {
+                            if (row != null)
+                            {
+                                DataSourceGrid.Rows.Remove(row);
+                            }
                             // A null event passes the type test above (null is not a
                             // NotClassifiedEvent), so a row is added, then reading its timestamp
                             // throws; this branch logs it without touching Description.
