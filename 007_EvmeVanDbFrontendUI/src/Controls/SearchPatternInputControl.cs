@@ -243,7 +243,8 @@ namespace EvmeVan.Db.Frontend.UI.Controls
         {
             // DataValue holds the Key column value, cast back to SearchCriteriaTextSearch; any
             // value other than All sets an OR relation.
-            var selectedItemDataValue = _comboboxSearchCriteria.SelectedItem.DataValue;
+            var selectedItem = _comboboxSearchCriteria.SelectedItem;
+            var selectedItemDataValue = selectedItem != null ? selectedItem.DataValue : null;
 
             if (selectedItemDataValue != null)
             {
