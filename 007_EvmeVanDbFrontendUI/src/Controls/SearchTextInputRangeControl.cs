@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Drawing;
 using System.Text.RegularExpressions;
 using Infragistics.Win.UltraWinToolTip;
@@ -21,7 +22,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls
         internal delegate void ControlDataChangedDataEventHandler(object sender, ControlDataChangedEventArgs e);
 
         private static readonly List<char> AllowedCharacter = new List<char> { ',', '-', ' ' };
-        private readonly Regex _regex = new Regex("^([0-9]+(\\-[0-9]+)*,*)+$");
+        private readonly Regex _regex = new Regex("^[0-9]+(?:\\-[0-9]+|,+[0-9]+)*,*$");
         private readonly List<string> _tokens = new List<string>();
         private UltraToolTipInfo _toolTipInfo;
         private UltraToolTipManager _toolTipManager;
@@ -223,7 +224,9 @@ namespace EvmeVan.Db.Frontend.UI.Controls
         /// </summary>
         private void ConvertTextToTokens()
         {
-            var tokens = Text.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+            var tokens = Text.Split(new[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries)
+                             .Select(t => t.Trim())
+                             .Where(t => t.Length > 0);
             _tokens.Clear();
             _tokens.AddRange(tokens);
         }
@@ -240,6 +243,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls
             Text = string.Empty;
 
             TextChanged += OnSearchTextInputRangeControlTextChanged;
+            LostFocus += OnSearchTextInputRangeControlLostFocus;
 
             InitToolTip();
         }
