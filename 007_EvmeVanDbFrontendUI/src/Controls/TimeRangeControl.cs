@@ -245,6 +245,12 @@ namespace EvmeVan.Db.Frontend.UI.Controls
             TimeRangeData.FromDate = TimeRangeData.FromDateInit;
             TimeRangeData.ToDate = TimeRangeData.ToDateInit;
 
+            DisableValueChangedHandler();
+            LoadDataToControls();
+            EnableValueChangedHandler();
+            IsDefaultFrom = true;
+            IsDefaultTo = true;
+
             // Raiser de gui di
             OnDateTimeEditorValueChanged(_dateTimeEditorDateFrom, new EventArgs());
             OnDateTimeEditorValueChanged(_dateTimeEditorDateTo, new EventArgs());
@@ -361,6 +367,7 @@ namespace EvmeVan.Db.Frontend.UI.Controls
         /// Enable dateTimeEditorDateFrom value changed handler;
         private void EnableValueChangedHandler()
         {
+            DisableValueChangedHandler();
             _dateTimeEditorDateFrom.ValueChanged
                 += new EventHandler(OnDateTimeEditorValueChanged);
             _dateTimeEditorDateTo.ValueChanged
