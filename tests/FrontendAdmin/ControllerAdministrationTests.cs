@@ -54,15 +54,15 @@ namespace EvmeVan.Tests.FrontendAdmin
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonCheckConnection"));
                     ui.Click(add);
                     UltraGridRow added = Row(grid, Loopback);
-                    added.Cells["AquisitionStatus"].Value = true;
+                    added.Cells["AcquisitionStatus"].Value = true;
                     added.Cells["ConnectFlags"].Value = true;
 
                     name.Text = removed;
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonRemoveController"));
 
                     ClickCell(grid, clicked, "ControllerName");
-                    Assert.True((bool)Row(grid, clicked).Cells["AquisitionStatus"].Value);
-                    ClickCell(grid, connected, "AquisitionStatus");
+                    Assert.True((bool)Row(grid, clicked).Cells["AcquisitionStatus"].Value);
+                    ClickCell(grid, connected, "AcquisitionStatus");
                     // a click on OK takes the focus from the grid, which commits the check box's edit
                     var ok = AdminUi.Field<UltraButton>(dialog, "_buttonOK");
                     ok.Focus();
@@ -89,7 +89,7 @@ namespace EvmeVan.Tests.FrontendAdmin
                     Assert.False(AdminUi.Field<UltraGroupBox>(dialog, "_groupAddRemoveController").Visible);
                     UltraGrid grid = AdminUi.Field<UltraGrid>(dialog, "_gridController");
                     Assert.True((bool)Row(grid, connected).Cells["Flag"].Value);
-                    Assert.True((bool)Row(grid, connected).Cells["AquisitionStatus"].Value);
+                    Assert.True((bool)Row(grid, connected).Cells["AcquisitionStatus"].Value);
                     ui.Click(AdminUi.Field<UltraButton>(dialog, "_buttonCancelClose"));
                 });
             }, ApplicationMode.Client);

@@ -40,7 +40,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         /// and every handler. A key must match exactly wherever it is used, so renaming one means
         /// changing every lookup that uses it.
         /// </summary>
-        private const string ColumnAcquisitionStatus = "AquisitionStatus";
+        private const string ColumnAcquisitionStatus = "AcquisitionStatus";
         private const string ColumnAdded = "Added";
         private const string ColumnChanged = "Changed";
         private const string ColumnConnection = "Connection";
@@ -834,6 +834,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 {
                     // can occure if client is isolated from network
                 }
+                ping.Dispose();
 
                 // Only IPStatus.Success counts; TimedOut or any other status shows the
                 // no-connection message.
