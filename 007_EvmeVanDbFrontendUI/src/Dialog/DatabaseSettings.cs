@@ -492,6 +492,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         void OnClickOk(object sender, EventArgs e)
         {
             var hasBeenChange = false;
+            var archiveChanged = false;
             var globalConfiguration = _helper.GlobalConfiguration;
             if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives ||
                 _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
@@ -521,7 +522,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 // Is the selection changed?
                 if (!_archiveInfo.Equals(globalConfiguration.ArchiveDatabaseInfo))
                 {
-                    globalConfiguration.ChangeDatabaseInfoForArchives(_archiveInfo);
+                    archiveChanged = true;
                     hasBeenChange = true;
                 }
             }
@@ -545,6 +546,10 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                     Resources.E_DatabaseInvalidProductiveSelection, 
                     Resources.DatabaseSettingTitle);
                 return;
+            }
+            if (archiveChanged)
+            {
+                globalConfiguration.ChangeDatabaseInfoForArchives(_archiveInfo);
             }
             // Only a production database change triggers NotifyWinService. Mode and threshold
             // changes are just saved.

@@ -220,6 +220,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         void OnClickOk(object source, EventArgs args)
         {
             var saveNeeded = false;
+            var archiveChanged = false;
             var globalConfiguration = _helper.GlobalConfiguration;
 
             if (_frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesArchives || _frontendDatabaseMode == FrontendDatabaseMode.FrontEndUsesProductiveDatabaseAndArchives)
@@ -240,7 +241,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 // itself cause a save.
                 if (!_archiveInfo.Equals(globalConfiguration.ArchiveDatabaseInfo))
                 {
-                    globalConfiguration.ChangeDatabaseInfoForArchives(_archiveInfo);
+                    archiveChanged = true;
                     saveNeeded = true;
                 }
             }
@@ -264,6 +265,11 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                     globalConfiguration.ChangeDatabaseInfoForProductiveDatabase(_productiveInfo);
                     saveNeeded = true;
                 }
+            }
+
+            if (archiveChanged)
+            {
+                globalConfiguration.ChangeDatabaseInfoForArchives(_archiveInfo);
             }
 
             // The mode is compared on its own, so switching the mode alone still leads to a save.
