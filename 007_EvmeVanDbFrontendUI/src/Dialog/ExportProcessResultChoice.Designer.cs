@@ -96,7 +96,9 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             this._buttonNewSearch.Appearance.Image = Properties.Resources.NewProcessResultQuery32;
             this._buttonOpenSearchTemplate.Appearance.Image = Properties.Resources.OpenQueryTemplate32;
 
-            this._image.Image = System.Drawing.Bitmap.FromHicon(System.Drawing.SystemIcons.Question.Handle);
+            System.Drawing.Bitmap questionImage = System.Drawing.Bitmap.FromHicon(System.Drawing.SystemIcons.Question.Handle);
+            this._image.Image = questionImage;
+            this.Disposed += (sender, evt) => questionImage.Dispose();
             this._image.SizeMode = PictureBoxSizeMode.AutoSize;
         }
 
