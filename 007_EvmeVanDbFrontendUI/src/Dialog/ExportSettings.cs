@@ -464,18 +464,20 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
                 giveMePath = @"C:\";
             }
             
-            FolderBrowserDialog fbd = new FolderBrowserDialog();
-            fbd.Description = Resources.StrExpQS_STAT_Select_Exp_Dir;
-
-            fbd.SelectedPath = giveMePath;
-            DialogResult result = fbd.ShowDialog(this);
-            if (result == DialogResult.OK)
+            using (FolderBrowserDialog fbd = new FolderBrowserDialog())
             {
-                this._textEditorExportPath.Text = fbd.SelectedPath;
-                // Stores the folder in the global configuration and saves it at once, whether or
-                // not this dialog is later confirmed or cancelled.
-                _globalConfigurationService.GlobalConfiguration.ExportResultPath = fbd.SelectedPath;
-                _globalConfigurationService.GlobalConfigurationSave();
+                fbd.Description = Resources.StrExpQS_STAT_Select_Exp_Dir;
+
+                fbd.SelectedPath = giveMePath;
+                DialogResult result = fbd.ShowDialog(this);
+                if (result == DialogResult.OK)
+                {
+                    this._textEditorExportPath.Text = fbd.SelectedPath;
+                    // Stores the folder in the global configuration and saves it at once, whether or
+                    // not this dialog is later confirmed or cancelled.
+                    _globalConfigurationService.GlobalConfiguration.ExportResultPath = fbd.SelectedPath;
+                    _globalConfigurationService.GlobalConfigurationSave();
+                }
             }
         }
 
@@ -756,7 +758,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             // 
             // _comboExportFormat
             // 
-            this._comboExportFormat.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this._comboExportFormat.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this._comboExportFormat.Location = new System.Drawing.Point(237, 33);
             this._comboExportFormat.Name = "_comboExportFormat";
             this._comboExportFormat.Size = new System.Drawing.Size(318, 21);

@@ -436,6 +436,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                         _globalConfigurationService.GlobalConfiguration.ExportResultPath = dataExportPath;
                         _globalConfigurationService.GlobalConfigurationSave();
                     }
+                    folderBrowserDialogPrinter.Dispose();
                     #endregion
                     break;
                 case (int)DataExportConfigurationEntry.ExportFormatType.AllOrdersHTML:
@@ -459,6 +460,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                         _globalConfigurationService.GlobalConfiguration.ExportResultPath = dataExportPath;
                         _globalConfigurationService.GlobalConfigurationSave();
                     }
+                    folderBrowserDialogPrinter2.Dispose();
 
                     #endregion
                     break;
