@@ -84,8 +84,8 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         /// <param name="e">event arguments</param>
         private void _buttonOpenFolder_Click(object sender, EventArgs e)
         {
-            string InitialDirectory = "";
-            // The start folder is always empty at this point, so the browser always opens at the
+            string InitialDirectory = this._EditImportPath.Text;
+            // If the path box is empty, the browser opens at the
             // root of drive C.
             if (String.IsNullOrEmpty(InitialDirectory)) {
                 InitialDirectory = "C:\\";
@@ -103,6 +103,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             {
                 this._EditImportPath.Text = FolderBrowserDialog1.SelectedPath;
             }
+            FolderBrowserDialog1.Dispose();
 
         }
 

@@ -160,6 +160,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             {
                 _EditImportPath.Text = dlg.SelectedPath;
             }
+            dlg.Dispose();
 
         }
         #region Methods to Import Configuration
