@@ -141,13 +141,13 @@ namespace EvmeVan.Db.Frontend.Utility
                         isInt = int.TryParse(ab[0], out intValue);
                         if (isInt)
                         {
-                            for (int i = intValue; i <= _maxValue; ++i)
+                            for (long i = intValue; i <= _maxValue; ++i)
                             {
                                 // bugfix: check, whether we already have this
                                 // value in our list
-                                if (!_explodedList.Contains(i))
+                                if (!_explodedList.Contains((int)i))
                                 {
-                                    _explodedList.Add(i);
+                                    _explodedList.Add((int)i);
                                 }
                             }
                         }
