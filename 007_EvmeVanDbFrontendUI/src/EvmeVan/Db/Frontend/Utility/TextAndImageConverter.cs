@@ -1,14 +1,26 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 
 namespace EvmeVan.Db.Frontend.Utility
 {
     public static class TextAndImageConverter
     {
+        [DllImport ("user32.dll", SetLastError = true)]
+        private static extern bool DestroyIcon (IntPtr hIcon);
+
         public static Icon ConvertBitmapToIcon (Bitmap bmp) {
             if (bmp == null) return null;
-            Icon icon = Icon.FromHandle (bmp.GetHicon ());
+            IntPtr hIcon = bmp.GetHicon ();
+            Icon icon;
+            try {
+                using (Icon tmp = Icon.FromHandle (hIcon))
+                    icon = (Icon) tmp.Clone ();
+            } finally {
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon (hIcon);
+            }
             return icon;
         }
 
@@ -20,11 +32,13 @@ namespace EvmeVan.Db.Frontend.Utility
             Icon icon = null;
 
             FileStream fileStream = null;
+            IntPtr hIcon = IntPtr.Zero;
 
             try {
-                icon = Icon.FromHandle (bmp.GetHicon ());
+                hIcon = bmp.GetHicon ();
+                icon = Icon.FromHandle (hIcon);
 
-                fileStream = new FileStream (path, FileMode.OpenOrCreate);
+                fileStream = new FileStream (path, FileMode.Create);
                 icon.Save (fileStream);
 
                 fileStream.Close ();
@@ -34,6 +48,12 @@ namespace EvmeVan.Db.Frontend.Utility
 
                 if (fileStream != null)
                     fileStream.Dispose ();
+            } finally {
+                if (icon != null)
+                    icon.Dispose ();
+
+                if (hIcon != IntPtr.Zero && Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    DestroyIcon (hIcon);
             }
         }
 
@@ -65,6 +85,7 @@ namespace EvmeVan.Db.Frontend.Utility
             catch (Exception) {
                 if (bitmap != null)
                     bitmap.Dispose ();
+                bitmap = null;
             } finally {
                 if (font != null)
                     font.Dispose ();
