@@ -139,9 +139,14 @@ namespace EvmeVan.Db.Frontend.UI.ToolBar
         /// </summary>
         public void ShrinkToolBar()
         {
-            var firstNotVisibleItem = GetFirstNotVisibleItem();
+            var hiddenCount = _iconLocations.Values.Count(icon => !icon.Visible);
 
-            MoveToLast(firstNotVisibleItem);
+            for (var i = 0; i < hiddenCount; i++)
+            {
+                var firstNotVisibleItem = GetFirstNotVisibleItem();
+
+                MoveToLast(firstNotVisibleItem);
+            }
         }
 
         private KeyValuePair<int, Infragistics.Win.Misc.UltraButton> GetFirstNotVisibleItem()
@@ -161,17 +166,16 @@ namespace EvmeVan.Db.Frontend.UI.ToolBar
 
         private void MoveToLast(KeyValuePair<int, Infragistics.Win.Misc.UltraButton> item)
         {
-            var lastIcon = _iconLocations.Last();
+            var positions = _iconLocations.Values.Select(icon => icon.Location).ToList();
+            var icons = _iconLocations.Values.Where(icon => icon != item.Value).ToList();
+            icons.Add(item.Value);
 
-            int lastIconX;
-            int lastIconY;
-            var lastIconPosition = lastIcon.Value.Location;
-
-            lastIconX = lastIconPosition.X;
-            lastIconY = lastIconPosition.Y;
-
-            lastIcon.Value.Location = new System.Drawing.Point(item.Value.Location.X, item.Value.Location.Y);
-            item.Value.Location = new System.Drawing.Point(lastIconX, lastIconY);
+            _iconLocations.Clear();
+            for (var i = 0; i < icons.Count; i++)
+            {
+                icons[i].Location = positions[i];
+                _iconLocations.Add(positions[i].X, icons[i]);
+            }
         }
 
         public void Dispose()
