@@ -110,6 +110,8 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Base
             {
                 IsDirty = e.HasDataChanged;
             }
+
+            OnTabPageDataChanged();
         }
 
         /// <summary>
