@@ -672,6 +672,10 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                 Cursor.Current = Cursors.WaitCursor;
                 // DataValue holds the ProcessResultGroupingType assigned in FillComboboxGroupType,
                 // so the cast matches those items.
+                if (_comboGroupingType.SelectedItem == null)
+                {
+                    return;
+                }
                 ProcessResultGroupingType newGroupigType = (ProcessResultGroupingType)_comboGroupingType.SelectedItem.DataValue;
                 WizardData.ProcessResultQueryTemplateCurrent.ProcessResultQueryResultConfiguration.GroupingType = newGroupigType;
                 _gridProcessResult.ClearPressControlAndAxisFilter();
@@ -776,6 +780,8 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                     }
                     #endregion
 
+                    try
+                    {
                     string resource_name;
                     // The current UI culture's LCID picks the XSL resource name. Three LCIDs have
                     // their own stylesheet; every other LCID uses the EN stylesheet.
@@ -806,7 +812,9 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                         FileToolkit.WriteTextFile(output, htmlPath);
                         Logger.Warn(@"XML document exceeds 16MB. XSL transformation was not executed.");
                     }
-
+                    }
+                    finally
+                    {
                     #region restore data if necessary
                     // All three restores run regardless of the options chosen, so the wizard data
                     // holds every list again before the report is shown.
@@ -814,6 +822,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                     prqr.RestorePressResultObservers();
                     prqr.RestoreParameters();
                     #endregion
+                    }
 
                     using (Reporter reporter = new Reporter(htmlPath))
                     {
@@ -850,6 +859,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
                 Logger.Debug(@"No configuration exists for the Grid.");
             }
             _checkShowDetailLists.Checked = WizardData.ProcessResultQueryTemplateCurrent.ProcessResultQueryResultConfiguration.ShowDetailLists;
+            _splitContainer2.Panel2Collapsed = !_checkShowDetailLists.Checked;
 
             TreeConfigurationData treeConfigurationData =
                        WizardData.ProcessResultQueryTemplateCurrent.ProcessResultQueryResultConfiguration.PressControlAndAxisTreeConfigurationData;
