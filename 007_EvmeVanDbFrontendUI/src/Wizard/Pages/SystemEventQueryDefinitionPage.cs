@@ -83,11 +83,12 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
             }
             catch (Exception e)
             {
+                Logger.Error(e);
                 if (_pageTabPageSystemQuery != null)
                 {
-                    Logger.Error(e);
                     _pageTabPageSystemQuery.Dispose();
                 }
+                throw;
             }
         }
 
