@@ -778,6 +778,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             ValueListItem valueListItem2 = new ValueListItem();
             ValueListItem valueListItem3 = new ValueListItem();
             ValueListItem valueListItem4 = new ValueListItem();
+            this.components = new Container();
             this._labelExportFormat = new UltraLabel();
             this._labelExportFile = new UltraLabel();
             this._comboExportFormat = new UltraComboEditor();
@@ -830,7 +831,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             // 
             // _comboExportFormat
             // 
-            this._comboExportFormat.DropDownStyle = DropDownStyle.DropDown;
+            this._comboExportFormat.DropDownStyle = DropDownStyle.DropDownList;
             this._comboExportFormat.Location = new Point(201, 37);
             this._comboExportFormat.Name = "_comboExportFormat";
             this._comboExportFormat.Size = new Size(211, 21);
@@ -864,7 +865,6 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             // _groupBoxSubdirectory
             // 
             this._groupBoxSubdirectory.Controls.Add(this._radioSubdirectoryMode1);
-            this._groupBoxSubdirectory.Controls.Add(this._groupBoxDecimalSeparator);
             this._groupBoxSubdirectory.Controls.Add(this._radioSubdirectoryMode0);
             this._groupBoxSubdirectory.Location = new Point(34, 117);
             this._groupBoxSubdirectory.Name = "_groupBoxSubdirectory";
@@ -899,7 +899,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             // 
             this._groupBoxDecimalSeparator.Controls.Add(this._ultraOptComma);
             this._groupBoxDecimalSeparator.Controls.Add(this._ultraOptPoint);
-            this._groupBoxDecimalSeparator.Location = new Point(249, 31);
+            this._groupBoxDecimalSeparator.Location = new Point(283, 148);
             this._groupBoxDecimalSeparator.Name = "_groupBoxDecimalSeparator";
             this._groupBoxDecimalSeparator.Size = new Size(207, 93);
             this._groupBoxDecimalSeparator.TabIndex = 13;
@@ -1004,6 +1004,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             // 
             this.AutoScaleDimensions = new SizeF(6F, 13F);
             this.AutoScaleMode = AutoScaleMode.Font;
+            this.Controls.Add(this._groupBoxDecimalSeparator);
             this.Controls.Add(this._numEdExportDecSeparator);
             this.Controls.Add(this._checkExportIncMode);
             this.Controls.Add(this._labelExportModeSubdirectory);
