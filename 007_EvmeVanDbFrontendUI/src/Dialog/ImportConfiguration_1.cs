@@ -45,7 +45,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         /// </summary>
         private static String TemplateName = @"ProcessPresetSettings.xml";
         private static String TemplatePath;
-        private static readonly ILog Logger = LogManager.GetLogger(typeof(ProcessPresetDataDownload));
+        private static readonly ILog Logger = LogManager.GetLogger(typeof(ImportConfiguration_1));
 
         /// <summary>
         /// In-memory cyclic import settings: LoadImportConfiguration fills the first tab from it,

@@ -15,7 +15,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
         private static ILog Logger { get; set; }
         static TabPageProcessFurtherSearchCriteria()
         {
-            Logger = LogManager.GetLogger(typeof(TabPageProcessPieceId));
+            Logger = LogManager.GetLogger(typeof(TabPageProcessFurtherSearchCriteria));
         }
         public TabPageProcessFurtherSearchCriteria(DatabaseConnection localDatabaseConnection)
         {
