@@ -354,7 +354,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             if (!this.InitDataMode)
             {
                 UltraComboEditor comboBox = sender as UltraComboEditor;
-                if (comboBox != null && comboBox.Value != null)
+                if (comboBox != null && comboBox.Value != null && !(comboBox.Value is string))
                 {
                     ForceComboboxValue selection = (ForceComboboxValue)comboBox.Value;
 
@@ -382,7 +382,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                     // hold the selected value
                     this._holdForceComboboxValue = (ForceComboboxValue)comboBox.Value;
                 }
-                else
+                else if (comboBox == null || comboBox.Value == null)
                 {
                     // set values to 0
                     this._numericEditorForceFrom.Value = 0;
@@ -407,7 +407,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             if (!this.InitDataMode)
             {
                 UltraComboEditor comboBox = sender as UltraComboEditor;
-                if (comboBox != null && comboBox.Value != null)
+                if (comboBox != null && comboBox.Value != null && !(comboBox.Value is string))
                 {
                     StrokeComboboxValue selection = (StrokeComboboxValue)comboBox.Value;
 
@@ -435,7 +435,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                     // hold the selected value
                     this._holdStrokeComboboxValue = (StrokeComboboxValue)comboBox.Value;
                 }
-                else
+                else if (comboBox == null || comboBox.Value == null)
                 {
                     // set values to 0
                     this._numericEditorStrokeFrom.Value = 0;
@@ -522,7 +522,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                 {
                     if (this._radioButtonForceSearch.CheckedIndex >= 0)
                     {
-                        this._comboboxForce.Value = (int)this._holdForceComboboxValue;
+                        this._comboboxForce.Value = this._holdForceComboboxValue;
                         this.OnDropDownForceValueChanged(this._comboboxForce, new EventArgs());
                         this.SetForceCombobox();
 
@@ -564,7 +564,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
                 {
                     if (this._radioButtonStrokeSearch.CheckedIndex >= 0)
                     {
-                        this._comboboxStroke.Value = (int)this._holdStrokeComboboxValue;
+                        this._comboboxStroke.Value = this._holdStrokeComboboxValue;
                         this.SetStrokeCombobox();
                         this.OnDropDownStrokeValueChanged(this._comboboxStroke, new EventArgs());
 
@@ -643,27 +643,27 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
         /// </summary>
         private void SetForceCombobox()
         {
-            if (this.InitDataMode)
+            if (this.InitDataMode && !this.QueryDefinition.SearchCriteriaMaxForce.Use && !this.QueryDefinition.SearchCriteriaForceMaxStroke.Use)
             {
-                this._comboboxForce.Value = (int)this._holdForceComboboxValue;
+                this._comboboxForce.Value = this._holdForceComboboxValue;
                 return;
             }
 
             if (this.QueryDefinition.SearchCriteriaMaxForce.Use)
             {
-                this._comboboxForce.Value = (int)ForceComboboxValue.Fmax;
+                this._comboboxForce.Value = ForceComboboxValue.Fmax;
                 this._numericEditorForceFrom.Value = this.QueryDefinition.SearchCriteriaMaxForce.SearchItemValueRange.MinValue;
                 this._numericEditorForceTo.Value = this.QueryDefinition.SearchCriteriaMaxForce.SearchItemValueRange.MaxValue;
             }
             else if (this.QueryDefinition.SearchCriteriaForceMaxStroke.Use)
             {
-                this._comboboxForce.Value = (int)ForceComboboxValue.FSmax;
+                this._comboboxForce.Value = ForceComboboxValue.FSmax;
                 this._numericEditorForceFrom.Value = this.QueryDefinition.SearchCriteriaForceMaxStroke.SearchItemValueRange.MinValue;
                 this._numericEditorForceTo.Value = this.QueryDefinition.SearchCriteriaForceMaxStroke.SearchItemValueRange.MaxValue;
             }
             else
             {
-                this._comboboxForce.Value = (int)this._holdForceComboboxValue;
+                this._comboboxForce.Value = this._holdForceComboboxValue;
             }
         }
 
@@ -672,28 +672,28 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
         /// </summary>
         private void SetStrokeCombobox()
         {
-            if (this.InitDataMode)
+            if (this.InitDataMode && !this.QueryDefinition.SearchCriteriaMaxStroke.Use && !this.QueryDefinition.SearchCriteriaStrokeMaxForce.Use)
             {
-                this._comboboxStroke.Value = (int)this._holdStrokeComboboxValue;
+                this._comboboxStroke.Value = this._holdStrokeComboboxValue;
                 return;
             }
 
             // set selected item of comboboxStroke
             if (this.QueryDefinition.SearchCriteriaMaxStroke.Use)
             {
-                this._comboboxStroke.Value = (int)StrokeComboboxValue.Smax;
+                this._comboboxStroke.Value = StrokeComboboxValue.Smax;
                 this._numericEditorStrokeFrom.Value = this.QueryDefinition.SearchCriteriaMaxStroke.SearchItemValueRange.MinValue;
                 this._numericEditorStrokeTo.Value = this.QueryDefinition.SearchCriteriaMaxStroke.SearchItemValueRange.MaxValue;
             }
             else if (this.QueryDefinition.SearchCriteriaStrokeMaxForce.Use)
             {
-                this._comboboxStroke.Value = (int)StrokeComboboxValue.SFmax;
+                this._comboboxStroke.Value = StrokeComboboxValue.SFmax;
                 this._numericEditorStrokeFrom.Value = this.QueryDefinition.SearchCriteriaStrokeMaxForce.SearchItemValueRange.MinValue;
                 this._numericEditorStrokeTo.Value = this.QueryDefinition.SearchCriteriaStrokeMaxForce.SearchItemValueRange.MaxValue;
             }
             else
             {
-                this._comboboxStroke.Value = (int)this._holdStrokeComboboxValue;
+                this._comboboxStroke.Value = this._holdStrokeComboboxValue;
             }
         }
 
@@ -702,7 +702,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
         /// </summary>
         private void UpdateDataForce()
         {
-            if (!this.InitDataMode && this._comboboxForce != null && this._comboboxForce.Value != null)
+            if (!this.InitDataMode && this._comboboxForce != null && this._comboboxForce.Value != null && !(this._comboboxForce.Value is string))
             {
                 ForceComboboxValue selection = (ForceComboboxValue)this._comboboxForce.Value;
 
@@ -724,7 +724,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
         /// </summary>
         private void UpdateDataStroke()
         {
-            if (!this.InitDataMode && this._comboboxStroke != null && this._comboboxStroke.Value != null)
+            if (!this.InitDataMode && this._comboboxStroke != null && this._comboboxStroke.Value != null && !(this._comboboxStroke.Value is string))
             {
                 StrokeComboboxValue selection = (StrokeComboboxValue)this._comboboxStroke.Value;
 
