@@ -290,6 +290,8 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             catch (Exception e)
             {
                 Logger.Error(e);
+                ModalMessageBox.ShowErrorMessage(this, e.Message, Resources.AppName);
+                OnSubordinateQueryFinished(null, null);
             }
         }
 
