@@ -285,6 +285,8 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             catch (Exception ex)
             {
                 Logger.Error(ex);
+                ModalMessageBox.ShowErrorMessage(this, ex.Message, Resources.AppName);
+                OnSubordinateQueryFinished(null, null);
             }
         }
 
