@@ -317,6 +317,12 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages.TabPages
             catch (Exception e)
             {
                 Logger.Error(e);
+                var dataAccessException = e as DataAccessException;
+                if (dataAccessException == null)
+                {
+                    ModalMessageBox.ShowErrorMessage(this, e.Message, Resources.AppName);
+                }
+                OnSubordinateQueryFinished(null, dataAccessException);
             }
         }
 
