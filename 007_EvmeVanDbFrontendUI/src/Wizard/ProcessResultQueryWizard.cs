@@ -310,6 +310,10 @@ namespace EvmeVan.Db.Frontend.UI.Wizard
                 return;
             }
             try {
+                if (dataExportException != null) {
+                    ModalMessageBox.ShowErrorMessage (this, dataExportException.Message, Resources.AppName);
+                    return;
+                }
                 OnExportProgress (String.Empty, String.Empty, 100, false);
                 Forward ();
             } catch (Exception e) {
