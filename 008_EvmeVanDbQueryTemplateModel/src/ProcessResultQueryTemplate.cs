@@ -69,12 +69,12 @@ namespace EvmeVan.Db.QueryTemplateModel
         /// </summary>
         /// <returns>
         /// This template updated to the current version. 
-        /// If the template already has a version a <c>null</c>
+        /// If the template needs no update a <c>null</c>
         /// value is returned.
         /// </returns>
         public ProcessResultQueryTemplate UpdateToCurrentVersion()
         {
-            if (string.IsNullOrEmpty(_version))
+            if (NeedsUpdateToCurrentVersion())
             {
                 if (ProcessResultExportProperties.NeedsUpdateToCurrentVersion())
                     ProcessResultExportProperties = ProcessResultExportProperties.UpdateToCurrentVersion();
