@@ -46,8 +46,8 @@ namespace EvmeVan.Utilities {
             builder.Append(" ");
             String sLongTimePattern = cMyCulture.DateTimeFormat.LongTimePattern;
             if (sLongTimePattern.IndexOf('t') != -1) {
-                String[]   sLongt = sLongTimePattern.Split(' ');
-                builder.Append(sLongt[0]).Append(".fff").Append(" ").Append(sLongt[1]);
+                int iSeconds = sLongTimePattern.LastIndexOf('s');
+                builder.Append(sLongTimePattern.Insert(iSeconds < 0 ? sLongTimePattern.Length : iSeconds + 1, ".fff"));
             } else {
                 builder.Append(sLongTimePattern);
                 builder.Append(".fff");
