@@ -886,8 +886,10 @@ namespace EvmeVan.Utilities
 				{
 					case "WorkPieceRelated":
 						// Do not export. Handled in other function
+						i2++;
 						break;
 					case "TimeRelated":
+						i2++;
 						break;
 					case "PressOperationRelated":
 						DFD_File.Add("");
