@@ -849,6 +849,8 @@ namespace EvmeVan.Utilities
 			int iCriterionNr = 9;  //criterion number zählt alle Tolerance und Beobachtungen ---> und braucht man um alle einem Teilmessblatt zuzuordnen (Couvert = Abschlussmessblatt)
 			// variable for head length section
 			iBeginSection = cNumberColsPressResult;
+			iNumberTolerances = cMaxTolerances;
+			iBeginSection_Obs = iBeginSection + cMaxTolerances * cOffsetTolNr;
 			string sFirstTol = "";
 
 			// scan from index 23 (tolerances part), so skip not needed fields

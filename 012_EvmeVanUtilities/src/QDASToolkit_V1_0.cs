@@ -622,6 +622,8 @@ namespace EvmeVan.Utilities
             // Tolerances
             iKS_Counter = 7;
             iBeginSection = 20;
+            iNumberTolerances = cMaxTolerances;
+            iBeginSection_Obs = iBeginSection + (cMaxTolerances * 12);
 
             for (i = 0; i < cMaxTolerances; i++)
             {
@@ -664,9 +666,11 @@ namespace EvmeVan.Utilities
                 switch (sType)
                 {
                     case "WorkPieceRelated":
+                        iObserver++;
                         break;
 
                     case "TimeRelated":
+                        iObserver++;
                         break;
 
                     case "PressOperationRelated":
@@ -1198,7 +1202,7 @@ namespace EvmeVan.Utilities
 
             }
 
-            return iPos1;
+            return iPos2;
         }
 
         // properties

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using EvmeVan.Db.DataQueryModel;
 using EvmeVan.EntityModel;
 using EvmeVan.EntityModel.Chronological;
@@ -15,15 +16,13 @@ namespace EvmeVan.Tests.Export
     {
         public static readonly DateTime Start = new DateTime(2026, 12, 18, 10, 0, 0, 125);
 
-        public static PressResultPackage PressResult(string host, int axis, int second, string curveId, Parameter[] parameters = null)
+        public static PressResultPackage PressResult(string host, int axis, int second, string curveId, Parameter[] parameters = null, int tolerances = 2)
         {
             var force = new ForceTolerance(1000, 12.5, 1.0, 10.0, 2.0, true, 0, "F1", ToleranceLogic.Normal, ToleranceRelevance.Always);
             var stroke = new StrokeTolerance(2000, 20.0, 3.0, 5.0, 3.5, true, 0, "S1", ToleranceLogic.Normal, ToleranceRelevance.Always);
-            var supervision = new SupervisionResult(QualityResult.IsOk, 1.25, 0.5, 11.0, 9.0, 4.0, 3.2, new ToleranceSupervisionResult[]
-            {
-                new ForceToleranceSupervisionResult(force, 11.1, false, false),
-                new StrokeToleranceSupervisionResult(stroke, 3.3, false, true)
-            });
+            var supervision = new SupervisionResult(QualityResult.IsOk, 1.25, 0.5, 11.0, 9.0, 4.0, 3.2, Enumerable.Range(0, tolerances).Select(i => i % 2 == 0
+                ? (ToleranceSupervisionResult)new ForceToleranceSupervisionResult(force, 11.1, false, false)
+                : new StrokeToleranceSupervisionResult(stroke, 3.3, false, true)).ToArray());
             supervision.ToleranceFile = new ToleranceFile("Tolerance.tol", new Tolerance[] { force, stroke }, new byte[] { 7, 7 });
             var observers = new[] { new Observer(new ObserverDefinition(1, "Depth", ObserverType.PressOperationRelated, true, true, "mm"), new ObserverValue(1, 1.5, 1.0, 2.0, QualityObserver.IsOk)) };
             var time = new Timestamp(Start.AddSeconds(second));
@@ -49,14 +48,14 @@ namespace EvmeVan.Tests.Export
         }
 
         /// <summary>
-        /// MM01: three press results of axis 1 and a further result; MM02: one press result of axis 0.
+        /// MM01: three press results of axis 1 and a further result; MM02: one press result of axis 0 with the given number of tolerances.
         /// </summary>
-        public static ProcessResultQueryResult QueryResult()
+        public static ProcessResultQueryResult QueryResult(int tolerances = 2)
         {
             var first = new PressControlResultHistory(100, new PressControl("MM01"));
             first.SetProcessResults(new ProcessResultBase[] { PressResult("MM01", 1, 1, "C1"), PressResult("MM01", 1, 2, "C2"), FurtherResult("MM01", 3), PressResult("MM01", 1, 4, "C4") });
             var second = new PressControlResultHistory(100, new PressControl("MM02"));
-            second.SetProcessResults(new ProcessResultBase[] { PressResult("MM02", 0, 5, "C5") });
+            second.SetProcessResults(new ProcessResultBase[] { PressResult("MM02", 0, 5, "C5", tolerances: tolerances) });
             var result = new ProcessResultQueryResult();
             result.AddPressControlHistories(new[] { first, second });
             return result;

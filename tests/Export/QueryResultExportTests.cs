@@ -129,6 +129,26 @@ namespace EvmeVan.Tests.Export
         }
 
         [Fact]
+        public void QdasFormatReadsTheObserverBehindTwelveTolerances()
+        {
+            var root = ExportData.NewFolder();
+            try
+            {
+                // MM01's results with two tolerances go first, then MM02's with twelve (the most a line holds)
+                DataExportException error;
+                Export((s, p, f) => s.StartExportData(ExportData.QueryResult(12), 1, root, 2, 0, 0, 0, p, 10, f), out error);
+                Assert.Null(error);
+                var dfd = File.ReadAllLines(Path.Combine(root, "MM02", "Axis-0", "DataSet1", "QSSTAT_00000001.DFD"));
+                Assert.Equal("K0100 22", dfd[0]);
+                Assert.Contains("K2002/22 Depth", dfd);
+            }
+            finally
+            {
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
         public void RefusedInputsAndFailedTransformationsAreReportedOnce()
         {
             var service = new DataExportService();
