@@ -32,7 +32,7 @@ namespace EvmeVan.Utilities
 
                     if (indexOfCompoundDelimiter >= 0)
                     {
-                        tokenizedStrings.AddRange(TokenizeString(value.Substring(i, indexOfCompoundDelimiter - i), delimiter));
+                        tokenizedStrings.AddRange(TokenizeString(value.Substring(i, indexOfCompoundDelimiter - i).Trim(), delimiter));
 
                         int indexOfRightDelimiter = value.IndexOf(compoundDelimiter, indexOfCompoundDelimiter + 1);
                         if (indexOfRightDelimiter > 0)

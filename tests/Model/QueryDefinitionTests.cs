@@ -5,6 +5,7 @@ using EvmeVan.Db.Common;
 using EvmeVan.Db.DataQueryModel;
 using EvmeVan.Db.DataQueryModel.SystemEvents;
 using EvmeVan.EntityModel;
+using EvmeVan.Utilities;
 using Xunit;
 
 namespace EvmeVan.Tests.Model
@@ -73,6 +74,12 @@ namespace EvmeVan.Tests.Model
             definition.RestoreTemporaryDisabledPressControlsInSearchCriteria();
             Assert.False(definition.SearchCriteriaPressControl.Use);
             Assert.Equal(new[] { "press-1", "press-2" }, definition.SearchCriteriaPressControl.SearchValues());
+        }
+
+        [Fact]
+        public void QuotedSearchWords_AreSplitWithoutAnEmptyWordBetweenThem()
+        {
+            Assert.Equal(new[] { "a b", "c" }, StringTokenizer.TokenizeString("\"a b\" \"c\"", new[] { ' ' }, '"'));
         }
 
         [Fact]
