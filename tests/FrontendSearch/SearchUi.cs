@@ -175,10 +175,10 @@ namespace EvmeVan.Tests.FrontendSearch
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && (form.GetType().Name == "Form1" || form.GetType().Name == "Reporter")).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(form => form.Visible && (form.GetType().Name == "ReportSettings" || form.GetType().Name == "Reporter")).ToList())
                     {
                         shown.Add(form.GetType().Name);
-                        if (form.GetType().Name == "Form1")
+                        if (form.GetType().Name == "ReportSettings")
                         {
                             AdminUi.Field<UltraCheckEditor>(form, "ultraChk_ParametersList").Checked = parameters;
                             AdminUi.Field<Button>(form, "_buttonOK").PerformClick();
@@ -193,7 +193,7 @@ namespace EvmeVan.Tests.FrontendSearch
                 timer.Start();
                 ui.Click(Button(container, "_buttonReport"));
             }
-            Assert.Equal(new[] { "Form1", "Reporter" }, shown);
+            Assert.Equal(new[] { "ReportSettings", "Reporter" }, shown);
             return File.ReadAllText(html);
         }
 

@@ -758,7 +758,7 @@ namespace EvmeVan.Db.Frontend.UI.Wizard.Pages
             // ProcessResultQuery_Result.xml.html.
             string htmlPath = templatePath + ".html";
             int dataCount = 0;
-            using (Form1 configurationsForm = new Form1(_globalConfigurationService, prqr, ref dataCount))
+            using (ReportSettings configurationsForm = new ReportSettings(_globalConfigurationService, prqr, ref dataCount))
             {
                 DialogResult rc = configurationsForm.ShowDialog();
                 if (rc == DialogResult.OK)

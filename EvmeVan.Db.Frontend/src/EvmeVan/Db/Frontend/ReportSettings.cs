@@ -18,7 +18,7 @@ namespace EvmeVan.Db.Frontend
     using EvmeVan.Db.DataQueryModel;
     using EvmeVan.Db.Services.Configuration;
 
-    public class Form1 : System.Windows.Forms.Form
+    public class ReportSettings : System.Windows.Forms.Form
     {
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace EvmeVan.Db.Frontend
         private Infragistics.Win.Misc.UltraButton _buttonOK;
         private Infragistics.Win.Misc.UltraLabel _labelInfo;
 
-        public Form1(IGlobalConfigurationService globalConfigurationService,ProcessResultQueryResult QueryResult, ref int retVal )
+        public ReportSettings(IGlobalConfigurationService globalConfigurationService,ProcessResultQueryResult QueryResult, ref int retVal )
         {
             // This must run first, because the lines below write texts into controls it creates.
             InitializeComponent();
@@ -240,7 +240,7 @@ namespace EvmeVan.Db.Frontend
             this._labelInfo.TabIndex = 5;
             this._labelInfo.Text = "ultraLabel1";
             // 
-            // Form1
+            // ReportSettings
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -254,9 +254,9 @@ namespace EvmeVan.Db.Frontend
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Form1";
+            this.Name = "ReportSettings";
             this.ShowInTaskbar = false;
-            this.Text = "Form1";
+            this.Text = "ReportSettings";
             ((System.ComponentModel.ISupportInitialize)(this.ultraChk_PressResultDetailList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraChk_TolerancesList)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraChk_ObserverList)).EndInit();
