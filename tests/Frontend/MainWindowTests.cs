@@ -100,7 +100,7 @@ namespace EvmeVan.Tests.Frontend
                 }
                 Console.WriteLine(string.Join(Environment.NewLine, opened));
                 Assert.Superset(new HashSet<string> { "DatabaseSettings", "DatabaseArchiving", "ControllerAdministration", "ExportSettings", "ImportConfiguration_1",
-                                                      "ProcessPresetDataDownload", "Form3", "LanguageChoice", "AboutDialog", "ExportProcessResultChoice" },
+                                                      "ProcessPresetDataDownload", "ServiceControl", "LanguageChoice", "AboutDialog", "ExportProcessResultChoice" },
                                 new HashSet<string>(opened.Select(form => form.Split(':')[0])));
 
                 // A click on the close button of the active wizard's tab closes the wizard.

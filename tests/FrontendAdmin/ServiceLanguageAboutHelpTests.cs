@@ -10,12 +10,12 @@ using Xunit;
 namespace EvmeVan.Tests.FrontendAdmin
 {
     /// <summary>
-    /// The service control dialog (Form3), the language choice, the about dialog and the help, from the main window's menu.
+    /// The service control dialog, the language choice, the about dialog and the help, from the main window's menu.
     /// </summary>
     public class ServiceLanguageAboutHelpTests
     {
         /// <summary>
-        /// Form3 shows the service as not installed (no service control manager here) and offers neither start nor stop;
+        /// ServiceControl shows the service as not installed (no service control manager here) and offers neither start nor stop;
         /// a language chosen and cancelled is not kept, one chosen with OK is saved for the next start; about shows
         /// the version; help says that the help file is missing.
         /// </summary>
@@ -24,14 +24,14 @@ namespace EvmeVan.Tests.FrontendAdmin
         {
             AdminUi.Run(ui =>
             {
-                ui.InMenuDialog<Form3>(AdminUi.Text("MenuServiceControl"), form3 =>
+                ui.InMenuDialog<ServiceControl>(AdminUi.Text("MenuServiceControl"), serviceControl =>
                 {
-                    Assert.Equal("PRCFX Service", AdminUi.Field<Label>(form3, "_labelServiceName").Text);
-                    Assert.Equal("Service not installed", AdminUi.Field<Label>(form3, "_labelServiceState").Text);
-                    Assert.False(AdminUi.Field<UltraButton>(form3, "_buttonStartWinService").Enabled);
-                    Assert.False(AdminUi.Field<UltraButton>(form3, "_buttonStopWinService").Enabled);
-                    ui.Click(AdminUi.Field<Button>(form3, "_buttonRefreshServiceInfo"));
-                    Assert.Equal(string.Empty, AdminUi.Field<RichTextBox>(form3, "_textBoxStatus").Text);
+                    Assert.Equal("PRCFX Service", AdminUi.Field<Label>(serviceControl, "_labelServiceName").Text);
+                    Assert.Equal("Service not installed", AdminUi.Field<Label>(serviceControl, "_labelServiceState").Text);
+                    Assert.False(AdminUi.Field<UltraButton>(serviceControl, "_buttonStartWinService").Enabled);
+                    Assert.False(AdminUi.Field<UltraButton>(serviceControl, "_buttonStopWinService").Enabled);
+                    ui.Click(AdminUi.Field<Button>(serviceControl, "_buttonRefreshServiceInfo"));
+                    Assert.Equal(string.Empty, AdminUi.Field<RichTextBox>(serviceControl, "_textBoxStatus").Text);
                 });
 
                 string french = new CultureInfo("fr").NativeName;

@@ -141,7 +141,7 @@ namespace EvmeVan.Db.Frontend
                     () => new ImportConfiguration_1(_globalConfigurationService, _pressControlConfigurationService, _databaseConfigurationService)));
                 MenuHelper.InsertMenuItem(menuExtras, Resources.ProcessPreset_Title, (sender, e) => OpenDialog(
                     () => new ProcessPresetDataDownload(_globalConfigurationService, _pressControlConfigurationService, _databaseConfigurationService)));
-                MenuHelper.InsertMenuItem(menuExtras, Resources.MenuServiceControl, (sender, e) => OpenDialog(() => new Form3(_globalConfigurationService)));
+                MenuHelper.InsertMenuItem(menuExtras, Resources.MenuServiceControl, (sender, e) => OpenDialog(() => new ServiceControl(_globalConfigurationService)));
             }
             MenuHelper.InsertMenuItem(menuExtras, Resources.StrConfigureLanguage, (sender, e) => ChooseLanguage());
 

@@ -1,6 +1,6 @@
 namespace EvmeVan.Db.Frontend.UI.Dialog
 {
-    partial class Form3
+    partial class ServiceControl
     {
         /// <summary>
         /// Required designer variable.
@@ -155,7 +155,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             this._textBoxStatus.TabIndex = 35;
             this._textBoxStatus.Text = Resources.StrQualityIsNotAvailable;
             // 
-            // Form3
+            // ServiceControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -164,9 +164,9 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "Form3";
+            this.Name = "ServiceControl";
             this.ShowInTaskbar = false;
-            this.Text = "Form3";
+            this.Text = "ServiceControl";
             this.ultraPanel2.ClientArea.ResumeLayout(false);
             this.ultraPanel2.ClientArea.PerformLayout();
             this.ultraPanel2.ResumeLayout(false);

@@ -20,7 +20,7 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
     /// Dialog is used to display and control the
     /// Windows Service
     /// </summary>
-    public partial class Form3 : Form
+    public partial class ServiceControl : Form
     {
         /// <summary>
         /// Member property to store the window service manager.
@@ -77,12 +77,12 @@ namespace EvmeVan.Db.Frontend.UI.Dialog
         /// <summary>
         /// Constructor initializes the dialog and displays the current windows service info
         /// </summary>
-        public Form3(Services.Configuration.IGlobalConfigurationService globalConfigurationService)
+        public ServiceControl(Services.Configuration.IGlobalConfigurationService globalConfigurationService)
         {
             InitializeComponent();
             // Must be set before the first refresh below, since that refresh's error handler
             // writes to the logger.
-            Logger = log4net.LogManager.GetLogger(typeof(Form3));
+            Logger = log4net.LogManager.GetLogger(typeof(ServiceControl));
             GlobalConfigurationService = globalConfigurationService;
             // The as cast leaves the manager null if the service returns another type; the dialog
             // then keeps the designer placeholders and disables both buttons.
