@@ -4,7 +4,8 @@ using PripNative;
 
 namespace EvmeVan.Communication.PripClient.Nci
 {
-    // Second half of the adapter: each member calls the native function of its name.
+    // Versions, status and user, and the process data (parameters, tolerances, events, curves, PLC memory, observer
+    // values) of the adapter: each member calls the native function of its name.
     public partial class CommunicationAdapter
     {
         private const int MaxStreamSizeInBytes = 102400;    // buffer for streams read from the server
