@@ -16,7 +16,7 @@ namespace EvmeVan.EntityModel.Nci
         private string _fileName;
         private string _id;
         private ValueType _creationTime;
-        private NativeBufferGuard _nativeBufferGuard;
+        private FinalizeGuard _finalizeGuard;
 
         public unsafe CurveStream(int sizeInBytes)
         {
@@ -24,7 +24,7 @@ namespace EvmeVan.EntityModel.Nci
             _nNativeBufferSizeInBytes = sizeInBytes;
 
             _fileName = "CurveFile.crv";
-            _nativeBufferGuard = new NativeBufferGuard(this);
+            _finalizeGuard = new FinalizeGuard(this);
         }
 
         // Deklaration des Destruktors
@@ -128,16 +128,16 @@ namespace EvmeVan.EntityModel.Nci
         }
 
         // Gibt den nativen Puffer frei, wenn Dispose nicht aufgerufen wurde
-        private sealed class NativeBufferGuard
+        private sealed class FinalizeGuard
         {
             private readonly CurveStream _owner;
 
-            public NativeBufferGuard(CurveStream owner)
+            public FinalizeGuard(CurveStream owner)
             {
                 _owner = owner;
             }
 
-            ~NativeBufferGuard()
+            ~FinalizeGuard()
             {
                 _owner.Dispose(false);
             }

@@ -12,7 +12,7 @@ namespace EvmeVan.EntityModel.Nci
         private unsafe Byte* _pNativeBuffer;
         private int _currentSize;
         private static int _maxSize = 102400;
-        private readonly FinalizeGuard _guard;
+        private readonly FinalizeGuard _finalizeGuard;
 
         // Ruft beim Finalisieren Dispose(false) des Besitzers auf
         private sealed class FinalizeGuard
@@ -26,7 +26,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             _pNativeBuffer = (Byte*) Module1.@new(102400u);
             _currentSize = 0;
-            _guard = new FinalizeGuard(this);
+            _finalizeGuard = new FinalizeGuard(this);
         }
 
         // Deklaration des Destruktors

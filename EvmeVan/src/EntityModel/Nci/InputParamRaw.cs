@@ -10,18 +10,18 @@ namespace EvmeVan.EntityModel.Nci
 	{
         private unsafe TInputParamRaw* _pNativeType;
 
-        private readonly NativeGuard _guard;
+        private readonly FinalizeGuard _finalizeGuard;
 
-        private sealed class NativeGuard
+        private sealed class FinalizeGuard
         {
             private readonly InputParamRaw _owner;
 
-            public NativeGuard(InputParamRaw owner)
+            public FinalizeGuard(InputParamRaw owner)
             {
                 _owner = owner;
             }
 
-            ~NativeGuard()
+            ~FinalizeGuard()
             {
                 _owner.Dispose(false);
             }
@@ -31,7 +31,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             _pNativeType = (TInputParamRaw*) Module1.@new(28u);
             Module1.memcpy_s((void*) _pNativeType, 28u, (void*) pNativeType, 28u);
-            _guard = new NativeGuard(this);
+            _finalizeGuard = new FinalizeGuard(this);
         }
 
         // Deklaration des Destruktors
@@ -110,7 +110,7 @@ namespace EvmeVan.EntityModel.Nci
         {
             Dispose(true);
             GC.SuppressFinalize(this);
-            GC.SuppressFinalize(_guard);
+            GC.SuppressFinalize(_finalizeGuard);
         }
 	}
 }
