@@ -623,7 +623,7 @@ namespace EvmeVan.Utilities
             iKS_Counter = 7;
             iBeginSection = 20;
             iNumberTolerances = cMaxTolerances;
-            iBeginSection_Obs = iBeginSection + (cMaxTolerances * 12);
+            iBeginSection_Obs = iBeginSection + (cMaxTolerances * cOffsetTolNr);
 
             for (i = 0; i < cMaxTolerances; i++)
             {

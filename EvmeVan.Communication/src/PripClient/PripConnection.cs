@@ -327,9 +327,7 @@ namespace EvmeVan.Communication.PripClient
 
             if (CommunicationHandle != -1)
             {
-                var previousHandle = CommunicationHandle;
-                CommunicationHandle = -1;
-                Adapter.Prip_StopNetwork(previousHandle);
+                StopNetwork();
             }
 
             CommunicationHandle = Adapter.Prip_StartNetworkExEx
@@ -346,9 +344,7 @@ namespace EvmeVan.Communication.PripClient
             }
             catch (CommunicationAdapterException)
             {
-                var startedHandle = CommunicationHandle;
-                CommunicationHandle = -1;
-                Adapter.Prip_StopNetwork(startedHandle);
+                StopNetwork();
                 throw;
             }
             lock (_connectionStateSyncRoot)
@@ -364,9 +360,7 @@ namespace EvmeVan.Communication.PripClient
             {
                 if (CommunicationHandle != -1)
                 {
-                    var previousHandle = CommunicationHandle;
-                    CommunicationHandle = -1;
-                    Adapter.Prip_StopNetwork(previousHandle);
+                    StopNetwork();
                 }
                 return;
             }
@@ -388,6 +382,13 @@ namespace EvmeVan.Communication.PripClient
                 ConnectionState = ConnectionState.Disconnected;
                 FireConnectionStateChangedEvent(turnDownTime, ConnectionState);
             }
+        }
+
+        private void StopNetwork()
+        {
+            var handle = CommunicationHandle;
+            CommunicationHandle = -1;
+            Adapter.Prip_StopNetwork(handle);
         }
 
         private void WatchdogMainLoop()
