@@ -767,7 +767,7 @@ namespace EvmeVan.Db.Services.DataExport
             if (choiceParaPackageImp != null)
             {
             //Check parameter properties
-               CheckParaProps_1(importParaPackage, currentParaPackage);
+               retval = CheckParaProps_1(importParaPackage, currentParaPackage);
 
                 //check choicelist entries
                 ChoiceParameterDefinition choiceparam1 = importParaPackage.Definition as ChoiceParameterDefinition;

@@ -38,12 +38,12 @@ namespace EvmeVan.Tests.Export
                 QualityObserver.IsNotOk, ProcessResultQuality.IsNotOk, "Project1", "Variant1", host);
         }
 
-        public static Parameter[] Parameters(double maximum)
+        public static Parameter[] Parameters(double maximum, double choiceMaximum = 1)
         {
             return new[]
             {
                 new Parameter(new ParameterDefinition(5, "Speed", 0, maximum, "mm/s", 0, 1, 1, "1421"), new ParameterValue(5, 7)),
-                new Parameter(new ChoiceParameterDefinition(6, "Mode", 0, 1, "", 0, 1, 1, "1422", new[] { new ChoiceEntry(0, 0, "off"), new ChoiceEntry(1, 1, "on") }), new ChoiceParameterValue(6, 1, 1))
+                new Parameter(new ChoiceParameterDefinition(6, "Mode", 0, choiceMaximum, "", 0, 1, 1, "1422", new[] { new ChoiceEntry(0, 0, "off"), new ChoiceEntry(1, 1, "on") }), new ChoiceParameterValue(6, 1, 1))
             };
         }
 

@@ -17,7 +17,7 @@ namespace EvmeVan.Tests.Export
     /// </summary>
     public class ImportDataCheckTests
     {
-        private static PressResultPackage ProductData(int axisCount, double parameterMaximum)
+        private static PressResultPackage ProductData(int axisCount, double parameterMaximum, double choiceMaximum = 1)
         {
             var axes = new Axis[axisCount];
             for (int i = 0; i < axisCount; i++)
@@ -25,7 +25,7 @@ namespace EvmeVan.Tests.Export
                 axes[i] = new Axis(i) { ModuleType = 3 };
             }
             var package = new PressResultPackage(new Timestamp(ExportData.Start), new ProductInformation("", "", "", ""), new Observer[0], QualityObserver.IsOk,
-                ExportData.Parameters(parameterMaximum), new Parameter[0], "Project1", "Variant1", "DataSet1", new Axis(0), null, null, ProcessResultQuality.IsOk, "MM01");
+                ExportData.Parameters(parameterMaximum, choiceMaximum), new Parameter[0], "Project1", "Variant1", "DataSet1", new Axis(0), null, null, ProcessResultQuality.IsOk, "MM01");
             package.ProjectConfiguration = new ToleranceFile_1 { Number_Axis = axisCount, Number_Parameters = 2, AxisConf = new AxisConfiguration(axes) };
             return package;
         }
@@ -59,6 +59,9 @@ namespace EvmeVan.Tests.Export
                 XmlToolkit.SerializeObjectToFile(ProductData(2, 10.0), product);
                 Assert.Equal(0, service.StartImportDataCheck_Man(ExportImportTypes.MatchProdData));
                 XmlToolkit.SerializeObjectToFile(ProductData(2, 20.0), product);
+                Assert.Equal(-1, service.StartImportDataCheck_Man(ExportImportTypes.MatchProdData));
+                // a choice parameter whose limits differ, with the same choice entries
+                XmlToolkit.SerializeObjectToFile(ProductData(2, 10.0, 2.0), product);
                 Assert.Equal(-1, service.StartImportDataCheck_Man(ExportImportTypes.MatchProdData));
             }
             finally
