@@ -761,6 +761,8 @@ namespace EvmeVan.Communication.PripClient
                     {
                         ToleranceFile toleranceFile = CreateToleranceFile(toleranceStream);
                         tolerancePackage.SetToleranceFile(toleranceFile, axis);
+                        toleranceStream.Dispose();
+                        toleranceStream = null;
                     }
                 }
 
